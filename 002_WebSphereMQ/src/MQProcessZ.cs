@@ -1,0 +1,12 @@
+using IBM.WMQ;
+
+namespace WebSphereMQ
+{
+    /// <summary>
+    /// Process definition on z/OS, which adds the queue-sharing-group disposition.
+    /// </summary>
+    public class MQProcessZ : MQProcess
+    {
+        public MQC.QueueSharingGroupDispositionTypes QueueSharingGroupDisposition;
+    }
+}
