@@ -1,6 +1,7 @@
 using System.Management;
 using System.Management.Automation;
 using IBM.WMQ;
+using IBM.WMQ.PCF;
 
 namespace WebSphereMQ
 {

@@ -24,7 +24,7 @@ namespace WebSphereMQ
       String[] nlNames = new string[0];
       // These defaults stay in force for any attribute the response omits.
       MQC.QueueSharingGroupDispositionTypes nlQSGD = MQC.QueueSharingGroupDispositionTypes.Qmgr;
-      MQC.ScopeTypes nlScope = MQC.ScopeTypes.QueueManager ;
+      MQC.ScopeTypes nlScope = MQC.ScopeTypes.Qmgr ;
       
       //connect to queue
       PCFMessageAgent pcfm = new PCFMessageAgent();

@@ -494,7 +494,7 @@ namespace WebSphereMQ
                             // below.
                             agent.Connect(queueManager.GetConnection(this));
                             responses = agent.Send(pcfRequest, true);
-                            Dictionary<int,object> inquireParams = responses[0].GetParameters();
+                            PCFParameter[] inquireParams = responses[0].GetParameters();
                         }
                         catch (IBM.WMQ.PCF.PCFException ex) {
                             // A PCF failure is reported as a non-terminating error, and the loop

@@ -54,7 +54,7 @@ namespace WebSphereMQ
 
                     foreach (MQMessage thisMessage in messageObjects)
                     {
-                        MQQueue accessableQueue = GetQueueHandleForMQPUT(thisMessage, thisQueue);
+                        IBM.WMQ.MQQueue accessableQueue = GetQueueHandleForMQPUT(thisMessage, thisQueue);
                         // A null or empty ApplicationIdData uses the plain put options and the
                         // plain handle.
                         if (thisMessage.ApplicationIdData == null || thisMessage.ApplicationIdData.Equals(String.Empty))

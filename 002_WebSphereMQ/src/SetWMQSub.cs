@@ -18,8 +18,7 @@ namespace WebSphereMQ
     public class SetWMQSub : PSCmdlet
     {
         /// <summary>
-        /// Records which topic parameter was bound; only the TopicObject setter sets it, so
-        /// TopicString is never applied and the topic string stays unchanged.
+        /// Records which topic parameter was bound, so the matching topic attribute is applied.
         /// </summary>
         enum topic_set { unset, topicStr, topicObj };
         private topic_set topic = topic_set.unset;
@@ -50,7 +49,7 @@ namespace WebSphereMQ
         public string[] TopicString
         {
             get { return subpropTopicString; }
-            set { subpropTopicString = value; }
+            set { subpropTopicString = value; topic = topic_set.topicStr; }
         }
         private string[] subpropTopicObject = new string[0];
         [Parameter(Mandatory = false, ValueFromPipelineByPropertyName = true, ValueFromPipeline = false)]

@@ -1,0 +1,92 @@
+using System;
+using System.Collections;
+using System.Management.Automation;
+using IBM.WMQ;
+using IBM.WMQ.PCF;
+
+namespace WebSphereMQ
+{
+  /// <summary>
+  /// This class implements a cmdlet to start WebSphere MQ services
+  /// defined on a Queue Manager.
+  /// </summary>
+  [Cmdlet(VerbsLifecycle.Start, "WMQService", SupportsShouldProcess=true)]
+  public class StartWMQService : Cmdlet
+  {
+    // Define cmdlet specific parameters.
+    // These are accessed through the public properties
+
+    private MQService[] serviceObjects = new MQService[] { };
+    private SwitchParameter force = new SwitchParameter(false);
+    private SwitchParameter passThru = new SwitchParameter(false);
+
+    [Parameter(
+        Position = 0,
+        Mandatory = true,
+        ValueFromPipelineByPropertyName = true,
+        ValueFromPipeline = true)]
+    [ValidateNotNullOrEmpty()]
+    public MQService[] Service
+    {
+      get { return serviceObjects; }
+      set { serviceObjects = value; }
+    }//Service
+
+    [Parameter()]
+    public SwitchParameter Force
+    {
+      get { return force; }
+      set { force = value; }
+    }
+    [Parameter()]
+    public SwitchParameter PassThru
+    {
+      get { return passThru; }
+      set { passThru = value; }
+    }
+
+    protected override void ProcessRecord()
+    {
+      // This runs once per pipeline record. Each record may hold several services, and each one
+      // gets its own confirmation and connection.
+      foreach (MQService s in serviceObjects)
+      {
+        WriteDebug("Starting " + s.Name + " on " + s.QueueManager.Name.Trim());
+        // Force skips the confirmation prompt. Otherwise ShouldProcess honours -WhatIf and
+        // -Confirm for each service.
+        if (Force ||
+            ShouldProcess(
+              "Start " + s.Name + " on " + s.QueueManager.Name.Trim(),
+              "Starting " + s.Name + " on " + s.QueueManager.Name.Trim(),
+              "Confirm starting of WebSphere MQ object"))
+        {
+          PCFMessageAgent agent = new PCFMessageAgent();
+          try
+          {
+            agent.Connect(s.QueueManager.GetConnection(this));
+            PCFMessage request = new PCFMessage(CMQCFC.MQCMD_START_SERVICE);
+            request.AddParameter(CMQC.MQCA_SERVICE_NAME, s.Name);
+            PCFMessage[] responses = agent.Send(request, true);
+            PCFParameter[] parms = responses[0].GetParameters();
+            // With PassThru the service object is written out only after the start command returns
+            // without a PCFException.
+            if (passThru.ToBool())
+              WriteObject(s);
+          }
+          catch (PCFException ex)
+          {
+            // A failed start is reported as a non-terminating error with the completion and reason
+            // codes. The loop then goes on to the next service.
+            ErrorRecord errRecord = new ErrorRecord(new RuntimeException("Failed (" + ex.CompCode + ") starting " + s.Name + " on " + s.QueueManager.Name.Trim() + " due to reason code: " + ex.ReasonCode, ex), "Error starting services", ErrorCategory.NotSpecified, null);
+            WriteError(errRecord);
+          }
+          finally
+          {
+            // The agent is disconnected whether the start succeeded or failed.
+            agent.Disconnect();
+          }
+        }
+      }
+    }//ProcessRecord
+  }//StartWMQService
+}//WebSphereMQ
