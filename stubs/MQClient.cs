@@ -52,7 +52,6 @@ namespace IBM.WMQ
         public string Format { get; set; }
         public string ApplicationIdData { get; set; }
         public int MessageLength { get { return data.Length; } }
-        public int DataLength { get { return data.Length - position; } }
 
         public void WriteString(string s)
         {

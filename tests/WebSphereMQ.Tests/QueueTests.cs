@@ -82,6 +82,18 @@ namespace WebSphereMQ.Tests
         }
 
         [Fact]
+        public void MessageWithApplicationIdentityKeepsIt()
+        {
+            var r = Shell.Run(@"New-WMQQueue -Name QM.IDENTITY -QueueType Local -QmgrName QM1
+                $q = Get-WMQQueue -Name QM.IDENTITY -QmgrName QM1
+                $m = New-WMQMessage -StringData signed
+                $m.ApplicationIdData = 'payroll'
+                Send-WMQMessage -Message $m, (New-WMQMessage -StringData plain) -Queue $q
+                Receive-WMQMessage -Queue $q -BrowseAll -WaitInterval 0 | ForEach-Object { $_.ReadString($_.MessageLength) + '/' + $_.ApplicationIdData }").NoErrors();
+            Assert.Equal(new[] { "signed/payroll", "plain/" }, r.Lines);
+        }
+
+        [Fact]
         public void EmptyQueueIgnoresNoMessageUnlessAsked()
         {
             var r = Shell.Run(@"New-WMQQueue -Name QM.EMPTY -QueueType Local -QmgrName QM1
