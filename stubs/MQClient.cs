@@ -119,8 +119,8 @@ namespace IBM.WMQ
         {
             try
             {
-                var own = Dns.GetHostAddresses(Dns.GetHostName());
-                return Dns.GetHostAddresses(host ?? "").Any(a => IPAddress.IsLoopback(a) || own.Contains(a));
+                IPAddress[] addresses = Dns.GetHostAddresses(host ?? "");
+                return addresses.Any(IPAddress.IsLoopback) || addresses.Intersect(Dns.GetHostAddresses(Dns.GetHostName())).Any();
             }
             catch (Exception) { return false; }
         }
