@@ -2,7 +2,6 @@
 // commands that the module sends, on the definitions and run states in QueueManagerState.
 using System;
 using System.Collections.Generic;
-using System.Globalization;
 using System.Linq;
 using IBM.WMQ.PCF;
 
@@ -122,8 +121,8 @@ namespace IBM.WMQ
             {
                 QueueData data = qm.Data((string)def[MQC.MQCA_Q_NAME]);
                 all.Add(new KeyValuePair<int, object>(MQC.MQIA_CURRENT_Q_DEPTH, data.Messages.Count));
-                all.Add(new KeyValuePair<int, object>(MQC.MQIA_OPEN_INPUT_COUNT, data.Handles.Count(h => QueueManagerState.IsInput(h.Options))));
-                all.Add(new KeyValuePair<int, object>(MQC.MQIA_OPEN_OUTPUT_COUNT, data.Handles.Count(h => (h.Options & MQC.MQOO_OUTPUT) != 0)));
+                all.Add(new KeyValuePair<int, object>(MQC.MQIA_OPEN_INPUT_COUNT, data.OpenInputCount));
+                all.Add(new KeyValuePair<int, object>(MQC.MQIA_OPEN_OUTPUT_COUNT, data.OpenOutputCount));
             }
             return all;
         }
@@ -202,9 +201,6 @@ namespace IBM.WMQ
             if (!sub.ContainsKey(MQC.MQCACF_DESTINATION)) sub[MQC.MQCACF_DESTINATION] = "SYSTEM.MANAGED.DURABLE." + id.Substring(0, 16);
         }
 
-        static string Date(DateTime t) { return t.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture); }
-        static string Time(DateTime t) { return t.ToString("HH.mm.ss", CultureInfo.InvariantCulture); }
-
         static PCFMessage[] Queue(QueueManagerState qm, PCFMessage request)
         {
             string name = Text(request, MQC.MQCA_Q_NAME);
@@ -224,14 +220,14 @@ namespace IBM.WMQ
                 {
                     { MQC.MQCA_Q_NAME, name }, { MQC.MQIACF_Q_STATUS_TYPE, MQC.MQIACF_Q_STATUS },
                     { MQC.MQIA_CURRENT_Q_DEPTH, data.Messages.Count },
-                    { MQC.MQIA_OPEN_INPUT_COUNT, data.Handles.Count(h => QueueManagerState.IsInput(h.Options)) },
-                    { MQC.MQIA_OPEN_OUTPUT_COUNT, data.Handles.Count(h => (h.Options & MQC.MQOO_OUTPUT) != 0) },
+                    { MQC.MQIA_OPEN_INPUT_COUNT, data.OpenInputCount },
+                    { MQC.MQIA_OPEN_OUTPUT_COUNT, data.OpenOutputCount },
                     { MQC.MQIACF_OLDEST_MSG_AGE, data.Messages.Count == 0 ? 0 : (int)(DateTime.Now - data.Messages[0].PutTime).TotalSeconds },
                     { MQC.MQIACF_UNCOMMITTED_MSGS, 0 },
                     { MQC.MQIA_MONITORING_Q, QueueManagerState.Int(def, MQC.MQIA_MONITORING_Q, MQC.MQMON_Q_MGR) },
                 };
-                if (data.LastPut.HasValue) { status[MQC.MQCACF_LAST_PUT_DATE] = Date(data.LastPut.Value); status[MQC.MQCACF_LAST_PUT_TIME] = Time(data.LastPut.Value); }
-                if (data.LastGet.HasValue) { status[MQC.MQCACF_LAST_GET_DATE] = Date(data.LastGet.Value); status[MQC.MQCACF_LAST_GET_TIME] = Time(data.LastGet.Value); }
+                if (data.LastPut.HasValue) { status[MQC.MQCACF_LAST_PUT_DATE] = QueueManagerState.Date(data.LastPut.Value); status[MQC.MQCACF_LAST_PUT_TIME] = QueueManagerState.Time(data.LastPut.Value); }
+                if (data.LastGet.HasValue) { status[MQC.MQCACF_LAST_GET_DATE] = QueueManagerState.Date(data.LastGet.Value); status[MQC.MQCACF_LAST_GET_TIME] = QueueManagerState.Time(data.LastGet.Value); }
                 return new[] { Reply(command, status) };
             }
             if (data.Handles.Count == 0) throw Fail(MQC.MQRC_UNKNOWN_OBJECT_NAME);
@@ -275,8 +271,8 @@ namespace IBM.WMQ
                         { MQC.MQCACH_CHANNEL_NAME, name }, { MQC.MQIACH_CHANNEL_STATUS, status },
                         { MQC.MQIACH_CHANNEL_TYPE, def[MQC.MQIACH_CHANNEL_TYPE] },
                         { MQC.MQIACH_CHANNEL_INSTANCE_TYPE, MQC.MQOT_CURRENT_CHANNEL },
-                        { MQC.MQCACH_CHANNEL_START_DATE, Date(qm.ChannelStart[name]) },
-                        { MQC.MQCACH_CHANNEL_START_TIME, Time(qm.ChannelStart[name]) },
+                        { MQC.MQCACH_CHANNEL_START_DATE, QueueManagerState.Date(qm.ChannelStart[name]) },
+                        { MQC.MQCACH_CHANNEL_START_TIME, QueueManagerState.Time(qm.ChannelStart[name]) },
                     };
                     foreach (int id in new[] { MQC.MQCACH_CONNECTION_NAME, MQC.MQCACH_XMIT_Q_NAME })
                         if (def.ContainsKey(id)) reply[id] = def[id];
@@ -304,8 +300,8 @@ namespace IBM.WMQ
             var status = new Dictionary<int, object>(def);
             status[MQC.MQIACH_LISTENER_STATUS] = MQC.MQSVC_STATUS_RUNNING;
             status[MQC.MQIACF_PROCESS_ID] = Environment.ProcessId;
-            status[MQC.MQCACH_LISTENER_START_DATE] = Date(start);
-            status[MQC.MQCACH_LISTENER_START_TIME] = Time(start);
+            status[MQC.MQCACH_LISTENER_START_DATE] = QueueManagerState.Date(start);
+            status[MQC.MQCACH_LISTENER_START_TIME] = QueueManagerState.Time(start);
             return new[] { Reply(command, status) };
         }
 

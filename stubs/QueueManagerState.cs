@@ -33,6 +33,9 @@ namespace IBM.WMQ
         public readonly List<QueueHandle> Handles = new List<QueueHandle>();
         public long NextSequence = 1;
         public DateTime? LastPut, LastGet;
+
+        public int OpenInputCount { get { return Handles.Count(h => QueueManagerState.IsInput(h.Options)); } }
+        public int OpenOutputCount { get { return Handles.Count(h => (h.Options & MQC.MQOO_OUTPUT) != 0); } }
     }
 
     internal class QueueManagerState
@@ -104,7 +107,7 @@ namespace IBM.WMQ
         internal static void Stamp(Dictionary<int, object> attributes, bool creation)
         {
             DateTime now = DateTime.Now;
-            string date = now.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture), time = now.ToString("HH.mm.ss", CultureInfo.InvariantCulture);
+            string date = Date(now), time = Time(now);
             attributes[MQC.MQCA_ALTERATION_DATE] = date;
             attributes[MQC.MQCA_ALTERATION_TIME] = time;
             if (creation)
@@ -113,6 +116,10 @@ namespace IBM.WMQ
                 attributes[MQC.MQCA_CREATION_TIME] = time;
             }
         }
+
+        /// <summary>Dates and times as the queue manager reports them: "yyyy-MM-dd" and "HH.mm.ss".</summary>
+        internal static string Date(DateTime t) { return t.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture); }
+        internal static string Time(DateTime t) { return t.ToString("HH.mm.ss", CultureInfo.InvariantCulture); }
 
         internal Dictionary<int, object> Definition(ObjectKind kind, string name)
         {
