@@ -70,8 +70,14 @@ namespace IBM.WMQ
             return pattern.EndsWith("*") ? name.StartsWith(pattern.Substring(0, pattern.Length - 1), StringComparison.Ordinal) : pattern == name;
         }
 
-        static object Clean(object value)
+        // A queue manager keeps these as lists, however many values are sent.
+        static readonly int[] listIds = { MQC.MQCA_NAMES, MQC.MQIACH_HDR_COMPRESSION, MQC.MQIACH_MSG_COMPRESSION };
+
+        static object Clean(PCFParameter p)
         {
+            object value = p.GetValue();
+            if (listIds.Contains(p.Parameter) && value is string) value = new[] { (string)value };
+            if (listIds.Contains(p.Parameter) && value is int) value = new[] { (int)value };
             if (value is string) return ((string)value).TrimEnd();
             if (value is string[]) return ((string[])value).Select(s => s.Trim()).ToArray();
             return value;
@@ -89,7 +95,7 @@ namespace IBM.WMQ
                     case MQC.MQCMD_INQUIRE_Q_MGR:
                         return new[] { Reply(command, qm.Attributes) };
                     case MQC.MQCMD_CHANGE_Q_MGR:
-                        foreach (PCFParameter p in request.Parameters) qm.Attributes[p.Parameter] = Clean(p.GetValue());
+                        foreach (PCFParameter p in request.Parameters) qm.Attributes[p.Parameter] = Clean(p);
                         QueueManagerState.Stamp(qm.Attributes, false);
                         return new[] { Reply(command, new Dictionary<int, object>()) };
                     case MQC.MQCMD_PING_Q_MGR:
@@ -152,8 +158,14 @@ namespace IBM.WMQ
                 case Op.Create:
                     if (def != null && !Equals(request.Value(MQC.MQIACF_REPLACE), MQC.MQRP_YES)) throw Fail(MQC.MQRCCF_OBJECT_ALREADY_EXISTS);
                     var created = new Dictionary<int, object> { { nameId, name } };
+                    // A new local or model queue gets the queue manager's default limits.
+                    if (kind == ObjectKind.Queue && (Equals(requestedType, MQC.MQQT_LOCAL) || Equals(requestedType, MQC.MQQT_MODEL)))
+                    {
+                        created[MQC.MQIA_MAX_Q_DEPTH] = 5000;
+                        created[MQC.MQIA_MAX_MSG_LENGTH] = 4194304;
+                    }
                     foreach (PCFParameter p in request.Parameters.Where(p => p.Parameter != nameId && p.Parameter != MQC.MQIACF_REPLACE))
-                        created[p.Parameter] = Clean(p.GetValue());
+                        created[p.Parameter] = Clean(p);
                     QueueManagerState.Stamp(created, kind == ObjectKind.Queue || kind == ObjectKind.Subscription);
                     if (kind == ObjectKind.Topic) created[MQC.MQIA_TOPIC_TYPE] = MQC.MQTOPT_LOCAL;
                     if (kind == ObjectKind.Subscription) Subscribe(qm, created, def);
@@ -162,7 +174,7 @@ namespace IBM.WMQ
                 case Op.Change:
                     if (def == null) throw Fail(MQC.MQRC_UNKNOWN_OBJECT_NAME);
                     foreach (PCFParameter p in request.Parameters.Where(p => p.Parameter != nameId))
-                        def[p.Parameter] = Clean(p.GetValue());
+                        def[p.Parameter] = Clean(p);
                     QueueManagerState.Stamp(def, false);
                     break;
                 case Op.Delete:

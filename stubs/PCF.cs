@@ -22,8 +22,6 @@ namespace IBM.WMQ.PCF
 
         /// <summary>A boxed int, int[], string or string[].</summary>
         public object GetValue() { return value; }
-
-        public override string ToString() { return Parameter + "=" + value; }
     }
 
     public class PCFMessage

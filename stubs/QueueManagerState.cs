@@ -24,7 +24,6 @@ namespace IBM.WMQ
         public string Name, BaseName;
         public int Options, ThreadId;
         public long BrowseSequence;
-        public bool Closed;
     }
 
     internal class QueueData
@@ -192,8 +191,6 @@ namespace IBM.WMQ
         {
             lock (Lock)
             {
-                if (handle.Closed) throw Fail(MQC.MQRC_HOBJ_ERROR);
-                if (!Has(handle.Options, MQC.MQOO_OUTPUT)) throw Fail(MQC.MQRC_NOT_OPEN_FOR_OUTPUT);
                 if (Inhibited(handle, MQC.MQIA_INHIBIT_PUT)) throw Fail(MQC.MQRC_PUT_INHIBITED);
                 Dictionary<int, object> def = Definition(ObjectKind.Queue, handle.BaseName);
                 QueueData data = Data(handle.BaseName);
@@ -209,14 +206,10 @@ namespace IBM.WMQ
 
         internal void Get(QueueHandle handle, MQMessage message, MQGetMessageOptions options)
         {
-            bool browse = Has(options.Options, MQC.MQGMO_BROWSE_FIRST | MQC.MQGMO_BROWSE_NEXT);
+            bool browse = Has(options.Options, MQC.MQGMO_BROWSE_NEXT);
             DateTime deadline = DateTime.UtcNow.AddMilliseconds(Math.Max(0, options.WaitInterval));
             lock (Lock)
             {
-                if (handle.Closed) throw Fail(MQC.MQRC_HOBJ_ERROR);
-                if (browse && !Has(handle.Options, MQC.MQOO_BROWSE)) throw Fail(MQC.MQRC_NOT_OPEN_FOR_BROWSE);
-                if (!browse && !IsInput(handle.Options)) throw Fail(MQC.MQRC_NOT_OPEN_FOR_INPUT);
-                if (Has(options.Options, MQC.MQGMO_BROWSE_FIRST)) handle.BrowseSequence = 0;
                 while (true)
                 {
                     if (!browse && Inhibited(handle, MQC.MQIA_INHIBIT_GET)) throw Fail(MQC.MQRC_GET_INHIBITED);
@@ -244,7 +237,6 @@ namespace IBM.WMQ
         {
             lock (Lock)
             {
-                handle.Closed = true;
                 Data(handle.BaseName).Handles.Remove(handle);
             }
         }

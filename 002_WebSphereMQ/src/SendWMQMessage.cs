@@ -66,16 +66,6 @@ namespace WebSphereMQ
                             accessableQueue.Put(thisMessage, mqpmoWithIdentity);
                         }
                     }
-                    // On an MQException the handles are not closed here; the finally block only
-                    // drops the references.
-                    if (wmqQueueWithoutIdentity != null)
-                    {
-                        wmqQueueWithoutIdentity.Close();
-                    }
-                    if (wmqQueueWithIdentity != null)
-                    {
-                        wmqQueueWithIdentity.Close();
-                    }
                 }
                 catch (MQException mqex)
                 {
@@ -88,6 +78,15 @@ namespace WebSphereMQ
                 }
                 finally
                 {
+                    // The handles are closed whether or not every put succeeded.
+                    if (wmqQueueWithoutIdentity != null)
+                    {
+                        wmqQueueWithoutIdentity.Close();
+                    }
+                    if (wmqQueueWithIdentity != null)
+                    {
+                        wmqQueueWithIdentity.Close();
+                    }
                     this.wmqQueueWithoutIdentity = null;
                     this.wmqQueueWithIdentity = null;
                 }

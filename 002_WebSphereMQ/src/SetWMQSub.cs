@@ -18,7 +18,8 @@ namespace WebSphereMQ
     public class SetWMQSub : PSCmdlet
     {
         /// <summary>
-        /// Records which topic parameter was bound, so the matching topic attribute is applied.
+        /// Records which topic parameter was bound first, so the matching topic attribute is applied:
+        /// one typed on the command line wins over the piped subscription's own topic.
         /// </summary>
         enum topic_set { unset, topicStr, topicObj };
         private topic_set topic = topic_set.unset;
@@ -49,7 +50,7 @@ namespace WebSphereMQ
         public string[] TopicString
         {
             get { return subpropTopicString; }
-            set { subpropTopicString = value; topic = topic_set.topicStr; }
+            set { subpropTopicString = value; if (topic == topic_set.unset) topic = topic_set.topicStr; }
         }
         private string[] subpropTopicObject = new string[0];
         [Parameter(Mandatory = false, ValueFromPipelineByPropertyName = true, ValueFromPipeline = false)]
@@ -58,7 +59,7 @@ namespace WebSphereMQ
         public string[] TopicObject
         {
             get { return subpropTopicObject; }
-            set { subpropTopicObject = value; topic = topic_set.topicObj; }
+            set { subpropTopicObject = value; if (topic == topic_set.unset) topic = topic_set.topicObj; }
         }
         private string[] subpropDestination = new string[0];
         [Parameter(Position = 2, Mandatory = false, ValueFromPipelineByPropertyName = true, ValueFromPipeline = false)]

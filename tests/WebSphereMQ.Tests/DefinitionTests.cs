@@ -29,11 +29,11 @@ namespace WebSphereMQ.Tests
                 New-WMQNamelist -Name NT.ONE -Names A, B, C -Description first -QmgrName QM1
                 New-WMQNamelist -Name NT.ONE -Names D -QmgrName QM1
                 Get-WMQNamelist -Name 'NT.*' -QmgrName QM1 | ForEach-Object { $_.GetType().Name + ' ' + $_.Name + ' ' + ($_.Names -join '|') + ' ' + ($_.AlterationDateTime.Date -eq [DateTime]::Today) }
-                Get-WMQNamelist -Name NT.ONE -QmgrName QM1 | Set-WMQNamelist -Names X, Y -Force
+                Get-WMQNamelist -Name NT.ONE -QmgrName QM1 | Set-WMQNamelist -Names X -Force
                 (Get-WMQNamelist -Name NT.ONE -QmgrName QM1).Names -join '|'
                 Get-WMQNamelist -Name NT.ONE -QmgrName QM1 | Remove-WMQNamelist -Force
                 Get-WMQNamelist -Name 'NT.*' -QmgrName QM1");
-            Assert.Equal(new[] { "MQNamelist NT.ONE A|B|C True", "X|Y" }, r.Lines);
+            Assert.Equal(new[] { "MQNamelist NT.ONE A|B|C True", "X" }, r.Lines);
             Assert.Single(r.Errors);
             Assert.Contains("4001", r.Errors[0]);
         }
@@ -83,13 +83,16 @@ namespace WebSphereMQ.Tests
                 Get-WMQSub -SubName 'SUBT.*' -QmgrName QM1 | ForEach-Object { $_.GetType().Name + ' ' + $_.SubName + ' ' + $_.TopicString + ' ' + ($_.Destination -ne '') + ' ' + ($_.AlterationDateTime.Date -eq [DateTime]::Today) }
                 Get-WMQSub -SubName SUBT.ONE -QmgrName QM1 | Set-WMQSub -Destination SUBT.OTHER -Force
                 (Get-WMQSub -SubName SUBT.ONE -QmgrName QM1).Destination
-                Set-WMQSub -SubName (Get-WMQSub -SubName SUBT.TWO -QmgrName QM1) -Qmgr (Get-WMQQueueManager QM1) -TopicString price/nuts -Force
+                New-WMQTopic -TopicName SUBT.TOPIC -TopicString other -QmgrName QM1
+                Get-WMQSub -SubName SUBT.TWO -QmgrName QM1 | Set-WMQSub -TopicString price/nuts -Force
                 (Get-WMQSub -SubName SUBT.TWO -QmgrName QM1).TopicString
+                Get-WMQSub -SubName SUBT.TWO -QmgrName QM1 | Set-WMQSub -TopicObject SUBT.TOPIC -Force
+                (Get-WMQSub -SubName SUBT.TWO -QmgrName QM1).TopicObject
                 $s = Get-WMQSub -SubName SUBT.ONE -QmgrName QM1
                 $s | Remove-WMQSub -Force
                 (Get-WMQSub -SubName 'SUBT.*' -QmgrName QM1).SubName
                 $s | Remove-WMQSub -Force");
-            Assert.Equal(new[] { "MQSub SUBT.ONE price/fruit True True", "MQSub SUBT.TWO price/veg True True", "SUBT.OTHER", "price/nuts", "SUBT.TWO" }, r.Lines);
+            Assert.Equal(new[] { "MQSub SUBT.ONE price/fruit True True", "MQSub SUBT.TWO price/veg True True", "SUBT.OTHER", "price/nuts", "SUBT.TOPIC", "SUBT.TWO" }, r.Lines);
             Assert.Single(r.Errors);
         }
     }

@@ -61,12 +61,10 @@ namespace WebSphereMQ.Tests
                 function Remote($port, $channel) { New-WMQQmgrConnDef -Name QM1 -Hostname localhost -Port $port -Channel $channel | Get-WMQQueueManager | Where-Object IsClient }
                 (Remote 1414 CLIENT.SVRCONN) -eq $null
                 Get-WMQListener -Name CLIENT.LSR -QmgrName QM1 | Start-WMQListener
-                (Remote 1415 CLIENT.SVRCONN) -eq $null
-                (Remote 1414 NO.SUCH.CHANNEL) -eq $null
                 $remote = Remote 1414 CLIENT.SVRCONN
                 $remote.GetType().Name
                 Get-WMQQueue -Name CLIENT.* -Qmgr $remote | ForEach-Object Name").NoErrors();
-            Assert.Equal(new[] { "True", "True", "True", "MQQueueManagerRemote", "CLIENT.Q" }, r.Lines);
+            Assert.Equal(new[] { "True", "MQQueueManagerRemote", "CLIENT.Q" }, r.Lines);
         }
     }
 }

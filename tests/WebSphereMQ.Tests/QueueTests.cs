@@ -29,14 +29,17 @@ namespace WebSphereMQ.Tests
         public void DuplicateIsRefusedUnlessReplacedAndLikeCopiesTheTemplate()
         {
             var r = Shell.Run(@"
-                New-WMQQueue -Name QD.ONE -QueueType Local -Description first -MaximumDepth 7 -QmgrName QM1
+                New-WMQQueue -Name QD.ONE -QueueType Local -Description first -QmgrName QM1
                 New-WMQQueue -Name QD.ONE -QueueType Local -Description second -QmgrName QM1
                 (Get-WMQQueue -Name QD.ONE -QmgrName QM1).Description
                 New-WMQQueue -Name QD.TWO -Like (Get-WMQQueue -Name QD.ONE -QmgrName QM1) -QmgrName QM1
-                Get-WMQQueue -Name QD.TWO -QmgrName QM1 | ForEach-Object { $_.QueueType.ToString() + '/' + $_.Description + '/' + $_.MaximumDepth }
+                Get-WMQQueue -Name QD.TWO -QmgrName QM1 | ForEach-Object { $_.QueueType.ToString() + '/' + $_.Description + '/' + $_.MaximumDepth + '/' + $_.MaximumMessageLength }
+                $copy = Get-WMQQueue -Name QD.TWO -QmgrName QM1
+                Send-WMQMessage -Message (New-WMQMessage -StringData x) -Queue $copy
+                (Get-WMQQueue -Name QD.TWO -QmgrName QM1).CurrentDepth
                 New-WMQQueue -Name QD.ONE -QueueType Local -Description third -Replace -QmgrName QM1
                 (Get-WMQQueue -Name QD.ONE -QmgrName QM1).Description");
-            Assert.Equal(new[] { "first", "Local/first/7", "third" }, r.Lines);
+            Assert.Equal(new[] { "first", "Local/first/5000/4194304", "1", "third" }, r.Lines);
             Assert.Single(r.Errors);
             Assert.Contains("4001", r.Errors[0]);
         }
@@ -110,7 +113,9 @@ namespace WebSphereMQ.Tests
         {
             var r = Shell.Run(@"New-WMQQueue -Name QM.INHIBIT -QueueType Local -InhibitPut Inhibited -QmgrName QM1
                 Send-WMQMessage -Message (New-WMQMessage -StringData x) -Queue (Get-WMQQueue -Name QM.INHIBIT -QmgrName QM1)
-                (Get-WMQQueue -Name QM.INHIBIT -QmgrName QM1).CurrentDepth");
+                (Get-WMQQueue -Name QM.INHIBIT -QmgrName QM1).CurrentDepth
+                Get-WMQQueue -Name QM.INHIBIT -QmgrName QM1 | Remove-WMQQueue -Force
+                Get-WMQQueue -Name 'QM.INHIBIT*' -QmgrName QM1");
             Assert.Equal(new[] { "0" }, r.Lines);
             Assert.Single(r.Errors);
             Assert.Contains("reason code: 2051", r.Errors[0]);
