@@ -7,7 +7,7 @@ namespace WebSphereMQ
 {
   /// <exclude/>
   [Cmdlet(VerbsCommon.Clear, "WMQQueue", SupportsShouldProcess = true)]
-  public class ClearWMQQueue : Cmdlet
+  public class ClearWMQQueue : PSCmdlet
   {
     /// <exclude/>
     [Parameter(Position = 0, Mandatory = true, ValueFromPipelineByPropertyName = true, ValueFromPipeline = true)]
@@ -36,7 +36,7 @@ namespace WebSphereMQ
         this.WriteDebug("Clearing " + queue.Name + " on " + queue.QueueManager.Name.Trim());
         // Force skips the confirmation prompt entirely; without it, ShouldProcess also honours
         // -WhatIf and -Confirm.
-        if (this.force || this.ShouldProcess(
+        if (this.Forced(this.force) || this.ShouldProcess(
           "Clear " + queue.Name + " on " + queue.QueueManager.Name.Trim(),
           "Clearing " + queue.Name + " on " + queue.QueueManager.Name.Trim(),
           "Confirm clearing of messages from WebSphere MQ object"))

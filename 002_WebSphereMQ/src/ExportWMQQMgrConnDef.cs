@@ -52,7 +52,7 @@ namespace WebSphereMQ {
                 if (File.Exists(path)) {
                     // Force skips the confirmation prompt; without it a declined or -WhatIf prompt
                     // leaves the existing file untouched.
-                    if ((bool)(this.Force) || (this.ShouldProcess("Overwrite existing file " + path, "Overwriting existing file " + path, "Confirm overwriting existing XML file"))) {
+                    if (this.Forced(this.Force) || (this.ShouldProcess("Overwrite existing file " + path, "Overwriting existing file " + path, "Confirm overwriting existing XML file"))) {
                         GenerateXMLFile(path);
                     }
                 } else {

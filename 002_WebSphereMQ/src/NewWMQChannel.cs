@@ -1086,7 +1086,7 @@ namespace WebSphereMQ
                 {
                     // The request built above is reused unchanged for every queue manager. Only
                     // the connection differs per target.
-                    if (this.force || this.ShouldProcess("Create " + channelName + " on " + qmgr.Name.Trim(),
+                    if (this.Forced(this.force) || this.ShouldProcess("Create " + channelName + " on " + qmgr.Name.Trim(),
                         "Creating " + channelName + " on " + qmgr.Name.Trim(),
                         "Confirm creation of WebSphere MQ object"))
                     {
@@ -1167,6 +1167,9 @@ namespace WebSphereMQ
                 strlength = (strlength / 4 + 1) * 4;
                 WriteDebug("strlength = " + strlength);
 
+                // The padding goes into a copy, so the option's or template's own array is
+                // sent unchanged for the next channel.
+                channelproperty = (string[])channelproperty.Clone();
                 for (int i = 0; i < channelproperty.Length; i++)
                 {
                     // Padding with trailing spaces keeps the text intact, because queue managers

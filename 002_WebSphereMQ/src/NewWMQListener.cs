@@ -95,8 +95,8 @@ namespace WebSphereMQ
             set { force = value; }
         }
         /// <summary>
-        /// Off by default; when set, ShouldProcess is never asked, so no confirmation prompt or
-        /// WhatIf applies.
+        /// Off by default; when set, no confirmation prompt is shown, but -WhatIf still only
+        /// previews.
         /// </summary>
         SwitchParameter force = new SwitchParameter(false);
         [Parameter]
@@ -302,7 +302,7 @@ namespace WebSphereMQ
                 {
                     // The queue manager name is trimmed for the prompt text, because names can
                     // carry trailing padding.
-                    if (Force || this.ShouldProcess("Create " + lstrLName + " on " + qm.Name.Trim(), "Creating " + lstrLName + " on " + qm.Name.Trim(), "Confirm creation of WebSphere MQ object"))
+                    if (this.Forced(Force) || this.ShouldProcess("Create " + lstrLName + " on " + qm.Name.Trim(), "Creating " + lstrLName + " on " + qm.Name.Trim(), "Confirm creation of WebSphere MQ object"))
                     {
                         // A new agent per queue manager; the finally block always disconnects it,
                         // even when the send fails.
@@ -368,10 +368,11 @@ namespace WebSphereMQ
                 strLength = (strLength / 4 + 1) * 4;
                 this.WriteDebug("strlength = " + strLength);
 
+                // Pads a copy, so the cmdlet's own parameter array and the model's returned array
+                // stay as given for the next listener.
+                listenerproperty = (string[])listenerproperty.Clone();
                 for (int i = 0; i < listenerproperty.Length; i++)
                 {
-                    // Writes the padded values back into the array passed in, which changes the
-                    // cmdlet's own parameter array or the model's returned array in place.
                     listenerproperty[i] = listenerproperty[i].PadRight(strLength);
                 }
                 pcfRequest.AddParameter(fieldid, listenerproperty);

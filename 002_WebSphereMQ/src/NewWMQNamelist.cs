@@ -191,9 +191,8 @@ namespace WebSphereMQ
 
                 /* Send to queue manager(s) */
                 foreach (MQQueueManager queueManager in queueManagers) {
-                    // -Force skips ShouldProcess, so there is no prompt and no -WhatIf for any
-                    // pair.
-                    if (Force || this.ShouldProcess("Create " + namelistName + " on " + queueManager.Name.Trim(),
+                    // -Force skips the prompt for every pair; -WhatIf still only previews.
+                    if (this.Forced(Force) || this.ShouldProcess("Create " + namelistName + " on " + queueManager.Name.Trim(),
                                                 "Creating " + namelistName + " on " + queueManager.Name.Trim(),
                                                 "Confirm creation of WebSphere MQ object")) {
                         /* create the namelist */
@@ -238,9 +237,10 @@ namespace WebSphereMQ
             namelistproperty = namelistTemplate.GetStrProperties(fieldid);
           }
 
-          if (namelistproperty.Length == 1) {
+          // The names always go as a list, even a list of one.
+          if (namelistproperty.Length == 1 && fieldid != CMQC.MQCA_NAMES) {
             pcfRequest.AddParameter(fieldid, namelistproperty[0]);
-          } else if (namelistproperty.Length > 1) {
+          } else if (namelistproperty.Length > 0) {
             int strlength = 0;
             foreach(string s in namelistproperty) {
               if (s.Length > strlength) { strlength = s.Length; }
@@ -248,8 +248,9 @@ namespace WebSphereMQ
             // Round up to word boundaries
             strlength = ((strlength/4) + 1) * 4;
             WriteDebug("strlength = " + strlength);
+            // A copy is padded, so the array that was passed in stays as given.
+            namelistproperty = (string[])namelistproperty.Clone();
             for(int i = 0; i < namelistproperty.Length; i++) {
-              // This overwrites the entries of the array that was passed in.
               namelistproperty[i] = namelistproperty[i].PadRight(strlength);
             }
             pcfRequest.AddParameter(fieldid, namelistproperty);

@@ -179,7 +179,7 @@ namespace WebSphereMQ
                 {
 
                     // The -Force switch skips the confirmation prompt.
-                    if (Force || ShouldProcess("Create " + processName + " on " + qmgr.Name.Trim(), 
+                    if (this.Forced(Force) || ShouldProcess("Create " + processName + " on " + qmgr.Name.Trim(), 
                         "Creating " + processName + " on " + qmgr.Name.Trim(), 
                         "Confirm creation of WebSphere MQ object"))
                 {
@@ -242,10 +242,11 @@ namespace WebSphereMQ
                 WriteDebug("strlength = " + length);
 
 
+                // Padding writes into a copy, so the caller's array, which can be the cmdlet's
+                // own parameter array, stays as given for later records.
+                processproperty = (string[])processproperty.Clone();
                 for (int i = 0; i < processproperty.Length; i++)
                 {
-                    // Padding writes into the caller's array, which can be the cmdlet's own
-                    // parameter array, so it stays padded for later records.
                     processproperty[i] = processproperty[i].PadRight(length);
                 }
                 pcfRequest.AddParameter(fieldid, processproperty);

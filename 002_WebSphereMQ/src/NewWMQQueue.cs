@@ -687,7 +687,7 @@ namespace WebSphereMQ
                 foreach (MQQueueManager qmgr in allQmgrs)
                 {
                     // Test for Force flag, or else prompt for confirmation.
-                    if (Force || ShouldProcess("Create " + queueName + " on " + qmgr.Name.Trim(), "Creating " + queueName + " on " + qmgr.Name.Trim(), "Confirm creation of WebSphere MQ object"))
+                    if (this.Forced(Force) || ShouldProcess("Create " + queueName + " on " + qmgr.Name.Trim(), "Creating " + queueName + " on " + qmgr.Name.Trim(), "Confirm creation of WebSphere MQ object"))
                     {
                         // A new agent is created for every manager and every queue, and it is
                         // always disconnected in the finally block, whether the send succeeds or
@@ -756,12 +756,13 @@ namespace WebSphereMQ
                 // 8. Every entry in the list is then padded to that one width.
                 maxlen = ((maxlen / 4) + 1) * 4;
                 WriteDebug("strlength = " + maxlen);
+                // A copy is padded, so the cmdlet's own parameter array or the array returned by
+                // the template stays as given.
+                queueproperty = (string[])queueproperty.Clone();
                 for (int index = 0; index < queueproperty.Length; index++)
                 {
                     // Each entry is space-padded to the common width so the string list goes out
-                    // with items of one length. This overwrites the caller's array in place,
-                    // including the cmdlet's own parameter array or the array returned by the
-                    // template.
+                    // with items of one length.
                     queueproperty[index] = queueproperty[index].PadRight(maxlen);
                 }
 

@@ -454,7 +454,7 @@ namespace WebSphereMQ
                 {
                     // Force skips the confirmation prompt. Without Force, ShouldProcess also
                     // honours -WhatIf.
-                    if (Force || ShouldProcess("Create " + name + " on " + qmr.Name.Trim(),
+                    if (this.Forced(Force) || ShouldProcess("Create " + name + " on " + qmr.Name.Trim(),
                         "Creating " + name + " on " + qmr.Name.Trim(),
                         "Confirm creation of WebSphere MQ object"))
                     {
@@ -514,10 +514,11 @@ namespace WebSphereMQ
                 // longest 8 gives 12, not 8.
                 len = (len / 4 + 1) * 4;
                 WriteDebug("strlength = " + len);
+                // Values are padded in a copy, so the caller's array, including a bound
+                // parameter, is left as given.
+                subproperty = (string[])subproperty.Clone();
                 for (int i = 0; i < subproperty.Length; i++)
                 {
-                    // Values are padded in place, so the caller's array, including a bound
-                    // parameter, is changed.
                     subproperty[i] = subproperty[i].PadRight(len);
                 }
                 pcfRequest.AddParameter(fieldid, subproperty);

@@ -479,10 +479,9 @@ namespace WebSphereMQ
 
                 /* Send to queue manager(s) */
                 foreach (MQQueueManager queueManager in queueManagers) {
-                    // With -Force, ShouldProcess is never called, so neither -WhatIf nor
-                    // confirmation applies. Without -Force, each topic and queue manager pair is
-                    // confirmed separately.
-                    if (Force || this.ShouldProcess("Create " + topicName + " on " + queueManager.Name.Trim(),
+                    // With -Force no confirmation is asked; -WhatIf still only previews. Without
+                    // -Force, each topic and queue manager pair is confirmed separately.
+                    if (this.Forced(Force) || this.ShouldProcess("Create " + topicName + " on " + queueManager.Name.Trim(),
                                                 "Creating " + topicName + " on " + queueManager.Name.Trim(),
                                                 "Confirm creation of WebSphere MQ object")) {
                         /* create the topic */
@@ -543,9 +542,9 @@ namespace WebSphereMQ
             // Round up to word boundaries
             strlength = ((strlength/4) + 1) * 4;
             WriteDebug("strlength = " + strlength);
+            // A copy is padded, so the caller's parameter array keeps its own strings.
+            topicproperty = (string[])topicproperty.Clone();
             for(int i = 0; i < topicproperty.Length; i++) {
-              // PadRight replaces the entries of the array passed in, so the caller's parameter
-              // array now holds the padded strings.
               topicproperty[i] = topicproperty[i].PadRight(strlength);
             }
             pcfRequest.AddParameter(fieldid, topicproperty);

@@ -9,7 +9,7 @@ namespace WebSphereMQ
 	/// <para type="description">The Ping Queue Manager cmdlet</para>
 	/// </summary>
 	[Cmdlet(VerbsDiagnostic.Ping, "WMQQueueManager", SupportsShouldProcess = true)]
-	public class PingWMQQueueManager : Cmdlet
+	public class PingWMQQueueManager : PSCmdlet
 	{
 
 		private MQQueueManager[] queuemanagerObjects = new MQQueueManager[0];
@@ -47,7 +47,7 @@ namespace WebSphereMQ
 
 				// Force skips the confirmation prompt; without it ShouldProcess also honours
 				// -WhatIf and -Confirm.
-				if (Force || ShouldProcess("Ping " + mqmgr.Name.Trim(), "Pinging " + mqmgr.Name.Trim(), "Confirm pinging of WebSphere MQ object"))
+				if (this.Forced(Force) || ShouldProcess("Ping " + mqmgr.Name.Trim(), "Pinging " + mqmgr.Name.Trim(), "Confirm pinging of WebSphere MQ object"))
 				{
 				    PCFMessageAgent agent = new PCFMessageAgent();
 				    try

@@ -20,7 +20,7 @@ namespace WebSphereMQ
 
     // BUSINESS LOGIC: Remove WMQ Channel Definition
     [Cmdlet(VerbsCommon.Remove, WebSphereMQ.Noun.WMQChannel, SupportsShouldProcess = true)]
-    public class RemoveWMQChannel : Cmdlet
+    public class RemoveWMQChannel : PSCmdlet
     {
         private MQChannel[] channelObjects = new MQChannel[0];
         [ValidateNotNullOrEmpty()]
@@ -51,8 +51,8 @@ namespace WebSphereMQ
             foreach (MQChannel thisChannel in channelObjects)
             {
                 this.WriteDebug("Deleting " + thisChannel.Name + " from " + thisChannel.QueueManager.Name.Trim());
-                // Force skips the prompt completely, including under -WhatIf.
-                if ((bool)Force || ShouldProcess("Delete " + thisChannel.Name + " from " + thisChannel.QueueManager.Name.Trim(), "Deleting " + thisChannel.Name + " from " + thisChannel.QueueManager.Name.Trim(), "Confirm deletion of WebSphere MQ object"))
+                // Force skips the prompt; -WhatIf still only previews.
+                if (this.Forced(Force) || ShouldProcess("Delete " + thisChannel.Name + " from " + thisChannel.QueueManager.Name.Trim(), "Deleting " + thisChannel.Name + " from " + thisChannel.QueueManager.Name.Trim(), "Confirm deletion of WebSphere MQ object"))
                 {
                     PCFMessageAgent deleteAgent = new PCFMessageAgent();
                     try

@@ -7,7 +7,7 @@ using IBM.WMQ.PCF;
 namespace WebSphereMQ
 {
     [Cmdlet(VerbsCommon.Remove, "WMQListener", SupportsShouldProcess = true)]
-    public class RemoveWMQListener : Cmdlet
+    public class RemoveWMQListener : PSCmdlet
     {
         private MQListener[] listenerObjects = new MQListener[] { };
         private SwitchParameter force = new SwitchParameter(false);
@@ -38,7 +38,7 @@ namespace WebSphereMQ
 
                 // The -Force switch skips confirmation; otherwise ShouldProcess honours -WhatIf
                 // and -Confirm.
-                if (Force || ShouldProcess("Delete " + listener.Name + " from " + qmgrName,
+                if (this.Forced(Force) || ShouldProcess("Delete " + listener.Name + " from " + qmgrName,
                     "Deleting " + listener.Name + " from " + qmgrName,
                     "Confirm deletion of WebSphere MQ object"))
                 {

@@ -10,7 +10,7 @@ namespace WebSphereMQ
   /// asking for confirmation unless Force is set.
   /// </summary>
   [Cmdlet (VerbsCommon.Remove, "WMQNamelist", SupportsShouldProcess = true)]
-  public class RemoveWMQNamelist : Cmdlet
+  public class RemoveWMQNamelist : PSCmdlet
   {
     private MQNamelist[] namelistObjects = new MQNamelist[0];
 
@@ -38,9 +38,8 @@ namespace WebSphereMQ
       foreach (MQNamelist namelist in namelistObjects)
       {
         WriteDebug("Deleting " + namelist.Name + " from " + namelist.QueueManager.Name.Trim());
-        // Force skips the ShouldProcess prompt entirely, so -WhatIf and -Confirm have no effect
-        // when it is set.
-        if (Force || ShouldProcess("Delete " + namelist.Name + " from "  + namelist.QueueManager.Name.Trim(), "Deleting " + namelist.Name + " from "  + namelist.QueueManager.Name.Trim(), "Confirm deletion of WebSphere MQ object"))
+        // Force skips the confirmation prompt; -WhatIf still only previews.
+        if (this.Forced(Force) || ShouldProcess("Delete " + namelist.Name + " from "  + namelist.QueueManager.Name.Trim(), "Deleting " + namelist.Name + " from "  + namelist.QueueManager.Name.Trim(), "Confirm deletion of WebSphere MQ object"))
         {
           PCFMessageAgent pcfAgent = new PCFMessageAgent();
           try

@@ -10,7 +10,7 @@ namespace WebSphereMQ
     /// PCF delete command per object.
     /// </summary>
     [CmdletAttribute(VerbsCommon.Remove, "WMQProcess", SupportsShouldProcess=true)]
-    public class RemoveWMQProcess : Cmdlet
+    public class RemoveWMQProcess : PSCmdlet
     {
         private MQProcess[] processObjects = new MQProcess[0];
         [Parameter(Position=0, Mandatory=true, ValueFromPipelineByPropertyName=true, ValueFromPipeline=true), ValidateNotNullOrEmpty]
@@ -48,9 +48,8 @@ namespace WebSphereMQ
             {
                 base.WriteDebug("Deleting " + process.Name + " from " + process.QueueManager.Name.Trim());
                 string description = "Delete " + process.Name + " from " + process.QueueManager.Name.Trim();
-                // Force skips ShouldProcess entirely, so no confirmation or WhatIf applies when it
-                // is set.
-                if (this.Force || base.ShouldProcess(description, "Deleting " + process.Name + " from " + process.QueueManager.Name.Trim(), "Confirm deletion of WebSphere MQ object"))
+                // Force skips the confirmation; -WhatIf still only previews.
+                if (this.Forced(this.Force) || base.ShouldProcess(description, "Deleting " + process.Name + " from " + process.QueueManager.Name.Trim(), "Confirm deletion of WebSphere MQ object"))
                 {
                     PCFMessageAgent agent = new PCFMessageAgent();
                     try

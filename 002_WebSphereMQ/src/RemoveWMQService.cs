@@ -10,7 +10,7 @@ namespace WebSphereMQ
     /// same pattern as RemoveWMQProcess.
     /// </summary>
     [CmdletAttribute(VerbsCommon.Remove, "WMQService", SupportsShouldProcess=true)]
-    public class RemoveWMQService : Cmdlet
+    public class RemoveWMQService : PSCmdlet
     {
         private MQService[] serviceObjects = new MQService[0];
         [Parameter(Position=0, Mandatory=true, ValueFromPipelineByPropertyName=true, ValueFromPipeline=true), ValidateNotNullOrEmpty()]
@@ -48,9 +48,8 @@ namespace WebSphereMQ
             {
                 base.WriteDebug("Deleting " + service.Name + " from " + service.QueueManager.Name.Trim());
                 string description = "Delete " + service.Name + " from " + service.QueueManager.Name.Trim();
-                // Setting Force bypasses ShouldProcess, so neither confirmation nor WhatIf
-                // applies.
-                if (this.Force || base.ShouldProcess(description, "Deleting " + service.Name + " from " + service.QueueManager.Name.Trim(), "Confirm deletion of WebSphere MQ object"))
+                // Setting Force skips the confirmation; -WhatIf still only previews.
+                if (this.Forced(this.Force) || base.ShouldProcess(description, "Deleting " + service.Name + " from " + service.QueueManager.Name.Trim(), "Confirm deletion of WebSphere MQ object"))
                 {
                     PCFMessageAgent agent = new PCFMessageAgent();
                     try

@@ -8,7 +8,7 @@ namespace WebSphereMQ {
 	/// Deletes subscriptions
 	/// </summary>
 	[System.Management.Automation.Cmdlet("Remove", "WMQSub", SupportsShouldProcess=true)]
-	public class RemoveWMQSub : Cmdlet	{
+	public class RemoveWMQSub : PSCmdlet	{
 
 		#region Parameters
 		/// <summary>
@@ -42,7 +42,7 @@ namespace WebSphereMQ {
 			foreach (MQSub subobject in subObjects) {
 				string qmgrName = subobject.QueueManager.Name.Trim();
 				WriteDebug ("Deleting " + subobject.SubName + " from " + qmgrName);
-				if (this.Force.ToBool() ||
+				if (this.Forced(this.Force) ||
 				    ShouldProcess("Delete " + subobject.SubName + " from " + qmgrName,
 				                  "Deleting " + subobject.SubName + " from " + qmgrName,
 				                  "Confirm deletion of WebSphere MQ object")) {

@@ -11,7 +11,7 @@ namespace WebSphereMQ
     /// </summary>
     [Cmdlet(VerbsCommon.Remove, "WMQTopic",
         SupportsShouldProcess = true)]
-    public class RemoveWMQTopic : Cmdlet
+    public class RemoveWMQTopic : PSCmdlet
     {
         private MQTopic[] topicObjects = new MQTopic[] { };
         [ParameterAttribute(
@@ -44,7 +44,7 @@ namespace WebSphereMQ
                 // Logged before confirmation, so the message appears even when the deletion is
                 // declined.
                 WriteDebug("Deleting " + topicobj.TopicName + " from " + topicobj.QueueManager.Name.Trim());
-                if (Force || ShouldProcess("Delete " + topicobj.TopicName + " from " + topicobj.QueueManager.Name.Trim(), "Deleting " + topicobj.TopicName + " from " + topicobj.QueueManager.Name.Trim(), "Confirm deletion of WebSphere MQ object"))
+                if (this.Forced(Force) || ShouldProcess("Delete " + topicobj.TopicName + " from " + topicobj.QueueManager.Name.Trim(), "Deleting " + topicobj.TopicName + " from " + topicobj.QueueManager.Name.Trim(), "Confirm deletion of WebSphere MQ object"))
                 {
                     PCFMessageAgent pcfMessageAgent = new PCFMessageAgent();
                     try

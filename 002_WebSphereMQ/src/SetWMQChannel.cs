@@ -1359,26 +1359,26 @@ namespace WebSphereMQ
         /// The string, int and int[] overloads differ only in the PCF parameter type that is added.
         /// Overload resolution on the value's static type chooses between them.
         /// </summary>
-        private void SendPCFModifyCommand(int id, string newval, string objname, int objtype, MQQueueManager hostqmgr)
+        private bool SendPCFModifyCommand(int id, string newval, string objname, int objtype, MQQueueManager hostqmgr)
         {
             WriteDebug("SendPCFModifyCommand (str)");
             PCFMessage request = BuildPCFRequest(id, newval, objname, objtype);
-            SendPCFRequest(request, hostqmgr);
+            return SendPCFRequest(request, hostqmgr);
         }
 
-        private void SendPCFModifyCommand(int id, int newval, string objname, int objtype, MQQueueManager hostqmgr)
+        private bool SendPCFModifyCommand(int id, int newval, string objname, int objtype, MQQueueManager hostqmgr)
         {
             PCFMessage request = BuildPCFRequest(id, newval, objname, objtype);
-            SendPCFRequest(request, hostqmgr);
+            return SendPCFRequest(request, hostqmgr);
         }
 
-        private void SendPCFModifyCommand(int id, int[] newval, string objname, int objtype, MQQueueManager hostqmgr)
+        private bool SendPCFModifyCommand(int id, int[] newval, string objname, int objtype, MQQueueManager hostqmgr)
         {
             PCFMessage request = BuildPCFRequest(id, newval, objname, objtype);
-            SendPCFRequest(request, hostqmgr);
+            return SendPCFRequest(request, hostqmgr);
         }
 
-        private void SendPCFRequest(PCFMessage pcfRequest, MQQueueManager hostqmgr)
+        private bool SendPCFRequest(PCFMessage pcfRequest, MQQueueManager hostqmgr)
         {
             PCFMessageAgent pcfmsgagent = new PCFMessageAgent();
             try
@@ -1389,6 +1389,7 @@ namespace WebSphereMQ
                 // server surfaces as a PCFException. An empty response array would instead throw
                 // IndexOutOfRangeException, which is not caught here.
                 pcfresponse[0].GetParameters();
+                return true;
             }
             catch (PCFException pcfe)
             {
@@ -1396,6 +1397,7 @@ namespace WebSphereMQ
                 // next property and channel. Other exception types propagate and stop the cmdlet.
                 string message = "Failed (" + pcfe.CompCode + ") due to reason code: " + pcfe.ReasonCode;
                 WriteError(new ErrorRecord(new RuntimeException(message, pcfe), "Error accessing channels", ErrorCategory.NotSpecified, null));
+                return false;
             }
             finally
             {
@@ -1475,10 +1477,10 @@ namespace WebSphereMQ
                 return false;
             }
 
-            // With -Force the ShouldProcess call is skipped entirely, so neither -WhatIf nor
-            // -Confirm has any effect. Without it, a declined prompt returns false and that one
-            // field is left unchanged on both the queue manager and the local object.
-            if (!force.ToBool())
+            // With -Force (and no -WhatIf) the ShouldProcess call is skipped. Otherwise a declined
+            // prompt or -WhatIf returns false and that one field is left unchanged on both the
+            // queue manager and the local object.
+            if (!this.Forced(force))
             {
                 // The prompt shows only the first value, and " ..." marks that there are more.
                 string change = MQChannel.GetPropertyDescription(fieldid) + " of " + channelobject.Name +
@@ -1497,18 +1499,16 @@ namespace WebSphereMQ
             // list, for list-valued attributes such as the compression settings. For example,
             // -BatchSize 50 sends the integer 50, while -MessageCompression with two values sends
             // a two-element list.
+            // True means the queue manager took the change. SendPCFRequest reports a PCF failure
+            // as a non-terminating error and returns false, so the caller keeps the local object.
             if (channelproperty.Length == 1)
             {
-                SendPCFModifyCommand(fieldid, channelproperty[0], channelobject.Name, (int)channelobject.ChannelType, channelobject.QueueManager);
+                return SendPCFModifyCommand(fieldid, channelproperty[0], channelobject.Name, (int)channelobject.ChannelType, channelobject.QueueManager);
             }
             else
             {
-                SendPCFModifyCommand(fieldid, channelproperty, channelobject.Name, (int)channelobject.ChannelType, channelobject.QueueManager);
+                return SendPCFModifyCommand(fieldid, channelproperty, channelobject.Name, (int)channelobject.ChannelType, channelobject.QueueManager);
             }
-            // True means the change command was sent, not that it succeeded. SendPCFRequest
-            // reports a PCF failure as a non-terminating error and returns normally, so the caller
-            // still updates the local object.
-            return true;
         }
 
         private bool ModifyChannelField(string[] channelproperty, MQChannel channelobject, int fieldid, int[] supportedchanneltypes)
@@ -1532,7 +1532,7 @@ namespace WebSphereMQ
             }
 
             WriteDebug("valid channel type for property");
-            if (!force.ToBool())
+            if (!this.Forced(force))
             {
                 // Unlike the integer overload, no "..." is appended, which matches sending only
                 // the first value.
@@ -1546,8 +1546,7 @@ namespace WebSphereMQ
 
             // Only the first string is sent. Any extra values given for a string property are
             // ignored here, and the confirmation text does not mention them either.
-            SendPCFModifyCommand(fieldid, channelproperty[0], channelobject.Name, (int)channelobject.ChannelType, channelobject.QueueManager);
-            return true;
+            return SendPCFModifyCommand(fieldid, channelproperty[0], channelobject.Name, (int)channelobject.ChannelType, channelobject.QueueManager);
         }
 
         /// <summary>

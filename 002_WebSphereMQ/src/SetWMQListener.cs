@@ -240,9 +240,9 @@ namespace WebSphereMQ
 			{
 				WriteDebug("Modifying "+currentListener.Name+" on "+currentListener.QueueManager.Name.Trim());
 				// ModifyListenerField sends the change to the queue manager first and returns true
-				// only when the request was sent; the local object is updated afterwards so
+				// only when the queue manager took it; the local object is updated afterwards so
 				// PassThru output reflects the change. A false return (empty array, wrong
-				// transport, declined confirmation) leaves the object untouched.
+				// transport, declined confirmation, refused change) leaves the object untouched.
 				if(ModifyListenerField(lstrpropAdapter,currentListener,1519,new int[]{MQC.MQXPT_NETBIOS}))
 				{
 					// The switch narrows the cast to the concrete listener class; transports not
@@ -359,23 +359,23 @@ namespace WebSphereMQ
 			}
 		}
 
-		private void SendPCFModifyCommand(int id,System.String newval,String objname,int objtype,MQQueueManager hostqmgr)
+		private bool SendPCFModifyCommand(int id,System.String newval,String objname,int objtype,MQQueueManager hostqmgr)
 		{
 			PCFMessage request = BuildPCFRequest(id,newval,objname,objtype);
-			SendPCFRequest(request,hostqmgr);
+			return SendPCFRequest(request,hostqmgr);
 		}
 
-		private void SendPCFModifyCommand(int id,int newval,String objname,int objtype,MQQueueManager hostqmgr)
+		private bool SendPCFModifyCommand(int id,int newval,String objname,int objtype,MQQueueManager hostqmgr)
 		{
 			PCFMessage request = BuildPCFRequest(id,newval,objname,objtype);
-			SendPCFRequest(request,hostqmgr);
+			return SendPCFRequest(request,hostqmgr);
 		}
 
 		/// <summary>
 		/// Opens a fresh admin agent per change, so one listener with several properties makes one
 		/// connection and one request per property.
 		/// </summary>
-		private void SendPCFRequest(PCFMessage pcfRequest,MQQueueManager hostqmgr)
+		private bool SendPCFRequest(PCFMessage pcfRequest,MQQueueManager hostqmgr)
 		{
 			PCFMessageAgent adminAgent = new PCFMessageAgent();
 			try
@@ -387,11 +387,13 @@ namespace WebSphereMQ
 				// Only the first response is read and its parameters are not used; success is
 				// taken as the absence of a PCFException.
 				PCFParameter[] resultparms = response[0].GetParameters();
+				return true;
 			}
 			catch(PCFException pcfe)
 			{
 				ErrorRecord pcfError = new ErrorRecord(new RuntimeException("Failed ("+pcfe.CompCode+") due to reason code: "+pcfe.ReasonCode,pcfe),"Error accessing listeners",ErrorCategory.NotSpecified,null);
 				WriteError(pcfError);
+				return false;
 			}
 			finally
 			{
@@ -431,8 +433,8 @@ namespace WebSphereMQ
 		}
 		/// <summary>
 		/// Returns true only when a value was given, the listener's transport is in
-		/// supportedlistenertypes, and the change was confirmed or forced; in every true case the
-		/// PCF request has already been sent.
+		/// supportedlistenertypes, the change was confirmed or forced, and the queue manager took
+		/// the PCF request.
 		/// </summary>
 		private bool ModifyListenerField(int[] listenerproperty,MQListener listenerobject,int fieldid,int[] supportedlistenertypes)
 		{
@@ -450,9 +452,9 @@ namespace WebSphereMQ
 				}
 				else
 				{
-					// Force skips ShouldProcess entirely, so -Force also suppresses -WhatIf and
-					// -Confirm handling for each change.
-					if(!Force)
+					// Force skips the -Confirm handling for each change; -WhatIf still only
+					// previews.
+					if(!this.Forced(Force))
 					{
 						// One prompt per property per listener; declining skips just that field.
 						// The message shows the first value only, since that is all that gets
@@ -462,8 +464,7 @@ namespace WebSphereMQ
 							return false;
 						}						
 					}
-					SendPCFModifyCommand(fieldid,listenerproperty[0],listenerobject.Name,(int)listenerobject.TransportType,listenerobject.QueueManager);
-					return true;
+					return SendPCFModifyCommand(fieldid,listenerproperty[0],listenerobject.Name,(int)listenerobject.TransportType,listenerobject.QueueManager);
 				}
 			}
 			else
@@ -489,15 +490,14 @@ namespace WebSphereMQ
 				else
 				{
 					WriteDebug("valid listener type for property");
-					if(!Force)
+					if(!this.Forced(Force))
 					{
 						if(!ShouldProcess("Modify "+MQListener.GetPropertyDescription(fieldid)+" of "+listenerobject.Name+" on "+listenerobject.QueueManager.Name.Trim()+" to "+listenerproperty[0],"Modifying "+MQListener.GetPropertyDescription(fieldid)+" of "+listenerobject.Name+" on "+listenerobject.QueueManager.Name.Trim()+" to "+listenerproperty[0],"Confirm change to WebSphere MQ object"))
 						{
 							return false;
 						}
 					}
-					SendPCFModifyCommand(fieldid,listenerproperty[0],listenerobject.Name,(int)listenerobject.TransportType,listenerobject.QueueManager);
-					return true;
+					return SendPCFModifyCommand(fieldid,listenerproperty[0],listenerobject.Name,(int)listenerobject.TransportType,listenerobject.QueueManager);
 				}
 			}
 			else

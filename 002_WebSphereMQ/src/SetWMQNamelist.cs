@@ -84,8 +84,8 @@ namespace WebSphereMQ
                 //
                 if (ModifyNamelistField(nlistpropDescription, MyNamelist, CMQC.MQCA_NAMELIST_DESC))
                 {
-                    // The local object is updated only when the change was sent, that is when it
-                    // was confirmed or forced.
+                    // The local object is updated only when the change was made, that is when it
+                    // was confirmed or forced and the queue manager took it.
                     MyNamelist.Description = nlistpropDescription[0];
                 }
 
@@ -116,32 +116,29 @@ namespace WebSphereMQ
         /// <param name="newval">The new value to set</param>
         /// <param name="objname">The name of the object to modify</param>
         /// <param name="hostqmgr">The QueueManager which will be connected to for the PCf command</param>
-        private void SendPCFModifyCommand(int id, string newval, string objname, MQQueueManager hostqmgr)
+        private bool SendPCFModifyCommand(int id, string newval, string objname, MQQueueManager hostqmgr)
         {
             PCFMessage pcfrequest = BuildPCFRequest(id, newval, objname);
-            SendPCFRequest(pcfrequest, hostqmgr);
-            return;
+            return SendPCFRequest(pcfrequest, hostqmgr);
         }
 
-        private void SendPCFModifyCommand(int id, string[] newval, string objname, MQQueueManager hostqmgr)
+        private bool SendPCFModifyCommand(int id, string[] newval, string objname, MQQueueManager hostqmgr)
         {
             PCFMessage pcfrequest = BuildPCFRequest(id, newval, objname);
-            SendPCFRequest(pcfrequest, hostqmgr);
-            return;
+            return SendPCFRequest(pcfrequest, hostqmgr);
         }
 
-        private void SendPCFModifyCommand(int id, int newval, string objname, MQQueueManager hostqmgr)
+        private bool SendPCFModifyCommand(int id, int newval, string objname, MQQueueManager hostqmgr)
         {
             PCFMessage pcfrequest = BuildPCFRequest(id, newval, objname);
-            SendPCFRequest(pcfrequest, hostqmgr);
-            return;
+            return SendPCFRequest(pcfrequest, hostqmgr);
         }
 
         /// <summary>
         /// Opens a fresh PCF connection for each request and closes it in finally, even when the
         /// send fails.
         /// </summary>
-        private void SendPCFRequest(PCFMessage pcfRequest, MQQueueManager hostqmgr)
+        private bool SendPCFRequest(PCFMessage pcfRequest, MQQueueManager hostqmgr)
         {
             PCFMessageAgent agent = new PCFMessageAgent();
             try
@@ -152,6 +149,7 @@ namespace WebSphereMQ
                 //
                 // verify we actually got a response?
                 PCFParameter[] pcfparms = pcfresponse[0].GetParameters();
+                return true;
 
             }
             catch (PCFException mqex)
@@ -160,6 +158,7 @@ namespace WebSphereMQ
                 // the remaining fields and namelists.
                 ErrorRecord er = new ErrorRecord(new RuntimeException("Failed (" + mqex.CompCode + ") due to reason code: " + mqex.ReasonCode, mqex), "Error accessing namelists", ErrorCategory.NotSpecified, null);
                 WriteError(er);
+                return false;
             }
             finally
             {
@@ -201,9 +200,10 @@ namespace WebSphereMQ
             // Rounds up to the next multiple of 4 and always adds at least one character. A
             // longest name of 5 gives 8, and a longest name of 8 gives 12.
             maxlen = ((maxlen / 4 + 1) * 4);
+            // This pads a copy, not the caller's array.
+            newval = (string[])newval.Clone();
             for (int i = 0; i < newval.Length; i++)
             {
-                // This pads the caller's array in place rather than a copy.
                 newval[i] = newval[i].PadRight(maxlen);
             }
             pcfRequest.AddParameter(id, newval);
@@ -228,20 +228,18 @@ namespace WebSphereMQ
                 WriteDebug("have at least one property to modify");
                 // ShouldProcess shows the target and action to the user. A declined prompt returns
                 // false, so the caller leaves the local object unchanged.
-                if ((!force))
+                if ((!this.Forced(force)))
                 {
                     if (ShouldProcess("Modify " + MQNamelist.GetPropertyDescription(fieldid) + " of " + namelistobject.Name + " on " + namelistobject.QueueManager.Name.Trim() + " to " + namelistproperty[0],
                                         "Modifying " + MQNamelist.GetPropertyDescription(fieldid) + " of " + namelistobject.Name + " on " + namelistobject.QueueManager.Name.Trim() + " to " + namelistproperty[0],
                                         "Confirm change to WebSphere MQ object"))
                     {
-                        SendPCFModifyCommand(fieldid, namelistproperty[0], namelistobject.Name, namelistobject.QueueManager);
-                        return true;
+                        return SendPCFModifyCommand(fieldid, namelistproperty[0], namelistobject.Name, namelistobject.QueueManager);
                     }
                 }
                 else
                 {
-                    SendPCFModifyCommand(fieldid, namelistproperty[0], namelistobject.Name, namelistobject.QueueManager);
-                    return true;
+                    return SendPCFModifyCommand(fieldid, namelistproperty[0], namelistobject.Name, namelistobject.QueueManager);
                 }
             }
             else
@@ -253,32 +251,30 @@ namespace WebSphereMQ
 
         private bool ModifyNamelistField(String[] namelistproperty, MQNamelist namelistobject, int fieldid)
         {
-            // With exactly one value, the string overload sends it as a single string. With more
-            // than one, the whole array is sent as a list. With none, nothing is sent and false is
-            // returned.
-            if (namelistproperty.Length == 1)
+            // With exactly one value, the string overload sends it as a single string, except
+            // for the names, which always go as a list. With more than one, the whole array is
+            // sent as a list. With none, nothing is sent and false is returned.
+            if (namelistproperty.Length == 1 && fieldid != CMQC.MQCA_NAMES)
             {
                 WriteDebug("have at least one property to modify");
-                if ((!force))
+                if ((!this.Forced(force)))
                 {
                     if (ShouldProcess("Modify " + MQNamelist.GetPropertyDescription(fieldid) + " of " + namelistobject.Name + " on " + namelistobject.QueueManager.Name.Trim() + " to " + namelistproperty[0],
                                         "Modifying " + MQNamelist.GetPropertyDescription(fieldid) + " of " + namelistobject.Name + " on " + namelistobject.QueueManager.Name.Trim() + " to " + namelistproperty[0],
                                         "Confirm change to WebSphere MQ object"))
                     {
-                        SendPCFModifyCommand(fieldid, namelistproperty[0], namelistobject.Name, namelistobject.QueueManager);
-                        return true;
+                        return SendPCFModifyCommand(fieldid, namelistproperty[0], namelistobject.Name, namelistobject.QueueManager);
                     }
                 }
                 else
                 {
-                    SendPCFModifyCommand(fieldid, namelistproperty[0], namelistobject.Name, namelistobject.QueueManager);
-                    return true;
+                    return SendPCFModifyCommand(fieldid, namelistproperty[0], namelistobject.Name, namelistobject.QueueManager);
                 }
             }
-            else if (namelistproperty.Length > 1)
+            else if (namelistproperty.Length > 0)
             {
                 WriteDebug("have multiple properties to modify");
-                if ((!force))
+                if ((!this.Forced(force)))
                 {
                     // The prompt shows only the first value followed by "..." rather than every
                     // name.
@@ -286,14 +282,12 @@ namespace WebSphereMQ
                                         "Modifying " + MQNamelist.GetPropertyDescription(fieldid) + " of " + namelistobject.Name + " on " + namelistobject.QueueManager.Name.Trim() + " to " + namelistproperty[0] + " ...",
                                         "Confirm change to WebSphere MQ object"))
                     {
-                        SendPCFModifyCommand(fieldid, namelistproperty, namelistobject.Name, namelistobject.QueueManager);
-                        return true;
+                        return SendPCFModifyCommand(fieldid, namelistproperty, namelistobject.Name, namelistobject.QueueManager);
                     }
                 }
                 else
                 {
-                    SendPCFModifyCommand(fieldid, namelistproperty, namelistobject.Name, namelistobject.QueueManager);
-                    return true;
+                    return SendPCFModifyCommand(fieldid, namelistproperty, namelistobject.Name, namelistobject.QueueManager);
                 }
             }
             else

@@ -113,17 +113,17 @@ namespace WebSphereMQ
       }
     }
 
-    private void SendPCFModifyCommand(int id, string newval, string objname, MQQueueManager hostqmgr)
+    private bool SendPCFModifyCommand(int id, string newval, string objname, MQQueueManager hostqmgr)
     {
       PCFMessage pcfRequest = BuildPCFRequest(id, newval, objname);
-      SendPCFRequest(pcfRequest, hostqmgr);
+      return SendPCFRequest(pcfRequest, hostqmgr);
     }
-    private void SendPCFModifyCommand(int id, int newval, string objname, MQQueueManager hostqmgr)
+    private bool SendPCFModifyCommand(int id, int newval, string objname, MQQueueManager hostqmgr)
     {
       PCFMessage pcfRequest = BuildPCFRequest(id, newval, objname);
-      SendPCFRequest(pcfRequest, hostqmgr);
+      return SendPCFRequest(pcfRequest, hostqmgr);
     }
-    private void SendPCFRequest(PCFMessage pcfRequest, MQQueueManager hostqmgr)
+    private bool SendPCFRequest(PCFMessage pcfRequest, MQQueueManager hostqmgr)
     {
       PCFMessageAgent agent = new PCFMessageAgent();
       try
@@ -133,13 +133,15 @@ namespace WebSphereMQ
         // Reading the first response makes a failing reply raise its PCFException here, so it is
         // turned into a command error below.
         responses[0].GetParameters();
+        return true;
       }
       catch (PCFException pcfe)
       {
-        // A failed change is reported but is not returned to the caller, so ModifyProcessField
-        // still returns true and the local object is updated.
+        // A failed change is reported and returned as false, so ModifyProcessField returns false
+        // and the local object keeps its value.
         ErrorRecord err = new ErrorRecord(new RuntimeException("Failed (" + pcfe.CompCode + ") due to reason code: " + pcfe.ReasonCode, pcfe), "Error accessing processes", ErrorCategory.NotSpecified, null);
         WriteError(err);
+        return false;
       }
       finally
       {
@@ -176,10 +178,9 @@ namespace WebSphereMQ
       {
         // Declining the prompt returns false, so the caller keeps the local object unchanged for
         // this field.
-        if (!Force && !ShouldProcess("Modify " + MQProcess.GetPropertyDescription(fieldid) + " of " + processobject.Name + " on " + processobject.QueueManager.Name.Trim() + " to " + processproperty[0], "Modifying " + MQProcess.GetPropertyDescription(fieldid) + " of " + processobject.Name + " on " + processobject.QueueManager.Name.Trim() + " to " + processproperty[0], "Confirm change to WebSphere MQ object"))
+        if (!this.Forced(Force) && !ShouldProcess("Modify " + MQProcess.GetPropertyDescription(fieldid) + " of " + processobject.Name + " on " + processobject.QueueManager.Name.Trim() + " to " + processproperty[0], "Modifying " + MQProcess.GetPropertyDescription(fieldid) + " of " + processobject.Name + " on " + processobject.QueueManager.Name.Trim() + " to " + processproperty[0], "Confirm change to WebSphere MQ object"))
           return false;
-        SendPCFModifyCommand(fieldid, processproperty[0], processobject.Name, processobject.QueueManager);
-        return true;
+        return SendPCFModifyCommand(fieldid, processproperty[0], processobject.Name, processobject.QueueManager);
       }
       WriteDebug("no values to modify");
       return false;
@@ -189,10 +190,9 @@ namespace WebSphereMQ
       if (processproperty.Length > 0)
       {
         WriteDebug("valid process type for property");
-        if (!Force && !ShouldProcess("Modify " + MQProcess.GetPropertyDescription(fieldid) + " of " + processobject.Name + " on " + processobject.QueueManager.Name.Trim() + " to " + processproperty[0], "Modifying " + MQProcess.GetPropertyDescription(fieldid) + " of " + processobject.Name + " on " + processobject.QueueManager.Name.Trim() + " to " + processproperty[0], "Confirm change to WebSphere MQ object"))
+        if (!this.Forced(Force) && !ShouldProcess("Modify " + MQProcess.GetPropertyDescription(fieldid) + " of " + processobject.Name + " on " + processobject.QueueManager.Name.Trim() + " to " + processproperty[0], "Modifying " + MQProcess.GetPropertyDescription(fieldid) + " of " + processobject.Name + " on " + processobject.QueueManager.Name.Trim() + " to " + processproperty[0], "Confirm change to WebSphere MQ object"))
           return false;
-        SendPCFModifyCommand(fieldid, processproperty[0], processobject.Name, processobject.QueueManager);
-        return true;
+        return SendPCFModifyCommand(fieldid, processproperty[0], processobject.Name, processobject.QueueManager);
       }
       WriteDebug("no values to modify");
       return false;

@@ -1534,18 +1534,18 @@ namespace WebSphereMQ
         /// String and integer overloads exist because the change message carries the value as a
         /// string or integer parameter depending on the attribute.
         /// </summary>
-        private void SendPCFModifyCommand(int id, string newval, string objname, int objtype, MQQueueManager hostqmgr)
+        private bool SendPCFModifyCommand(int id, string newval, string objname, int objtype, MQQueueManager hostqmgr)
         {
             IBM.WMQ.PCF.PCFMessage request = BuildPCFRequest(id, newval, objname, objtype);
 
-            SendPCFRequest(request, hostqmgr);        
+            return SendPCFRequest(request, hostqmgr);
         }
 
-        private void SendPCFModifyCommand(int id, int newval, string objname, int objtype, MQQueueManager hostqmgr)
+        private bool SendPCFModifyCommand(int id, int newval, string objname, int objtype, MQQueueManager hostqmgr)
         {
             IBM.WMQ.PCF.PCFMessage request = BuildPCFRequest(id, newval, objname, objtype);
 
-            SendPCFRequest(request, hostqmgr);
+            return SendPCFRequest(request, hostqmgr);
         }
 
         /// <summary>
@@ -1553,7 +1553,7 @@ namespace WebSphereMQ
         /// every change is its own request and reply. A PCF failure becomes a non-terminating error
         /// carrying the completion and reason codes, so processing continues with the next setting.
         /// </summary>
-        private void SendPCFRequest(IBM.WMQ.PCF.PCFMessage pcfRequest, MQQueueManager hostqmgr)
+        private bool SendPCFRequest(IBM.WMQ.PCF.PCFMessage pcfRequest, MQQueueManager hostqmgr)
         {
             
            IBM.WMQ.PCF.PCFMessageAgent pcfAdmin = new IBM.WMQ.PCF.PCFMessageAgent();
@@ -1564,12 +1564,14 @@ namespace WebSphereMQ
                 pcfAdmin.Connect(hostqmgr.GetConnection(this));
                 IBM.WMQ.PCF.PCFMessage[] pcfResponse = pcfAdmin.Send(pcfRequest, true);
                 pcfResponse[0].GetParameters();
+                return true;
             
             }
             catch (IBM.WMQ.PCF.PCFException pcfe)
             {
                 ErrorRecord er = new ErrorRecord(new RuntimeException("Failed (" + pcfe.CompCode + ") due to reason code: " + pcfe.ReasonCode, pcfe),"Error accessing queues",ErrorCategory.NotSpecified,null);
                 WriteError(er);
+                return false;
             }
             finally 
             {
@@ -1629,8 +1631,8 @@ namespace WebSphereMQ
         /// returned. Only the first element is ever used, so extra values given for a parameter are
         /// ignored. A queue type outside supportedqueuetypes gets a non-terminating error and
         /// false, so the caller skips the local update and the pipeline goes on with the next
-        /// setting and queue. True is returned only after the change command has been sent; true is
-        /// the caller's signal to update its local copy.
+        /// setting and queue. True is returned only after the queue manager took the change command;
+        /// true is the caller's signal to update its local copy.
         /// </summary>
         private bool ModifyQueueField(int[] queueproperty, MQQueue queueobject, int fieldid, int[] supportedqueuetypes)
         { if (queueproperty.Length > 0) //is a field of this type specified 
@@ -1645,15 +1647,13 @@ namespace WebSphereMQ
                 }
                 else
                 {
-                    // Force short-circuits ShouldProcess, so no confirmation prompt appears and
-                    // WhatIf is not consulted for this setting. Without Force, a declined
+                    // Force skips the confirmation prompt, but not -WhatIf. A declined
                     // confirmation or a WhatIf run returns false, so the server and the local
                     // object both stay unchanged. The queue manager name is trimmed only for
                     // display.
-                    if ((bool)Force || ShouldProcess("Modify " + MQQueue.GetPropertyDescription(fieldid) + " of " + queueobject.Name + " on " + queueobject.QueueManager.Name.Trim() + " to " + queueproperty[0], "Modifying " + MQQueue.GetPropertyDescription(fieldid) + " of " + queueobject.Name + " on " + queueobject.QueueManager.Name.Trim() + " to " + queueproperty[0], "Confirm change to WebSphere MQ object"))
+                    if (this.Forced(Force) || ShouldProcess("Modify " + MQQueue.GetPropertyDescription(fieldid) + " of " + queueobject.Name + " on " + queueobject.QueueManager.Name.Trim() + " to " + queueproperty[0], "Modifying " + MQQueue.GetPropertyDescription(fieldid) + " of " + queueobject.Name + " on " + queueobject.QueueManager.Name.Trim() + " to " + queueproperty[0], "Confirm change to WebSphere MQ object"))
                     {
-                        SendPCFModifyCommand(fieldid, queueproperty[0], queueobject.Name, (int)queueobject.QueueType, queueobject.QueueManager);
-                        return true;
+                        return SendPCFModifyCommand(fieldid, queueproperty[0], queueobject.Name, (int)queueobject.QueueType, queueobject.QueueManager);
                     }
                 }
             }
@@ -1663,7 +1663,7 @@ namespace WebSphereMQ
         /// <summary>
         /// String counterpart of the integer overload, with the same rules: an empty array is
         /// skipped, only element 0 is sent, an unsupported queue type writes a non-terminating
-        /// error, and true means the command was sent.
+        /// error, and true means the queue manager took the command.
         /// </summary>
         private bool ModifyQueueField(String[] queueproperty, MQQueue queueobject, int fieldid, int[] supportedqueuetypes)
         { if (queueproperty.Length > 0) //is a field of this type specified 
@@ -1675,12 +1675,11 @@ namespace WebSphereMQ
                 }
                 else
                 {
-                    // Same confirmation rule as the integer overload: Force skips ShouldProcess,
+                    // Same confirmation rule as the integer overload: Force skips the prompt,
                     // and a refusal leaves the server and local copy untouched.
-                    if ((bool)Force || ShouldProcess("Modify " + MQQueue.GetPropertyDescription(fieldid) + " of " + queueobject.Name + " on " + queueobject.QueueManager.Name.Trim() + " to " + queueproperty[0], "Modifying " + MQQueue.GetPropertyDescription(fieldid) + " of " + queueobject.Name + " on " + queueobject.QueueManager.Name.Trim() + " to " + queueproperty[0], "Confirm change to WebSphere MQ object"))
+                    if (this.Forced(Force) || ShouldProcess("Modify " + MQQueue.GetPropertyDescription(fieldid) + " of " + queueobject.Name + " on " + queueobject.QueueManager.Name.Trim() + " to " + queueproperty[0], "Modifying " + MQQueue.GetPropertyDescription(fieldid) + " of " + queueobject.Name + " on " + queueobject.QueueManager.Name.Trim() + " to " + queueproperty[0], "Confirm change to WebSphere MQ object"))
                     {
-                        SendPCFModifyCommand(fieldid, queueproperty[0], queueobject.Name, (int)queueobject.QueueType, queueobject.QueueManager);
-                        return true;
+                        return SendPCFModifyCommand(fieldid, queueproperty[0], queueobject.Name, (int)queueobject.QueueType, queueobject.QueueManager);
                     }
                 }
             }

@@ -1109,19 +1109,19 @@ namespace WebSphereMQ
         /// matching PCF parameter type. String settings are sent as string parameters and numeric
         /// and enum settings as integer parameters.
         /// </summary>
-        private void SendPCFModifyCommand(int id, string newval, string objname, MQQueueManager hostqmgr)
+        private bool SendPCFModifyCommand(int id, string newval, string objname, MQQueueManager hostqmgr)
         {
             // The objname argument is passed along but does not appear in the request. The target
             // is determined by the connection to hostqmgr.
             PCFMessage pcfRequest = BuildPCFRequest(id, newval, objname);
-            SendPCFRequest(pcfRequest, hostqmgr);
+            return SendPCFRequest(pcfRequest, hostqmgr);
         }
-        private void SendPCFModifyCommand(int id, int newval, string objname, MQQueueManager hostqmgr)
+        private bool SendPCFModifyCommand(int id, int newval, string objname, MQQueueManager hostqmgr)
         {
             PCFMessage pcfRequest = BuildPCFRequest(id, newval, objname);
-            SendPCFRequest(pcfRequest, hostqmgr);
+            return SendPCFRequest(pcfRequest, hostqmgr);
         }
-        private void SendPCFRequest(PCFMessage pcfRequest, MQQueueManager hostqmgr)
+        private bool SendPCFRequest(PCFMessage pcfRequest, MQQueueManager hostqmgr)
         {
             // A new agent is created and connected for every single setting. Supplying five
             // settings for two queue managers therefore opens and closes ten connections.
@@ -1136,6 +1136,7 @@ namespace WebSphereMQ
                 // Only the first response is inspected, and reading its parameters is the step
                 // that surfaces a failure response as a PCFException inside this try block.
                 responses[0].GetParameters();
+                return true;
             }
             catch (PCFException e)
             {
@@ -1148,6 +1149,7 @@ namespace WebSphereMQ
                           ErrorCategory.NotSpecified,
                           null);
                 WriteError(er);
+                return false;
             }
             finally
             {
@@ -1177,7 +1179,7 @@ namespace WebSphereMQ
         }
 
         /// <summary>
-        /// This method returns true only when a change command was actually issued, and the caller
+        /// This method returns true only when the queue manager took a change command, and the caller
         /// uses that result to decide whether to update the local object. An empty array means the
         /// parameter was not supplied, so no command is sent and no prompt appears.
         /// </summary>
@@ -1189,26 +1191,23 @@ namespace WebSphereMQ
             if (queuemanagerproperty.Length > 0)
             {
                 WriteDebug("have at least one property to modify");
-                // Force skips ShouldProcess entirely, so neither the confirmation prompt nor
-                // -WhatIf applies to the change. Without Force, a declined or WhatIf call returns
-                // false, and the caller then leaves the local object untouched.
-                if (!force.ToBool())
+                // Force skips the confirmation prompt, but not -WhatIf. A declined or WhatIf call
+                // returns false, and the caller then leaves the local object untouched.
+                if (!this.Forced(force))
                 {
                     // Because the value is passed as an int, the confirmation text shows the
                     // enum's numeric value rather than its name. For example, it reads "... to 1"
                     // and not the member name.
                     if (ShouldProcess("Modify " + MQQueueManager.GetPropertyDescription(fieldid) + " of " + queuemanagerobject.Name + " to " + queuemanagerproperty[0], "Modifying " + MQQueueManager.GetPropertyDescription(fieldid) + " of " + queuemanagerobject.Name + " to " + queuemanagerproperty[0], "Confirm change to WebSphere MQ object"))
                     {
-                        // The command is sent before this method returns true, so the caller's
-                        // local update always follows an attempted send.
-                        SendPCFModifyCommand(fieldid, queuemanagerproperty[0], queuemanagerobject.Name, queuemanagerobject);
-                        return true;
+                        // The command is sent before this method returns, so the caller's local
+                        // update follows only a change the queue manager took.
+                        return SendPCFModifyCommand(fieldid, queuemanagerproperty[0], queuemanagerobject.Name, queuemanagerobject);
                     }
                 }
                 else
                 {
-                    SendPCFModifyCommand(fieldid, queuemanagerproperty[0], queuemanagerobject.Name, queuemanagerobject);
-                    return true;
+                    return SendPCFModifyCommand(fieldid, queuemanagerproperty[0], queuemanagerobject.Name, queuemanagerobject);
                 }
             }
             else
@@ -1222,7 +1221,7 @@ namespace WebSphereMQ
         /// <summary>
         /// This is the string counterpart of the int version and follows the same rules. Only
         /// element 0 is sent, an empty array means the setting is left unchanged, and Force
-        /// bypasses ShouldProcess.
+        /// skips the confirmation prompt.
         /// </summary>
         private bool ModifyQueueManagerField(string[] queuemanagerproperty, MQQueueManager queuemanagerobject, int fieldid)
         {
@@ -1232,18 +1231,16 @@ namespace WebSphereMQ
                 // The decision is made separately for each setting. Under Confirm, the user is
                 // therefore asked once per setting per queue manager and can accept some settings
                 // while rejecting others.
-                if (!force.ToBool())
+                if (!this.Forced(force))
                 {
                     if (ShouldProcess("Modify " + MQQueueManager.GetPropertyDescription(fieldid) + " of " + queuemanagerobject.Name + " to " + queuemanagerproperty[0], "Modifying " + MQQueueManager.GetPropertyDescription(fieldid) + " of " + queuemanagerobject.Name + " to " + queuemanagerproperty[0], "Confirm change to WebSphere MQ object"))
                     {
-                        SendPCFModifyCommand(fieldid, queuemanagerproperty[0], queuemanagerobject.Name, queuemanagerobject);
-                        return true;
+                        return SendPCFModifyCommand(fieldid, queuemanagerproperty[0], queuemanagerobject.Name, queuemanagerobject);
                     }
                 }
                 else
                 {
-                    SendPCFModifyCommand(fieldid, queuemanagerproperty[0], queuemanagerobject.Name, queuemanagerobject);
-                    return true;
+                    return SendPCFModifyCommand(fieldid, queuemanagerproperty[0], queuemanagerobject.Name, queuemanagerobject);
                 }
             }
             else

@@ -149,9 +149,8 @@ namespace WebSphereMQ
             foreach (MQService acsvc in serviceObjects)
             {
                 WriteDebug("Modifying " + acsvc.Name + " on " + acsvc.QueueManager.Name.Trim());
-                // The local object is updated only when a request was sent; the update still
-                // happens when the queue manager rejected the change, since that error is reported
-                // but not returned.
+                // The local object is updated only when the queue manager took the change; a
+                // rejected change is reported and returned as false.
                 if (ModifyServiceField(servpropDescription, acsvc, MQC.MQCA_SERVICE_DESC))
                     acsvc.Description = servpropDescription[0];
 
@@ -188,21 +187,21 @@ namespace WebSphereMQ
             }
         }
 
-        private void SendPCFModifyCommand(int id, string newval, string objname, MQQueueManager hostqmgr)
+        private bool SendPCFModifyCommand(int id, string newval, string objname, MQQueueManager hostqmgr)
         {
             PCFMessage pcfRequest = BuildPCFRequest(id, newval, objname);
-            SendPCFRequest(pcfRequest, hostqmgr);
+            return SendPCFRequest(pcfRequest, hostqmgr);
         }
-        private void SendPCFModifyCommand(int id, int newval, string objname, MQQueueManager hostqmgr)
+        private bool SendPCFModifyCommand(int id, int newval, string objname, MQQueueManager hostqmgr)
         {
             PCFMessage pcfRequest = BuildPCFRequest(id, newval, objname);
-            SendPCFRequest(pcfRequest, hostqmgr);
+            return SendPCFRequest(pcfRequest, hostqmgr);
         }
         /// <summary>
         /// Each request opens and closes its own agent connection; Disconnect in finally runs even
         /// when Connect or Send throws.
         /// </summary>
-        private void SendPCFRequest(PCFMessage pcfRequest, MQQueueManager hostqmgr)
+        private bool SendPCFRequest(PCFMessage pcfRequest, MQQueueManager hostqmgr)
         {
             PCFMessageAgent agent = new PCFMessageAgent();
             try
@@ -212,6 +211,7 @@ namespace WebSphereMQ
                 // Send returned without a PCFException.
                 PCFMessage[] responses = agent.Send(pcfRequest, true);
                 PCFParameter[] parameters = responses[0].GetParameters();
+                return true;
             }
             catch (PCFException pcfex)
             {
@@ -219,6 +219,7 @@ namespace WebSphereMQ
                     new System.Management.Automation.ErrorRecord(
                             new RuntimeException("Failed (" + pcfex.CompCode + ") due to reason code: " + pcfex.ReasonCode, pcfex), "Error accessing services", ErrorCategory.NotSpecified, null);
                 WriteError(errRecord);
+                return false;
             }
             finally
             {
@@ -246,25 +247,24 @@ namespace WebSphereMQ
             return pcfRequest;
         }
         /// <summary>
-        /// Returns true only when a value was given and the change was either confirmed or forced;
-        /// a declined confirmation skips both the request and the local update.
+        /// Returns true only when a value was given, the change was either confirmed or forced and
+        /// the queue manager took it; a declined confirmation skips both the request and the local
+        /// update.
         /// </summary>
         private bool ModifyServiceField(int[] serviceproperty, MQService serviceobject, int fieldid)
         {
             if (serviceproperty.Length > 0)
             {
                 WriteDebug("have at least one property to modify");
-                // Force skips ShouldProcess entirely, so with Force even -WhatIf does not stop the
-                // change.
-                if (!Force)
+                // Force skips the confirmation prompt; -WhatIf still only previews the change.
+                if (!this.Forced(Force))
                 {
                     // The prompt shows the attribute's description, the service, its queue manager
                     // and only the first supplied value, which is the one that gets sent.
                     if (!ShouldProcess("Modify " + MQService.GetPropertyDescription(fieldid) + " of " + serviceobject.Name + " on " + serviceobject.QueueManager.Name.Trim() + " to " + serviceproperty[0], "Modifying " + MQService.GetPropertyDescription(fieldid) + " of " + serviceobject.Name + " on " + serviceobject.QueueManager.Name.Trim() + " to " + serviceproperty[0], "Confirm change to WebSphere MQ object"))
                         return false;
                 }
-                SendPCFModifyCommand(fieldid, serviceproperty[0], serviceobject.Name, serviceobject.QueueManager);
-                return true;
+                return SendPCFModifyCommand(fieldid, serviceproperty[0], serviceobject.Name, serviceobject.QueueManager);
             }
             WriteDebug("no values to modify");
             return false;
@@ -274,13 +274,12 @@ namespace WebSphereMQ
             if (serviceproperty.Length > 0)
             {
                 WriteDebug("have at least one property to modify");
-                if (!Force)
+                if (!this.Forced(Force))
                 {
                     if (!ShouldProcess("Modify " + MQService.GetPropertyDescription(fieldid) + " of " + serviceobject.Name + " on " + serviceobject.QueueManager.Name.Trim() + " to " + serviceproperty[0], "Modifying " + MQService.GetPropertyDescription(fieldid) + " of " + serviceobject.Name + " on " + serviceobject.QueueManager.Name.Trim() + " to " + serviceproperty[0], "Confirm change to WebSphere MQ object"))
                         return false;
                 }
-                SendPCFModifyCommand(fieldid, serviceproperty[0], serviceobject.Name, serviceobject.QueueManager);
-                return true;
+                return SendPCFModifyCommand(fieldid, serviceproperty[0], serviceobject.Name, serviceobject.QueueManager);
             }
             WriteDebug("no values to modify");
             return false;

@@ -338,21 +338,21 @@ namespace WebSphereMQ
             }
         }
 
-        private void SendPCFModifyCommand(int id, string newval, string objname, MQQueueManager hostqmgr)
+        private bool SendPCFModifyCommand(int id, string newval, string objname, MQQueueManager hostqmgr)
         {
             PCFMessage pcfRequest = BuildPCFRequest(id, newval, objname);
-            SendPCFRequest(pcfRequest, hostqmgr);
+            return SendPCFRequest(pcfRequest, hostqmgr);
         }
-        private void SendPCFModifyCommand(int id, int newval, string objname, MQQueueManager hostqmgr)
+        private bool SendPCFModifyCommand(int id, int newval, string objname, MQQueueManager hostqmgr)
         {
             PCFMessage pcfRequest = BuildPCFRequest(id, newval, objname);
-            SendPCFRequest(pcfRequest, hostqmgr);
+            return SendPCFRequest(pcfRequest, hostqmgr);
         }
         /// <summary>
         /// Opens a new agent on the subscription's queue manager connection for each request and
         /// always disconnects in finally, so no agent stays open between fields.
         /// </summary>
-        private void SendPCFRequest(PCFMessage pcfRequest, MQQueueManager hostqmgr)
+        private bool SendPCFRequest(PCFMessage pcfRequest, MQQueueManager hostqmgr)
         {
             PCFMessageAgent agent = new PCFMessageAgent();
             try
@@ -360,6 +360,7 @@ namespace WebSphereMQ
                 agent.Connect(hostqmgr.GetConnection(this));
                 PCFMessage[] responses = agent.Send(pcfRequest, true);
                 PCFParameter[] parameters = responses[0].GetParameters();
+                return true;
             }
             catch (PCFException pcfex)
             {
@@ -369,6 +370,7 @@ namespace WebSphereMQ
                     new System.Management.Automation.ErrorRecord(
                             new RuntimeException("Failed (" + pcfex.CompCode + ") due to reason code: " + pcfex.ReasonCode, pcfex), "Error accessing subscriptions", ErrorCategory.NotSpecified, null);
                 WriteError(errRecord);
+                return false;
             }
             finally
             {
@@ -401,15 +403,13 @@ namespace WebSphereMQ
         {
             if (subproperty.Length > 0)
             {
-                // Force bypasses ShouldProcess, so neither confirmation nor -WhatIf applies to
-                // forced changes.
-                if (!Force)
+                // Force skips the confirmation; -WhatIf still only previews forced changes.
+                if (!this.Forced(Force))
                 {
                     if (!ShouldProcess("Modify " + MQSub.GetPropertyDescription(fieldid) + " of " + subobject.SubName + " on " + subobject.QueueManager.Name.Trim() + " to " + subproperty[0], "Modifying " + MQSub.GetPropertyDescription(fieldid) + " of " + subobject.SubName + " on " + subobject.QueueManager.Name.Trim() + " to " + subproperty[0], "Confirm change to WebSphere MQ object"))
                         return false;
                 }
-                SendPCFModifyCommand(fieldid, subproperty[0], subobject.SubName, subobject.QueueManager);
-                return true;
+                return SendPCFModifyCommand(fieldid, subproperty[0], subobject.SubName, subobject.QueueManager);
             }
             return false;
         }
@@ -417,13 +417,12 @@ namespace WebSphereMQ
         {
             if (subproperty.Length > 0)
             {
-                if (!Force)
+                if (!this.Forced(Force))
                 {
                     if (!ShouldProcess("Modify " + MQSub.GetPropertyDescription(fieldid) + " of " + subobject.SubName + " on " + subobject.QueueManager.Name.Trim() + " to " + subproperty[0], "Modifying " + MQSub.GetPropertyDescription(fieldid) + " of " + subobject.SubName + " on " + subobject.QueueManager.Name.Trim() + " to " + subproperty[0], "Confirm change to WebSphere MQ object"))
                         return false;
                 }
-                SendPCFModifyCommand(fieldid, subproperty[0], subobject.SubName, subobject.QueueManager);
-                return true;
+                return SendPCFModifyCommand(fieldid, subproperty[0], subobject.SubName, subobject.QueueManager);
             }
             return false;
         }

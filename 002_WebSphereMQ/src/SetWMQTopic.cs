@@ -317,13 +317,13 @@ namespace WebSphereMQ {
 		/// <param name="newval">The new value of the property</param>
 		/// <param name="objname">The name of the object to modify</param>
 		/// <param name="hostqmgr">The queue manager to host the PCF commands</param>
-		private void SendPCFModifyCommand (int id, string newval, string objname, MQQueueManager hostqmgr) { 
+		private bool SendPCFModifyCommand (int id, string newval, string objname, MQQueueManager hostqmgr) { 
 			
 			// Build a PCF request
 			PCFMessage requestPCF = BuildPCFRequest(id, newval, objname);
 			
 			//Send the request
-			SendPCFRequest(requestPCF, hostqmgr);
+			return SendPCFRequest(requestPCF, hostqmgr);
 			
 		}
 		
@@ -334,13 +334,13 @@ namespace WebSphereMQ {
 		/// <param name="newval">The new value of the property</param>
 		/// <param name="objname">The name of the object to modify</param>
 		/// <param name="hostqmgr">The queue manager to host the PCF commands</param>
-		private void SendPCFModifyCommand (int id, int newval, string objname, MQQueueManager hostqmgr ) {
+		private bool SendPCFModifyCommand (int id, int newval, string objname, MQQueueManager hostqmgr ) {
 			
 			// Build a PCF request
 			PCFMessage requestPCF = BuildPCFRequest(id, newval, objname);
 			
 			//Send the request
-			SendPCFRequest(requestPCF, hostqmgr);
+			return SendPCFRequest(requestPCF, hostqmgr);
 			
 		}
 		
@@ -349,7 +349,7 @@ namespace WebSphereMQ {
 		/// </summary>
 		/// <param name="pcfRequest">The PCFMessage to send to the Queue Manager</param>
 		/// <param name="hostqmgr">The queue manager to host the PCF commands</param>
-		private void SendPCFRequest (PCFMessage pcfRequest, MQQueueManager hostqmgr) {
+		private bool SendPCFRequest (PCFMessage pcfRequest, MQQueueManager hostqmgr) {
 			// A new agent per request means one connect and disconnect for every changed property.
 			PCFMessageAgent AdminAgent = new PCFMessageAgent();
 			try {
@@ -358,6 +358,7 @@ namespace WebSphereMQ {
 				// Reading the first response's parameters makes a failure reported by the queue
 				// manager surface as a PCFException here.
 				responsePCF[0].GetParameters();
+				return true;
 			}
 			catch (PCFException e) {
 				// The error is written rather than thrown, so the cmdlet goes on with the
@@ -366,6 +367,7 @@ namespace WebSphereMQ {
 				                                  ("Failed (" + e.CompCode + ") due to reason code: "+ e.ReasonCode, e), 
 				                                  "Error accessing topics", ErrorCategory.NotSpecified, null);
 				WriteError(er);
+				return false;
 				
 			} finally {
 				// Disconnect runs on success and on failure alike, so no agent connection stays
@@ -408,7 +410,7 @@ namespace WebSphereMQ {
 		/// <param name="topicproperty">The requested values; only the first is used</param>
 		/// <param name="topicobject">The topic to modify</param>
 		/// <param name="fieldid">The PCF ID of the property to modify</param>
-		/// <returns>True if the modify command was sent</returns>
+		/// <returns>True if the queue manager took the modify command</returns>
 		private bool ModifyTopicField (int[] topicproperty, MQTopic topicobject, int fieldid) {
 			// An empty array means the parameter was not given; nothing is sent and false is
 			// returned, so the caller leaves the local object alone.
@@ -416,12 +418,10 @@ namespace WebSphereMQ {
 				// The text shows the first value only, which is also the only value sent.
 				string change = MQTopic.GetPropertyDescription(fieldid) + " of " + topicobject.TopicName +
 					" on " + topicobject.QueueManager.Name.Trim() + " to " + topicproperty[0];
-				// Force skips ShouldProcess entirely, so neither -WhatIf nor -Confirm has any
-				// effect when it is set.
-				if (this.Force.ToBool() ||
+				// Force skips the -Confirm prompt; -WhatIf still only previews.
+				if (this.Forced(this.Force) ||
 				    ShouldProcess("Modify " + change, "Modifying " + change, "Confirm change to WebSphere MQ object")) {
-					SendPCFModifyCommand(fieldid, topicproperty[0], topicobject.TopicName, topicobject.QueueManager);
-					return true;
+					return SendPCFModifyCommand(fieldid, topicproperty[0], topicobject.TopicName, topicobject.QueueManager);
 				}
 			}
 			return false;
@@ -433,17 +433,16 @@ namespace WebSphereMQ {
 		/// <param name="topicproperty">The requested values; only the first is used</param>
 		/// <param name="topicobject">The topic to modify</param>
 		/// <param name="fieldid">The PCF ID of the property to modify</param>
-		/// <returns>True if the modify command was sent</returns>
+		/// <returns>True if the queue manager took the modify command</returns>
 		private bool ModifyTopicField (string[] topicproperty, MQTopic topicobject, int fieldid) {
 			// Same rules as the integer overload: empty means unchanged, only the first value is
 			// used.
 			if (topicproperty.Length > 0) {
 				string change = MQTopic.GetPropertyDescription(fieldid) + " of " + topicobject.TopicName +
 					" on " + topicobject.QueueManager.Name.Trim() + " to " + topicproperty[0];
-				if (this.Force.ToBool() ||
+				if (this.Forced(this.Force) ||
 				    ShouldProcess("Modify " + change, "Modifying " + change, "Confirm change to WebSphere MQ object")) {
-					SendPCFModifyCommand(fieldid, topicproperty[0], topicobject.TopicName, topicobject.QueueManager);
-					return true;
+					return SendPCFModifyCommand(fieldid, topicproperty[0], topicobject.TopicName, topicobject.QueueManager);
 				}
 			}
 			return false;

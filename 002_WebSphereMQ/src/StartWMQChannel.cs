@@ -7,7 +7,7 @@ namespace WebSphereMQ
 {
   /// <exclude/>
   [Cmdlet(VerbsLifecycle.Start, "WMQChannel", SupportsShouldProcess = true)]
-  public class StartWMQChannel : Cmdlet
+  public class StartWMQChannel : PSCmdlet
   {
     /// <exclude/>
     [Parameter(Position = 0, Mandatory = true, ValueFromPipelineByPropertyName = true, ValueFromPipeline = true)]
@@ -42,9 +42,9 @@ namespace WebSphereMQ
       foreach (MQChannel channel in this.channelObjects)
       {
         this.WriteDebug("Starting " + channel.Name + " on " + channel.QueueManager.Name.Trim());
-        // With -Force the prompt and -WhatIf are bypassed and the start command is sent straight
-        // away.
-        if (this.force || this.ShouldProcess(
+        // With -Force the prompt is skipped and the start command is sent straight away, unless
+        // -WhatIf asks only for a preview.
+        if (this.Forced(this.force) || this.ShouldProcess(
           "Start " + channel.Name + " on " + channel.QueueManager.Name.Trim(),
           "Starting " + channel.Name + " on " + channel.QueueManager.Name.Trim(),
           "Confirm starting of WebSphere MQ object"))

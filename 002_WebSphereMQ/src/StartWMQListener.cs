@@ -12,7 +12,7 @@ namespace WebSphereMQ
   /// This class implements the start WMQListener command. It sends a PCF start listener
   /// command to the target queue manager.
   [Cmdlet(VerbsLifecycle.Start, "WMQListener", SupportsShouldProcess=true)]
-  public class StartWMQListener : Cmdlet
+  public class StartWMQListener : PSCmdlet
   {
     /// This property returns and sets the listener names
     [Parameter(Position=0, Mandatory=true, ValueFromPipelineByPropertyName = true, ValueFromPipeline = true)]
@@ -51,9 +51,8 @@ namespace WebSphereMQ
       foreach (MQListener listenerObject in listenerObjects)
       {
         WriteDebug("Starting " + listenerObject.Name + " on " + listenerObject.QueueManager.Name.Trim());
-        // Force skips ShouldProcess entirely, which also bypasses -WhatIf; without Force,
-        // declining skips only this listener.
-        if (Force || ShouldProcess("Start " + listenerObject.Name + " on " + listenerObject.QueueManager.Name.Trim(), "Starting " + listenerObject.Name + " on " + listenerObject.QueueManager.Name.Trim(), "Confirm starting of WebSphere MQ object"))
+        // Force skips the prompt but not -WhatIf; declining skips only this listener.
+        if (this.Forced(Force) || ShouldProcess("Start " + listenerObject.Name + " on " + listenerObject.QueueManager.Name.Trim(), "Starting " + listenerObject.Name + " on " + listenerObject.QueueManager.Name.Trim(), "Confirm starting of WebSphere MQ object"))
         {
           // Created outside the try so that the finally block can always disconnect it.
           PCFMessageAgent agent = new PCFMessageAgent();

@@ -11,7 +11,7 @@ namespace WebSphereMQ
   /// defined on a Queue Manager.
   /// </summary>
   [Cmdlet(VerbsLifecycle.Start, "WMQService", SupportsShouldProcess=true)]
-  public class StartWMQService : Cmdlet
+  public class StartWMQService : PSCmdlet
   {
     // Define cmdlet specific parameters.
     // These are accessed through the public properties
@@ -54,7 +54,7 @@ namespace WebSphereMQ
         WriteDebug("Starting " + s.Name + " on " + s.QueueManager.Name.Trim());
         // Force skips the confirmation prompt. Otherwise ShouldProcess honours -WhatIf and
         // -Confirm for each service.
-        if (Force ||
+        if (this.Forced(Force) ||
             ShouldProcess(
               "Start " + s.Name + " on " + s.QueueManager.Name.Trim(),
               "Starting " + s.Name + " on " + s.QueueManager.Name.Trim(),

@@ -15,7 +15,7 @@ namespace WebSphereMQ
     /// error record per failing channel and continuing with the rest.
     /// </summary>
     [Cmdlet(VerbsLifecycle.Stop, "WMQChannel", SupportsShouldProcess=true)]
-    public class StopWMQChannel : Cmdlet
+    public class StopWMQChannel : PSCmdlet
     {
         MQChannel[] channelObjects = new MQChannel[0];
         MQC.ChannelStatusTypes chlpropStatus = MQC.ChannelStatusTypes.Stopped;
@@ -71,7 +71,7 @@ namespace WebSphereMQ
 
                 // Force skips the confirmation prompt entirely; without it, WhatIf and Confirm are
                 // honoured through ShouldProcess.
-                if (force || ShouldProcess("Stop " + Channel.Name + " on " + Channel.QueueManager.Name.Trim(), "Stopping " + Channel.Name + " on " + Channel.QueueManager.Name.Trim(), "Confirm stopping of WebSphere MQ object"))
+                if (this.Forced(force) || ShouldProcess("Stop " + Channel.Name + " on " + Channel.QueueManager.Name.Trim(), "Stopping " + Channel.Name + " on " + Channel.QueueManager.Name.Trim(), "Confirm stopping of WebSphere MQ object"))
                 {
 
                     // A fresh agent per channel, so each channel connects to its own queue manager
@@ -174,7 +174,7 @@ namespace WebSphereMQ
     /// confirmation and per-object error handling as stopping channels.
     /// </summary>
     [Cmdlet(VerbsCommon.Remove, "WMQQueue", SupportsShouldProcess=true)]
-    public class RemoveWMQQueue : Cmdlet
+    public class RemoveWMQQueue : PSCmdlet
     {
         MQQueue[] queueObjects = new MQQueue[0];
         SwitchParameter force = new SwitchParameter(false);
@@ -201,9 +201,8 @@ namespace WebSphereMQ
             {
                 WriteDebug("Deleting " + Queue.Name + " from " + Queue.QueueManager.Name.Trim());
 
-                // Force bypasses ShouldProcess, so no prompt appears and WhatIf has no effect when
-                // it is set.
-                if (force || ShouldProcess("Delete " + Queue.Name+ " from " + Queue.QueueManager.Name.Trim(), "Deleting " + Queue.Name + " from " + Queue.QueueManager.Name.Trim(), "Confirm deletion of WebSphere MQ object"))
+                // Force skips the prompt; -WhatIf still only previews.
+                if (this.Forced(force) || ShouldProcess("Delete " + Queue.Name+ " from " + Queue.QueueManager.Name.Trim(), "Deleting " + Queue.Name + " from " + Queue.QueueManager.Name.Trim(), "Confirm deletion of WebSphere MQ object"))
                 {
 
                     PCFMessageAgent MessageAgent = new PCFMessageAgent();

@@ -9,7 +9,7 @@ namespace WebSphereMQ
     /// Cmdlet that stops each given listener; Force bypasses ShouldProcess confirmation.
     /// </summary>
     [Cmdlet(VerbsLifecycle.Stop, WebSphereMQ.Noun.WMQListener, SupportsShouldProcess = true)]
-    public class StopWMQListener : Cmdlet
+    public class StopWMQListener : PSCmdlet
     {
         private MQListener[] listenerObjects = new MQListener[0];
         [Parameter(Position = 0, Mandatory = true, ValueFromPipelineByPropertyName = true, ValueFromPipeline = true)]
@@ -55,8 +55,8 @@ namespace WebSphereMQ
             foreach (MQListener thisListener in listenerObjects)
             {
                 this.WriteDebug("Stopping " + thisListener.Name + " on " + thisListener.QueueManager.Name.Trim());
-                // Force skips the prompt completely, including under -WhatIf.
-                if ((bool)Force || ShouldProcess("Stop " + thisListener.Name + " on " + thisListener.QueueManager.Name.Trim(), "Stopping " + thisListener.Name + " on " + thisListener.QueueManager.Name.Trim(), "Confirm stopping of WebSphere MQ object"))
+                // Force skips the prompt; -WhatIf still only previews.
+                if (this.Forced(Force) || ShouldProcess("Stop " + thisListener.Name + " on " + thisListener.QueueManager.Name.Trim(), "Stopping " + thisListener.Name + " on " + thisListener.QueueManager.Name.Trim(), "Confirm stopping of WebSphere MQ object"))
                 {
                     PCFMessageAgent stopAgent = new PCFMessageAgent();
                     try

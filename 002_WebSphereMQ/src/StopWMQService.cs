@@ -11,7 +11,7 @@ namespace WebSphereMQ
   /// defined on a Queue Manager.
   /// </summary>
   [Cmdlet(VerbsLifecycle.Stop, "WMQService", SupportsShouldProcess=true)]
-  public class StopWMQService : Cmdlet
+  public class StopWMQService : PSCmdlet
   {
     // Define cmdlet specific parameters.
     // These are accessed through the public properties
@@ -54,7 +54,7 @@ namespace WebSphereMQ
         WriteDebug("Stopping " + s.Name + " on " + s.QueueManager.Name.Trim());
         // Force skips the confirmation prompt. Otherwise ShouldProcess honours -WhatIf and
         // -Confirm for each service.
-        if (Force ||
+        if (this.Forced(Force) ||
             ShouldProcess(
               "Stop " + s.Name + " on " + s.QueueManager.Name.Trim(),
               "Stopping " + s.Name + " on " + s.QueueManager.Name.Trim(),

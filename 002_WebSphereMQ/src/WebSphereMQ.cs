@@ -277,9 +277,9 @@ namespace WebSphereMQ
         WriteDebug("number of qmgrs: " + myQmgrs.Count);
         foreach (MQQueueManager qmgr in myQmgrs)
         {
-          // With -Force the confirmation prompt is skipped entirely. Otherwise a declined or
-          // -WhatIf answer skips only this queue manager.
-          if ( ! Force
+          // With -Force the confirmation prompt is skipped. A declined or -WhatIf answer skips
+          // only this queue manager.
+          if ( ! this.Forced(Force)
                 && ! this.ShouldProcess("Create "
               + myservice + " on " + qmgr.Name.Trim(),
               "Creating "
@@ -356,10 +356,11 @@ namespace WebSphereMQ
         myMaxLen = (myMaxLen / 4 + 1) * 4; // pad up to the next multiple of 4
 
         WriteDebug("strlength = " + myMaxLen);
+        // Pads a copy, so the caller's array, which may be the bound parameter or the
+        // template's returned array, is left as given.
+        serviceproperty = (string[])serviceproperty.Clone();
         for (int ii=0; ii < serviceproperty.Length; ii++)
         {
-          // Pads in place, so the caller's array, which may be the bound parameter or the
-          // template's returned array, is modified.
           serviceproperty[ii] = serviceproperty[ii].PadRight(myMaxLen);
         }
 
