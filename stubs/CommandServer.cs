@@ -238,8 +238,11 @@ namespace IBM.WMQ
                     { MQC.MQIACF_UNCOMMITTED_MSGS, 0 },
                     { MQC.MQIA_MONITORING_Q, QueueManagerState.Int(def, MQC.MQIA_MONITORING_Q, MQC.MQMON_Q_MGR) },
                 };
-                if (data.LastPut.HasValue) { status[MQC.MQCACF_LAST_PUT_DATE] = QueueManagerState.Date(data.LastPut.Value); status[MQC.MQCACF_LAST_PUT_TIME] = QueueManagerState.Time(data.LastPut.Value); }
-                if (data.LastGet.HasValue) { status[MQC.MQCACF_LAST_GET_DATE] = QueueManagerState.Date(data.LastGet.Value); status[MQC.MQCACF_LAST_GET_TIME] = QueueManagerState.Time(data.LastGet.Value); }
+                // Blank, as a queue manager sends them, until there was a put or a get.
+                status[MQC.MQCACF_LAST_PUT_DATE] = data.LastPut.HasValue ? QueueManagerState.Date(data.LastPut.Value) : new string(' ', 12);
+                status[MQC.MQCACF_LAST_PUT_TIME] = data.LastPut.HasValue ? QueueManagerState.Time(data.LastPut.Value) : new string(' ', 8);
+                status[MQC.MQCACF_LAST_GET_DATE] = data.LastGet.HasValue ? QueueManagerState.Date(data.LastGet.Value) : new string(' ', 12);
+                status[MQC.MQCACF_LAST_GET_TIME] = data.LastGet.HasValue ? QueueManagerState.Time(data.LastGet.Value) : new string(' ', 8);
                 return new[] { Reply(command, status) };
             }
             if (data.Handles.Count == 0) throw Fail(MQC.MQRC_UNKNOWN_OBJECT_NAME);
@@ -254,6 +257,8 @@ namespace IBM.WMQ
                 { MQC.MQIACF_OPEN_SET, (h.Options & MQC.MQOO_SET) != 0 ? 1 : 0 },
                 { MQC.MQIACF_PROCESS_ID, Environment.ProcessId }, { MQC.MQIACF_THREAD_ID, h.ThreadId },
                 { MQC.MQIACF_HANDLE_STATE, 1 },
+                // No unit of work: the byte-string identifiers are all zeros.
+                { MQC.MQBACF_Q_MGR_UOW_ID, new byte[8] }, { MQC.MQBACF_EXTERNAL_UOW_ID, new byte[8] },
             })).ToArray();
         }
 

@@ -20,7 +20,7 @@ namespace IBM.WMQ.PCF
 
         public int Parameter { get; private set; }
 
-        /// <summary>A boxed int, int[], string or string[].</summary>
+        /// <summary>A boxed int, int[], string, string[] or byte[] (a byte string).</summary>
         public object GetValue() { return value; }
     }
 

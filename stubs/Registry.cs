@@ -11,7 +11,7 @@ namespace Microsoft.Win32
         public static readonly RegistryKey LocalMachine = new RegistryKey(null, null);
     }
 
-    public class RegistryKey
+    public class RegistryKey : System.IDisposable
     {
         const string QueueManagers = @"SOFTWARE\IBM\MQSeries\CurrentVersion\Configuration\QueueManager";
         readonly string path;
@@ -35,6 +35,8 @@ namespace Microsoft.Win32
             if (path == null) return name == QueueManagers ? new RegistryKey(name, null) : null;
             return GetSubKeyNames().Contains(name) ? new RegistryKey(path + "\\" + name, name) : null;
         }
+
+        public void Dispose() { }
 
         public object GetValue(string name)
         {

@@ -44,8 +44,8 @@ namespace WebSphereMQ
           PCFMessageAgent pcfAgent = new PCFMessageAgent();
           try
           {
-            // A PCFException thrown here or by Send becomes a non-terminating error; the finally
-            // block still calls Disconnect.
+            // A messaging or PCF exception thrown here or by Send becomes a non-terminating error;
+            // the finally block still calls Disconnect.
             pcfAgent.Connect(queue.QueueManager.GetConnection(this));
 
             PCFMessage request = new PCFMessage(CommandConstants.MQCMD_CLEAR_Q);
@@ -55,7 +55,7 @@ namespace WebSphereMQ
             // The response is read but not used; only a thrown PCFException counts as a failure.
             PCFParameter[] parms = response[0].GetParameters(); //response[0] is the 1st (and presumably only) PCFMessage
           }
-          catch (PCFException pcfex)
+          catch (MQException pcfex)
           {
             ErrorRecord er = new ErrorRecord(
               new RuntimeException("Failed (" + pcfex.CompCode + ") clearing messages from " + queue.Name + " on " + queue.QueueManager.Name.Trim() + " due to reason code: " + pcfex.ReasonCode, pcfex),

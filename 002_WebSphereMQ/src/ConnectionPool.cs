@@ -70,9 +70,9 @@ namespace WebSphereMQ
                 }
                 catch (IBM.WMQ.MQException e1)
                 {
-                    // A messaging failure is written to the console and the method returns null,
-                    // so callers must handle a null queue manager.
-                    System.Console.WriteLine(e1.Message);
+                    // A messaging failure is written as a non-terminating error and the method
+                    // returns null, so callers must handle a null queue manager.
+                    parent.WriteError(new ErrorRecord(e1, "Error connecting to " + qmgrname, ErrorCategory.ConnectionError, qmgrname));
                 }
                 catch (Exception e)
                 {
@@ -126,6 +126,7 @@ namespace WebSphereMQ
                 {
                     parent.WriteDebug(m.Message);
                     parent.WriteDebug("WMQ ERR: " + m.ReasonCode);
+                    parent.WriteError(new ErrorRecord(m, "Error connecting to " + ConnectionDefinition.Name, ErrorCategory.ConnectionError, ConnectionDefinition));
                 }
                 catch (TargetInvocationException invokeException)
                 {
@@ -141,7 +142,7 @@ namespace WebSphereMQ
                     parent.WriteDebug(e.Message);
                 }
                 // Every failure path ends here, so a failed remote connect yields null rather than
-                // an exception.
+                // an exception; a messaging failure has been written as an error.
                 return null; 
             }
 

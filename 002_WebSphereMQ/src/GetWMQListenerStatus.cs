@@ -227,15 +227,14 @@ namespace WebSphereMQ
             try
             {
                 inquiryAgent = new PCFMessageAgent();
-                // If Send throws, Disconnect is skipped because it is not in a finally block.
                 inquiryAgent.Connect(qmgr.GetConnection(this));
                 showListenerStatusCommand = new PCFMessage(MQC.MQCMD_INQUIRE_LISTENER);
                 // The "*" filter asks the queue manager for all listeners; wildcard selection
                 // happens client-side in the caller.
                 showListenerStatusCommand.AddParameter(MQC.MQCACH_LISTENER_NAME, "*");
                 showListenerStatusCommand.AddParameter(MQC.MQIACF_LISTENER_ATTRS, new int[] { MQC.MQCACH_LISTENER_NAME });
-                response = inquiryAgent.Send(showListenerStatusCommand);
-                inquiryAgent.Disconnect();
+                try { response = inquiryAgent.Send(showListenerStatusCommand); }
+                finally { inquiryAgent.Disconnect(); }
                 foreach (PCFMessage PCFresult in response)
                 {
                     statusessFound.Add(PCFresult.GetStringParameterValue(MQC.MQCACH_LISTENER_NAME).Trim());

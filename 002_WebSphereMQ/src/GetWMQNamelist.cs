@@ -166,9 +166,9 @@ namespace WebSphereMQ
         request.AddParameter(MQC.MQCA_NAMELIST_NAME, "*");
         // Only the first response is read, and its first parameter is taken to be the array of
         // names.
-        responses = pcfm.Send(request, true);
+        try { responses = pcfm.Send(request, true); }
+        finally { pcfm.Disconnect(); }
         pcfParameter = responses[0].GetParameters();
-        pcfm.Disconnect();
         return (String[])pcfParameter[0].GetValue();
       }
       catch (PCFException pe)

@@ -130,11 +130,12 @@ namespace WebSphereMQ
 				agent.Connect(qmgr.GetConnection(this));
 				PCFMessage request = new PCFMessage(CMQCFC.MQCMD_INQUIRE_PROCESS_NAMES);
 				request.AddParameter(CMQC.MQCA_PROCESS_NAME, "*");
-				PCFMessage[] response = agent.Send(request, true);
+				PCFMessage[] response;
+				try { response = agent.Send(request, true); }
+				finally { agent.Disconnect(); }
 				// The names arrive as one string-list parameter in the first response message, so
 				// only the first parameter is read.
 				PCFParameter[] responseItems = response[0].GetParameters(); 
-				agent.Disconnect();
 				return (string[])responseItems[0].GetValue();
 			}
             catch (PCFException pcfe){

@@ -124,9 +124,10 @@ namespace WebSphereMQ
 				agent.Connect(qmgr.GetConnection(parent));
 				PCFMessage request = new PCFMessage(CMQCFC.MQCMD_INQUIRE_Q_NAMES);
 				request.AddParameter(CMQC.MQCA_Q_NAME, "*");
-				PCFMessage[] response = agent.Send(request, true);
+				PCFMessage[] response;
+				try { response = agent.Send(request, true); }
+				finally { agent.Disconnect(); }
 				PCFParameter[] responseItems = response[0].GetParameters(); 
-				agent.Disconnect();
 				return (string[])responseItems[0].GetValue();
 			}
             catch (PCFException pcfe){

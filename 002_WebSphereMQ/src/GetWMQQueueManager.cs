@@ -52,8 +52,13 @@ namespace WebSphereMQ
         }
 
         /// <summary>
+        /// Names of the local queue managers already written by this command.
+        /// </summary>
+        private List<string> localWritten = new List<string>();
+
+        /// <summary>
         /// This runs once per pipeline record, so local queue managers are looked up and matched
-        /// again for every input record.
+        /// again for every input record; each is written only once.
         /// </summary>
         protected override void ProcessRecord()
         {
@@ -61,6 +66,8 @@ namespace WebSphereMQ
             List<MQQueueManager> qmgrByNameMatches = GetMatchingQmgrsByName(this,this.qmgrNames);
             foreach (MQQueueManager qmgr in qmgrByNameMatches)
             {
+                 if (this.localWritten.Contains(qmgr.Name)) continue;
+                 this.localWritten.Add(qmgr.Name);
                  this.WriteObject(qmgr);   
             }
             
@@ -93,7 +100,7 @@ namespace WebSphereMQ
                 // for the list of queue managers.
                 // We can enumerate the Queue Manager subkeys and read the 'name' value
                 // from each to get a list of local queue managers
-                RegistryKey qmgrKey = Registry.LocalMachine.OpenSubKey(regNameForServerMode, false);
+                using RegistryKey qmgrKey = Registry.LocalMachine.OpenSubKey(regNameForServerMode, false);
                 if (qmgrKey != null)
                 {
                     parent.WriteDebug("Opened WMQ queue managers registry key");
@@ -103,7 +110,7 @@ namespace WebSphereMQ
 
                     foreach (string subKey in keyNames)
                     {
-                        RegistryKey s = qmgrKey.OpenSubKey(subKey);
+                        using RegistryKey s = qmgrKey.OpenSubKey(subKey);
                         // A subkey without a "Name" value throws here, which ends the enumeration
                         // through the catch below and keeps only the names read so far.
                         qmgrNames.Add(s.GetValue("Name").ToString());
@@ -117,7 +124,7 @@ namespace WebSphereMQ
                 // the list stays empty.
                 parent.WriteDebug("Finding qmgrs in the mqs file");
                     // See if we can find the work path - that will locate our mqs.ini file
-                    RegistryKey wmqWorkPathKey = Registry.LocalMachine.OpenSubKey(regNameForClientMode, false);
+                    using RegistryKey wmqWorkPathKey = Registry.LocalMachine.OpenSubKey(regNameForClientMode, false);
                     string wmqWorkPath = wmqWorkPathKey.GetValue("WorkPath").ToString();
 
                     // Read qmgrs from file

@@ -289,9 +289,9 @@ namespace WebSphereMQ
         request = new PCFMessage(MQC.MQCMD_INQUIRE_Q_NAMES);
         request.AddParameter(MQC.MQCA_Q_NAME, "*");
         // Only the first response is used, and its first parameter is taken to be the name array.
-        responses = pcfm.Send(request, true);
+        try { responses = pcfm.Send(request, true); }
+        finally { pcfm.Disconnect(); }
         p = responses[0].GetParameters();
-        pcfm.Disconnect();
         return (String[])p[0].GetValue();
       }
       catch (PCFException pe)

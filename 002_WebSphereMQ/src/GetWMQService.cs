@@ -125,10 +125,11 @@ namespace WebSphereMQ
 				// Requesting only the name attribute keeps each reply small, since just the name
 				// is read here.
 				request.AddParameter(CMQCFC.MQIACF_SERVICE_ATTRS, new int[] {CMQC.MQCA_SERVICE_NAME});
-				PCFMessage[] response = agent.Send(request, true);
+				PCFMessage[] response;
+				try { response = agent.Send(request, true); }
+				finally { agent.Disconnect(); }
 				// Disconnecting before the loop is fine because the responses are already held in
 				// memory.
-				agent.Disconnect();
 
 				foreach (PCFMessage r in response){
 					serviceNamesOnQmgr.Add(r.GetStringParameterValue(CMQC.MQCA_SERVICE_NAME).Trim());

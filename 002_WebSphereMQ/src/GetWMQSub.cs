@@ -95,7 +95,9 @@ namespace WebSphereMQ
                 List<MQSub> matchingSubsByName = this.GetmatchingSubsByName(manager);
                 foreach (MQSub sub in matchingSubsByName)
                 {
-                    base.WriteObject(sub);
+                    // Given subscription ids narrow the matches to those ids.
+                    if (this.subIDs.Length == 0 || Array.IndexOf(this.subIDs, sub.SubID) >= 0)
+                        base.WriteObject(sub);
                 }
             }
         }
@@ -157,13 +159,12 @@ namespace WebSphereMQ
                 agent.Connect(connection);
                 PCFMessage message = new PCFMessage(0xb0);
                 message.AddParameter(0x507, parameterValues);
-                PCFMessage[] messageArray = agent.Send(message, true);
-                // With a single reply the agent is disconnected early, and that branch returns
-                // without reaching the later Disconnect.
+                PCFMessage[] messageArray;
+                try { messageArray = agent.Send(message, true); }
+                finally { agent.Disconnect(); }
                 if (messageArray.Length == 1)
                 {
                     PCFParameter[] parameters = messageArray[0].GetParameters();
-                    agent.Disconnect();
                     this.WriteDebug("INQUIRE_SUBSCRIPTION return 1 item, and " + parameters.Length + " params");
                     // Both a string array and a single string are accepted, since a reply can hold
                     // either.
@@ -181,10 +182,8 @@ namespace WebSphereMQ
                         this.WriteDebug("Unexpected PCF response type: " + parameters[0].GetValue().GetType().FullName);
                         this.WriteDebug("PCF response : " + obj2.ToString());
                     }
-                    // This line is reached with an unexpected value type or with zero parameters,
-                    // and the cast or the index then throws an exception that PCFException does
-                    // not cover.
-                    return (string[]) parameters[0].GetValue();
+                    // An unexpected value type or zero parameters give no names.
+                    return new string[0];
                 }
                 List<string> list = new List<string>(messageArray.Length);
                 this.WriteDebug("INQUIRE_SUBSCRIPTION returned " + messageArray.Length + " items");
@@ -212,7 +211,6 @@ namespace WebSphereMQ
                     this.WriteDebug("Unexpected PCF response type: " + parameterArray2[0].GetValue().GetType().FullName);
                     this.WriteDebug("PCF response : " + obj3.ToString());
                 }
-                agent.Disconnect();
                 strArray = list.ToArray();
             }
             catch (PCFException exception)

@@ -155,15 +155,14 @@ namespace WebSphereMQ
 
                 pcfRequest.AddParameter(2092, "*");
 
-                PCFMessage[] response = pcfMessageAgent.Send(pcfRequest, true);
+                PCFMessage[] response;
+                try { response = pcfMessageAgent.Send(pcfRequest, true); }
+                finally { pcfMessageAgent.Disconnect(); }
 
                 // A single response is read directly; several responses are merged into one list.
                 if (response.Length == 1)
                 {
                     PCFParameter[] param = response[0].GetParameters();
-
-                    // Disconnect from the queue manager
-                    pcfMessageAgent.Disconnect();
 
                     if (param.Length > 0)
                     {
@@ -215,9 +214,6 @@ namespace WebSphereMQ
                             }
                         }
                     }
-                    // Disconnect from the queue manager
-                    pcfMessageAgent.Disconnect();
-
                     return allTopics.ToArray();
                 }
             }
@@ -225,8 +221,7 @@ namespace WebSphereMQ
             catch (PCFException pcfe)
             {
                 // On a PCF failure the error is written and an empty list is returned, so the
-                // queue manager yields no topics and the cmdlet goes on. A connection left open
-                // here is not disconnected.
+                // queue manager yields no topics and the cmdlet goes on.
                 ErrorRecord er = new ErrorRecord(new RuntimeException("Failed (" + pcfe.CompCode + ") due to reason code: " + pcfe.ReasonCode, pcfe), "Error accessing topics on " + qmgr.Name.Trim(), ErrorCategory.WriteError, null);
                 //WriteError and ThrowTerminatingError call into the Pipeline). 
                 WriteError(er);

@@ -81,8 +81,8 @@ namespace WebSphereMQ
       int keepAliveInterval = 0;
       MQC.MessageCompressionTypes[] messageComp = new MQC.MessageCompressionTypes[0];
 
-      // No try/finally is used here, so if the connect, send or parse throws, Disconnect is
-      // skipped and the exception reaches the caller.
+      // If the connect, send or parse throws, the exception reaches the caller; a sent request
+      // always disconnects.
       PCFMessageAgent pcfAgent = new PCFMessageAgent();
       pcfAgent.Connect(host.GetConnection(parent));
       PCFMessage pcfCmd = new PCFMessage(CMQCFC.MQCMD_INQUIRE_CHANNEL);
@@ -90,9 +90,10 @@ namespace WebSphereMQ
       pcfCmd.AddParameter(CMQCFC.MQIACF_CHANNEL_ATTRS, ALL_ATTRS);
       // Only the first response message is read, so the name is expected to match a single
       // channel.
-      PCFMessage[] pcfResponse = pcfAgent.Send(pcfCmd, true);
+      PCFMessage[] pcfResponse;
+      try { pcfResponse = pcfAgent.Send(pcfCmd, true); }
+      finally { pcfAgent.Disconnect(); }
       PCFParameter[] pcfParams = pcfResponse[0].GetParameters();
-      pcfAgent.Disconnect();
 
       // Attributes can arrive in any order; unknown ones fall through the switch and are ignored.
       foreach (PCFParameter p in pcfParams)

@@ -294,11 +294,8 @@ namespace WebSphereMQ {
                     String str = ((String)pcfParm.GetValue()).Trim();
                     if (str != null && str.Trim() != "") {
                         DateTime date = DateTime.Parse(str);
-                        // The check is against channelStartDateTime rather than
-                        // sslKeyResetDateTime. Once the start time is set, a reset date arriving
-                        // before the reset time is combined with MinValue's time of day, and the
-                        // later time parameter then overwrites that time.
-                        if (channelStartDateTime == DateTime.MinValue) {
+                        // If the reset time came first, its time of day is kept.
+                        if (sslKeyResetDateTime == DateTime.MinValue) {
                             sslKeyResetDateTime = date;
                         } else {
                             sslKeyResetDateTime = new DateTime(date.Year, date.Month, date.Day, sslKeyResetDateTime.Hour, sslKeyResetDateTime.Minute, sslKeyResetDateTime.Second, sslKeyResetDateTime.Millisecond);

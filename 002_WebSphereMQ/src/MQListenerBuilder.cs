@@ -46,12 +46,12 @@ namespace WebSphereMQ
       pcfRequest.AddParameter(CMQCFC.MQIACF_LISTENER_ATTRS, ALL_ATTRS);
 
       // Execute the MQAI command
-      PCFMessage[] response = qmgrAgent.Send(pcfRequest);
+      PCFMessage[] response;
+      try { response = qmgrAgent.Send(pcfRequest); }
+      finally { qmgrAgent.Disconnect(); }
       // Only the first response message is read. An empty response throws, and MQListenerBuilder's
       // caller catches only MQException.
       PCFParameter[] p = response[0].GetParameters();
-      // As in the listing path, the agent stays connected when Send throws.
-      qmgrAgent.Disconnect();
 
       foreach (PCFParameter param in p)
       {

@@ -42,9 +42,10 @@ namespace WebSphereMQ
       pcfRequest.AddParameter(CMQCFC.MQCACH_LISTENER_NAME, name);
       pcfRequest.AddParameter(CMQCFC.MQIACF_LISTENER_STATUS_ATTRS, ALL_ATTRS);
 
-      PCFMessage[] response = qmgrAgent.Send(pcfRequest, true);
+      PCFMessage[] response;
+      try { response = qmgrAgent.Send(pcfRequest, true); }
+      finally { qmgrAgent.Disconnect(); }
       PCFParameter[] p = response[0].GetParameters();
-      qmgrAgent.Disconnect();
 
       foreach (PCFParameter param in p)
       {

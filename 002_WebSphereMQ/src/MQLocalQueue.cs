@@ -128,11 +128,13 @@ namespace WebSphereMQ
 				{
 					return new int[]{ ((int)this.Usage)};
 				}
-				// Only the input count is mapped here. OpenOutputCount has no case in this method,
-				// so its id reaches the base class and gives an empty array.
 				case ((int)MQC.IntAttribute.MQIA_OPEN_INPUT_COUNT):
 				{
 					return new int[]{ this.OpenInputCount};
+				}
+				case ((int)MQC.IntAttribute.MQIA_OPEN_OUTPUT_COUNT):
+				{
+					return new int[]{ this.OpenOutputCount};
 				}
 				case ((int)MQC.IntAttribute.MQIA_CURRENT_Q_DEPTH):
 				{

@@ -32,11 +32,12 @@ namespace WebSphereMQ
       PCFMessage request =  new PCFMessage(MQC.MQCMD_INQUIRE_NAMELIST);
       request.AddParameter(MQC.MQCA_NAMELIST_NAME, name);
       request.AddParameter(MQC.MQIACF_NAMELIST_ATTRS, ALL_ATTRS);
-      PCFMessage[] responses = pcfm.Send(request, true);
+      PCFMessage[] responses;
+      try { responses = pcfm.Send(request, true); }
+      finally { pcfm.Disconnect(); }
       PCFParameter[] p = responses[0].GetParameters();
       // The agent is disconnected before the response is parsed; the parameters are already in
       // memory.
-      pcfm.Disconnect();
       foreach(PCFParameter pm in p)
       {
         switch (pm.Parameter)

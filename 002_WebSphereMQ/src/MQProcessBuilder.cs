@@ -68,13 +68,12 @@ namespace WebSphereMQ
             inquireCmdsRequest.AddParameter(MQC.MQIACF_PROCESS_ATTRS, ALL_ATTRS);
 
             // Send the request
-            PCFMessage[] inquireCmdsResponse = pcfMsgAgent.Send(inquireCmdsRequest);
+            PCFMessage[] inquireCmdsResponse;
+            try { inquireCmdsResponse = pcfMsgAgent.Send(inquireCmdsRequest); }
+            finally { pcfMsgAgent.Disconnect(); }
 
             // Only the first reply is read; any further replies are ignored.
             PCFParameter[] properties = inquireCmdsResponse[0].GetParameters();
-
-            // Disconnect from the queue manager
-            pcfMsgAgent.Disconnect();
 
             foreach (PCFParameter thisProp in properties)
             {

@@ -16,20 +16,22 @@ namespace WebSphereMQ
     /// <exclude/>
     public override bool Equals(System.Object obj)
     {
-      // Non-matching types and null give false. A null Name, Hostname or Channel on the other
-      // object throws NullReferenceException.
+      // Non-matching types and null give false; unset fields compare equal only to unset ones.
       if (obj is MQQmgrConnDef)
       {
         MQQmgrConnDef other = (MQQmgrConnDef)obj;
-        // Equals is overridden without GetHashCode, so two equal definitions can still land in
-        // different hash buckets.
-        if ((other.Name.Equals(this.Name)) &&
-          (other.Hostname.Equals(this.Hostname)) &&
+        if ((string.Equals(other.Name, this.Name)) &&
+          (string.Equals(other.Hostname, this.Hostname)) &&
           (other.Port == this.Port) &&
-          (other.Channel.Equals(this.Channel)))
+          (string.Equals(other.Channel, this.Channel)))
           return true;
       }
       return false;
+    }
+    /// <exclude/>
+    public override int GetHashCode()
+    {
+      return HashCode.Combine(Name, Hostname, Port, Channel);
     }
   }
 }

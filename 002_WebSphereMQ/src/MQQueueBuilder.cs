@@ -101,11 +101,12 @@ namespace WebSphereMQ
       request.AddParameter(CMQC.MQCA_Q_NAME, name);
       request.AddParameter(CMQCFC.MQIACF_Q_ATTRS, ALL_ATTRS);
       // Only the first response message is read. The inquiry names a single queue.
-      PCFMessage[] responses = agent.Send(request, true);
+      PCFMessage[] responses;
+      try { responses = agent.Send(request, true); }
+      finally { agent.Disconnect(); }
       PCFParameter[] parms = responses[0].GetParameters();
       // The agent is released as soon as the parameters are in hand. Everything after this works
       // on local copies.
-      agent.Disconnect();
 
       // The parameters may arrive in any order. The date and time cases below rely on this loop to
       // merge pairs whatever their order.

@@ -421,12 +421,13 @@ namespace WebSphereMQ
             // the send.
             PCFParameter[] parms = {};
             // Only the first response is read. Any further responses in the array are ignored.
-            PCFMessage[] responses = agent.Send(request, true);
+            PCFMessage[] responses;
+            try { responses = agent.Send(request, true); }
+            finally { agent.Disconnect(); }
             parms = responses[0].GetParameters();
 
             // The agent is disconnected before the parameters are parsed. Parsing works only on
             // the array already copied out by GetParameters.
-            agent.Disconnect();
 
             // Parameters may come in any order and any number. Each one is matched by its code
             // alone. A code that appears twice overwrites the earlier value, and a code that is

@@ -36,8 +36,8 @@ namespace WebSphereMQ
 
       //use PCF api to inquire the handle status of the queue
       PCFMessageAgent pcfAgent = new PCFMessageAgent();
-      // Nothing here catches errors, so a PCFException from Connect or Send reaches the caller,
-      // and the agent is not disconnected on that path.
+      // Nothing here catches errors, so a PCFException from Connect or Send reaches the caller;
+      // the agent is disconnected once the request was sent.
       pcfAgent.Connect(host.GetConnection(parent));
 
       PCFMessage request = new PCFMessage(CommandConstants.MQCMD_INQUIRE_Q_STATUS);
@@ -47,11 +47,12 @@ namespace WebSphereMQ
       //request attrs
       request.AddParameter(CommandConstants.MQIACF_Q_STATUS_ATTRS, ALL_ATTRS);
 
-      PCFMessage[] response = pcfAgent.Send(request, true);
+      PCFMessage[] response;
+      try { response = pcfAgent.Send(request, true); }
+      finally { pcfAgent.Disconnect(); }
       // Only the first response message is read, so when several applications hold the queue open
       // only the first handle is reported.
       PCFParameter[] parms = response[0].GetParameters(); //response[0] is the 1st (and presumably only) PCFMessage
-      pcfAgent.Disconnect();
 
       //strip out the data into the local properties
       foreach (PCFParameter param in parms)
@@ -97,7 +98,8 @@ namespace WebSphereMQ
             processId = (int)param.GetValue();
             break;
           case CommandConstants.MQBACF_Q_MGR_UOW_ID:
-            queueManagerUnitOfWorkIdentifier = (string)param.GetValue();
+            // Unit-of-work identifiers are byte strings, shown in hex.
+            queueManagerUnitOfWorkIdentifier = Convert.ToHexString((byte[])param.GetValue());
             break;
           case CommandConstants.MQIACF_Q_STATUS_TYPE:
             statusType = (MQC.QueueStatusTypes)param.GetValue();
@@ -106,7 +108,7 @@ namespace WebSphereMQ
             threadId = (int)param.GetValue();
             break;
           case CommandConstants.MQBACF_EXTERNAL_UOW_ID:
-            unitOfWorkIdentifier = (string)param.GetValue();
+            unitOfWorkIdentifier = Convert.ToHexString((byte[])param.GetValue());
             break;
           case CommandConstants.MQIACF_UOW_TYPE:
             unitOfWorkType = (MQC.UnitOfWorkTypes)param.GetValue();
@@ -175,9 +177,10 @@ namespace WebSphereMQ
       //request attrs
       request.AddParameter(CommandConstants.MQIACF_Q_STATUS_ATTRS, ALL_ATTRS);
 
-      PCFMessage[] response = pcfAgent.Send(request, true);
+      PCFMessage[] response;
+      try { response = pcfAgent.Send(request, true); }
+      finally { pcfAgent.Disconnect(); }
       PCFParameter[] parms = response[0].GetParameters(); //response[0] is the 1st (and presumably only) PCFMessage
-      pcfAgent.Disconnect();
 
       //strip out the data into the local properties
       foreach (PCFParameter param in parms)
@@ -188,6 +191,8 @@ namespace WebSphereMQ
             currentQDepth = (int)param.GetValue();
             break;
           case CommandConstants.MQCACF_LAST_GET_DATE:
+            // Blank when there was no get since the queue manager started.
+            if (((string)param.GetValue()).Trim() == "") break;
             // The date is parsed with the current culture. If the time came first, its hour,
             // minute and second are kept and the date is replaced.
             DateTime tempGetDate = DateTime.Parse(((string)param.GetValue()).Trim());
@@ -197,6 +202,7 @@ namespace WebSphereMQ
               lastGetDateTime = new DateTime(tempGetDate.Year, tempGetDate.Month, tempGetDate.Day, lastGetDateTime.Hour, lastGetDateTime.Minute, lastGetDateTime.Second, lastGetDateTime.Millisecond);
             break;
           case CommandConstants.MQCACF_LAST_GET_TIME:
+            if (((string)param.GetValue()).Trim() == "") break;
             // Times look like 14.05.09. ParseExact without a date gives today's date, which stays
             // until the date parameter replaces it.
             DateTime tempGetTime = DateTime.ParseExact(((string)param.GetValue()).Trim(), "HH.mm.ss", Thread.CurrentThread.CurrentCulture);
@@ -208,6 +214,8 @@ namespace WebSphereMQ
               lastGetDateTime = new DateTime(lastGetDateTime.Year, lastGetDateTime.Month, lastGetDateTime.Day, tempGetTime.Hour, tempGetTime.Minute, tempGetTime.Second, tempGetTime.Millisecond);
             break;
           case CommandConstants.MQCACF_LAST_PUT_DATE:
+            // Blank when there was no put since the queue manager started.
+            if (((string)param.GetValue()).Trim() == "") break;
             // Same merge as for the last get: the time-of-day part is kept if the time parameter
             // came first.
             DateTime tempPutDate = DateTime.Parse(((string)param.GetValue()).Trim());
@@ -217,6 +225,7 @@ namespace WebSphereMQ
               lastPutDateTime = new DateTime(tempPutDate.Year, tempPutDate.Month, tempPutDate.Day, lastPutDateTime.Hour, lastPutDateTime.Minute, lastPutDateTime.Second, lastPutDateTime.Millisecond);
             break;
           case CommandConstants.MQCACF_LAST_PUT_TIME:
+            if (((string)param.GetValue()).Trim() == "") break;
             // Same format and merge as for the last get time.
             DateTime tempPutTime = DateTime.ParseExact(((string)param.GetValue()).Trim(), "HH.mm.ss", Thread.CurrentThread.CurrentCulture);
             if (lastPutDateTime == DateTime.MinValue)

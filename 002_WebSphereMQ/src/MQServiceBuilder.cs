@@ -46,12 +46,13 @@ public class MQServiceBuilder
         request.AddParameter(1224, ALL_ATTRS); // Send up the ALL_ATTRS attribute list to get all property types
 
         // Send the command to the queue manager to execute the PCF command
-        PCFMessage[] response = agent.Send(request, true);
+        PCFMessage[] response;
+        try { response = agent.Send(request, true); }
+        finally { agent.Disconnect(); }
         // Only the first response message is read, which assumes the name matches a single
         // service.
         PCFParameter[] pcfParameter = response[0].GetParameters();
 
-        agent.Disconnect();
 
         // Extract the information returned into the member variables of this class
         foreach (PCFParameter param in pcfParameter)

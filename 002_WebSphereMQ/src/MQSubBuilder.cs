@@ -64,12 +64,11 @@ namespace WebSphereMQ
       // Asking for the single all-attributes selector returns every subscription attribute in one
       // reply rather than naming each one.
       request.AddParameter(MQC.MQIACF_SUB_ATTRS, PCF_ALL_ATTRS);
-      // A failure here or an empty reply throws before Disconnect runs, so the agent stays
-      // connected on the error path.
-      PCFMessage[] responses = agent.Send(request, true);
+      PCFMessage[] responses;
+      try { responses = agent.Send(request, true); }
+      finally { agent.Disconnect(); }
       // Only the first response is read; any further responses for the same name are ignored.
       PCFParameter[] parms = responses[0].GetParameters();
-      agent.Disconnect();
       // Parameters with ids not listed below are skipped silently.
       foreach (PCFParameter parm in parms)
       {

@@ -55,10 +55,11 @@ namespace WebSphereMQ
             pcfrequest.AddParameter(CMQC.MQCA_TOPIC_NAME, name);
             pcfrequest.AddParameter(CMQCFC.MQIACF_TOPIC_ATTRS, ALL_ATTRS);
             // Only the first response message is read. An empty response array makes the index
-            // throw before Disconnect runs.
-            PCFMessage[] pcfresponse = agent.Send(pcfrequest, true);
+            // throw.
+            PCFMessage[] pcfresponse;
+            try { pcfresponse = agent.Send(pcfrequest, true); }
+            finally { agent.Disconnect(); }
             PCFParameter[] pcfparms = pcfresponse[0].GetParameters();
-            agent.Disconnect();
 
             foreach (PCFParameter parm in pcfparms)
             {

@@ -475,14 +475,10 @@ namespace WebSphereMQ
         /// <summary>
         /// <para>Message channel agent user identifier.</para>
         /// </summary>
-        private Int32[] chlpropMCAUserIdentifier = new Int32[] { };
-        /// <summary>
-        /// This is declared as int[], so it goes through the integer overload of AddChannelField
-        /// under a character attribute id.
-        /// </summary>
+        private string[] chlpropMCAUserIdentifier = new string[] { };
         [Parameter(Mandatory = false, ValueFromPipelineByPropertyName = false, ValueFromPipeline = false)]
         [Alias("MCAUSER", "MCAUserId")]
-        public int[] MCAUserIdentifier
+        public string[] MCAUserIdentifier
         {
             get { return this.chlpropMCAUserIdentifier; }
             set { this.chlpropMCAUserIdentifier = value; }
@@ -1042,6 +1038,7 @@ namespace WebSphereMQ
                 AddChannelField(this.chlpropMaximumMessageLength, MQC.MQIACH_MAX_MSG_LENGTH, pcfRequest);
                 AddChannelField(this.chlpropMCAName, MQC.MQCACH_MCA_NAME, pcfRequest);
                 AddChannelField((int[])(object)this.chlpropMCAType, MQC.MQIACH_MCA_TYPE, pcfRequest);
+                AddChannelField(this.chlpropMCAUserIdentifier, MQC.MQCACH_MCA_USER_ID, pcfRequest);
                 AddChannelField((int[])(object)this.chlpropMessageCompression, MQC.MQIACH_MSG_COMPRESSION, pcfRequest);
                 AddChannelField(this.chlpropModeName, MQC.MQCACH_MODE_NAME, pcfRequest);
                 AddChannelField(this.chlpropMessageExit, MQC.MQCACH_MSG_EXIT_NAME, pcfRequest);

@@ -113,7 +113,7 @@ namespace WebSphereMQ
         }
 
         [Parameter(Mandatory = false, ValueFromPipeline = false, ValueFromPipelineByPropertyName = false)]
-        [Alias("ENVRDATA, EnvironmentData")]
+        [Alias("ENVRDATA")]
         public String[] EnvironmentData
         {
             get { return procpropEnvData; }

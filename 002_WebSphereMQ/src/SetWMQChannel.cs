@@ -58,7 +58,7 @@ namespace WebSphereMQ
         private int[] chlpropMaximumMessageLength = new int[0];
         private string[] chlpropMCAName = new string[0];
         private MQC.MCATypeTypes[] chlpropMCAType = new MQC.MCATypeTypes[0];
-        private int[] chlpropMCAUserIdentifier = new int[0];
+        private string[] chlpropMCAUserIdentifier = new string[0];
         private MQC.MessageCompressionTypes[] chlpropMessageCompression = new MQC.MessageCompressionTypes[0];
         private string[] chlpropModeName = new string[0];
         private string[] chlpropMessageExit = new string[0];
@@ -305,7 +305,7 @@ namespace WebSphereMQ
 
         [Parameter(Mandatory = false, ValueFromPipelineByPropertyName = false, ValueFromPipeline = false)]
         [Alias("MCAUSER", "MCAUserId")]
-        public int[] MCAUserIdentifier
+        public string[] MCAUserIdentifier
         {
             get { return chlpropMCAUserIdentifier; }
             set { chlpropMCAUserIdentifier = value; }
@@ -925,27 +925,38 @@ namespace WebSphereMQ
                     channel.MaximumMessageLength = chlpropMaximumMessageLength[0];
                 }
 
-                // The value is sent as MQCACH_MCA_NAME but stored locally in MCAUserId, so what
-                // the object shows can differ from what the queue manager now holds.
+                // The value is sent as MQCACH_MCA_NAME and stored locally in MessageChannelAgent;
+                // a cluster receiver object has no field for it.
                 if (ModifyChannelField(chlpropMCAName, channel, CMQCFC.MQCACH_MCA_NAME, new int[] { SENDER, SERVER, REQUESTER, CLUSSDR, CLUSRCVR }))
                 {
                     switch (channel.ChannelType)
                     {
                         case MQC.ChannelTypes.Sender:
-                            ((MQSenderChannel)channel).MCAUserId = chlpropMCAName[0];
+                            ((MQSenderChannel)channel).MessageChannelAgent = chlpropMCAName[0];
                             break;
                         case MQC.ChannelTypes.Server:
-                            ((MQServerChannel)channel).MCAUserId = chlpropMCAName[0];
+                            ((MQServerChannel)channel).MessageChannelAgent = chlpropMCAName[0];
                             break;
                         case MQC.ChannelTypes.Requester:
-                            ((MQRequesterChannel)channel).MCAUserId = chlpropMCAName[0];
-                            break;
-                        case MQC.ChannelTypes.ClusterReceiver:
-                            ((MQClusterReceiverChannel)channel).MCAUserId = chlpropMCAName[0];
+                            ((MQRequesterChannel)channel).MessageChannelAgent = chlpropMCAName[0];
                             break;
                         case MQC.ChannelTypes.ClusterSender:
-                            ((MQClusterSenderChannel)channel).MCAUserId = chlpropMCAName[0];
+                            ((MQClusterSenderChannel)channel).MessageChannelAgent = chlpropMCAName[0];
                             break;
+                    }
+                }
+
+                if (ModifyChannelField(chlpropMCAUserIdentifier, channel, CMQCFC.MQCACH_MCA_USER_ID, new int[] { SENDER, SERVER, RECEIVER, REQUESTER, SVRCONN, CLUSSDR, CLUSRCVR }))
+                {
+                    switch (channel.ChannelType)
+                    {
+                        case MQC.ChannelTypes.Sender: ((MQSenderChannel)channel).MCAUserId = chlpropMCAUserIdentifier[0]; break;
+                        case MQC.ChannelTypes.Server: ((MQServerChannel)channel).MCAUserId = chlpropMCAUserIdentifier[0]; break;
+                        case MQC.ChannelTypes.Receiver: ((MQReceiverChannel)channel).MCAUserId = chlpropMCAUserIdentifier[0]; break;
+                        case MQC.ChannelTypes.Requester: ((MQRequesterChannel)channel).MCAUserId = chlpropMCAUserIdentifier[0]; break;
+                        case MQC.ChannelTypes.ServerConnection: ((MQServerConnectionChannel)channel).MCAUserId = chlpropMCAUserIdentifier[0]; break;
+                        case MQC.ChannelTypes.ClusterSender: ((MQClusterSenderChannel)channel).MCAUserId = chlpropMCAUserIdentifier[0]; break;
+                        case MQC.ChannelTypes.ClusterReceiver: ((MQClusterReceiverChannel)channel).MCAUserId = chlpropMCAUserIdentifier[0]; break;
                     }
                 }
 

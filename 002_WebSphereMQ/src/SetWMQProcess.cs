@@ -65,7 +65,7 @@ namespace WebSphereMQ
 
     /// Process: EnvironmentData property
     [Parameter(Mandatory=false, ValueFromPipelineByPropertyName=false, ValueFromPipeline=false)]
-    [Alias(new string[] { "ENVRDATA, EnvironmentData" })]
+    [Alias(new string[] { "ENVRDATA" })]
     public string[] EnvironmentData
     {
       get { return procpropEnvData; }

@@ -1459,6 +1459,36 @@ namespace WebSphereMQ
                     }
                 }
 
+                if (ModifyQueueField((int[])(Array)quepropDefaultReadAhead, queue, MQC.MQIA_DEF_READ_AHEAD, new int[] { MQC.MQQT_ALIAS, MQC.MQQT_LOCAL, MQC.MQQT_MODEL }))
+                {
+                    switch ((int)queue.QueueType)
+                    {
+                        case MQC.MQQT_ALIAS: ((MQAliasQueue)queue).DefaultReadAhead = quepropDefaultReadAhead[0]; break;
+                        case MQC.MQQT_LOCAL: ((MQLocalQueue)queue).DefaultReadAhead = quepropDefaultReadAhead[0]; break;
+                        case MQC.MQQT_MODEL: ((MQModelQueue)queue).DefaultReadAhead = quepropDefaultReadAhead[0]; break;
+                    }
+                }
+
+                if (ModifyQueueField((int[])(Array)quepropPropertyControl, queue, MQC.MQIA_PROPERTY_CONTROL, new int[] { MQC.MQQT_ALIAS, MQC.MQQT_LOCAL, MQC.MQQT_MODEL }))
+                {
+                    switch ((int)queue.QueueType)
+                    {
+                        case MQC.MQQT_ALIAS: ((MQAliasQueue)queue).PropertyControl = quepropPropertyControl[0]; break;
+                        case MQC.MQQT_LOCAL: ((MQLocalQueue)queue).PropertyControl = quepropPropertyControl[0]; break;
+                        case MQC.MQQT_MODEL: ((MQModelQueue)queue).PropertyControl = quepropPropertyControl[0]; break;
+                    }
+                }
+
+                if (ModifyQueueField((int[])(Array)quepropDefaultPutResponseType, queue, MQC.MQIA_DEF_PUT_RESPONSE_TYPE, new int[] { MQC.MQQT_ALIAS, MQC.MQQT_LOCAL, MQC.MQQT_MODEL }))
+                {
+                    switch ((int)queue.QueueType)
+                    {
+                        case MQC.MQQT_ALIAS: ((MQAliasQueue)queue).DefaultPutResponseType = quepropDefaultPutResponseType[0]; break;
+                        case MQC.MQQT_LOCAL: ((MQLocalQueue)queue).DefaultPutResponseType = quepropDefaultPutResponseType[0]; break;
+                        case MQC.MQQT_MODEL: ((MQModelQueue)queue).DefaultPutResponseType = quepropDefaultPutResponseType[0]; break;
+                    }
+                }
+
                 //check we're against zOS
                 if (queue.QueueManager.Platform == MQC.PlatformTypes.zOS)
                 {

@@ -833,6 +833,10 @@ namespace WebSphereMQ
                 {
                     obj.ChannelInitiatorTraceTableSize = qmpropChannelInitiatorTraceTableSize[0];
                 }
+                if (ModifyQueueManagerField((int[])(object)qmpropClusterSenderMonitoring, obj, 124))
+                {
+                    obj.ClusterSenderMonitoring = qmpropClusterSenderMonitoring[0];
+                }
                 if (ModifyQueueManagerField((int[])(object)qmpropClusterSenderStatistics, obj, 130))
                 {
                     obj.ClusterSenderStatistics = qmpropClusterSenderStatistics[0];

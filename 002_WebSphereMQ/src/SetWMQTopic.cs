@@ -141,12 +141,12 @@ namespace WebSphereMQ {
 			set 
 			{
 				// Only the first element is checked: -2 or 0 to 9 is kept, and any other first
-				// value leaves the earlier array in place, so an out-of-range priority is dropped
-				// without an error.
+				// value is refused with an error.
 				if (value[0]==-2)
 					this.topicpropTopicDefaultPriority = value;
 				else if ((value[0] >= 0) && (value[0] <= 9))
 					this.topicpropTopicDefaultPriority = value;
+				else throw new ArgumentOutOfRangeException("DefPriority", value[0], "The priority is -2 or 0 to 9.");
 				
 			}
 		}

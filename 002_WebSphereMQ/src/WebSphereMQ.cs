@@ -426,17 +426,17 @@ namespace WebSphereMQ
       {
         if (File.Exists(myfile))
         {
-          XmlTextReader myreader = new XmlTextReader(myfile);
+          using XmlTextReader myreader = new XmlTextReader(myfile);
           // Null resolver means external DTDs and entities in the imported file are not fetched.
           myreader.XmlResolver = null;
           while (myreader.Read())
           {
             // GetAttribute returns null when the attribute is absent, so a QueueManagerHandle
-            // element without connnectionType throws here. The attribute name is matched exactly
+            // element without connnectionType is skipped. The attribute name is matched exactly
             // as spelled.
             if (myreader.NodeType == XmlNodeType.Element
                   && myreader.LocalName.Equals("QueueManagerHandle")
-                  && myreader.GetAttribute("connnectionType").Equals("2"))
+                  && "2".Equals(myreader.GetAttribute("connnectionType")))
             {
               MQQmgrConnDef QmgrDef = new MQQmgrConnDef();
               // 2 = Client Connection
@@ -612,9 +612,9 @@ namespace WebSphereMQ
                                 new int[] { CMQC.MQCACH_LISTENER_NAME });
 
         // Execute the MQAI command
-        PCFMessage[] response = qmgrAgent.Send(pcfRequest);
-        // Disconnect is skipped if Send throws, because it is not in a finally block.
-        qmgrAgent.Disconnect();
+        PCFMessage[] response;
+        try { response = qmgrAgent.Send(pcfRequest); }
+        finally { qmgrAgent.Disconnect(); }
 
         foreach (PCFMessage msg in response)
         {

@@ -10,16 +10,19 @@ namespace WebSphereMQ.Tests
             var r = Shell.Run(@"
                 New-WMQChannel -Name CT.SDR -ChannelType Sender -ConnectionName 'host(1414)' -TransmissionQueueName XQ -MessageCompression ZLIBfast -QmgrName QM1
                 New-WMQChannel -Name CT.RCVR -ChannelType Receiver -QmgrName QM1
-                New-WMQChannel -Name CT.SVRCONN -ChannelType ServerConnection -QmgrName QM1
+                New-WMQChannel -Name CT.SVRCONN -ChannelType ServerConnection -MCAUserIdentifier app1 -QmgrName QM1
                 Get-WMQChannel -Name 'CT.*' -QmgrName QM1 | ForEach-Object { $_.GetType().Name + ' ' + $_.Name + ' ' + ($_.AlterationDateTime.Date -eq [DateTime]::Today) }
                 (Get-WMQChannel -Name CT.SDR -QmgrName QM1) | ForEach-Object { $_.ConnectionName + '/' + $_.TransmissionQueueName + '/' + ($_.SupportedDataCompression -join '|') }
                 Get-WMQChannel -Name CT.SDR -QmgrName QM1 | Set-WMQChannel -Description 'to elsewhere' -Force
                 (Get-WMQChannel -Name CT.SDR -QmgrName QM1).Description
+                (Get-WMQChannel -Name CT.SVRCONN -QmgrName QM1).MCAUserId
+                Get-WMQChannel -Name CT.SVRCONN -QmgrName QM1 | Set-WMQChannel -MCAUserIdentifier app2 -Force
+                (Get-WMQChannel -Name CT.SVRCONN -QmgrName QM1).MCAUserId
                 Get-WMQChannel -Name CT.RCVR -QmgrName QM1 | Remove-WMQChannel -Force
                 Get-WMQChannel -Name 'CT.R*' -QmgrName QM1").NoErrors();
             Assert.Equal(new[] {
                 "MQReceiverChannel CT.RCVR True", "MQSenderChannel CT.SDR True", "MQServerConnectionChannel CT.SVRCONN True",
-                "host(1414)/XQ/ZLIBfast", "to elsewhere" }, r.Lines);
+                "host(1414)/XQ/ZLIBfast", "to elsewhere", "app1", "app2" }, r.Lines);
         }
 
         [Fact]
@@ -38,6 +41,8 @@ namespace WebSphereMQ.Tests
         {
             var r = Shell.Run(@"New-WMQChannel -Name CR.SDR -ChannelType Sender -ConnectionName 'host(1414)' -TransmissionQueueName XQ -QmgrName QM1
                 $c = Get-WMQChannel -Name CR.SDR -QmgrName QM1
+                Get-WMQChannelStatus -Name CR.SDR -QmgrName QM1
+                $c | Start-WMQChannel -Force -WhatIf
                 Get-WMQChannelStatus -Name CR.SDR -QmgrName QM1
                 $c | Start-WMQChannel
                 Get-WMQChannelStatus -Name CR.SDR -QmgrName QM1 | ForEach-Object { $_.ChannelStatus.ToString() + ' ' + ($_.ChannelStartDateTime.Date -eq [DateTime]::Today) }

@@ -26,14 +26,18 @@ namespace WebSphereMQ.Tests
         public void NamelistsKeepTheirNames()
         {
             var r = Shell.Run(@"
-                New-WMQNamelist -Name NT.ONE -Names A, B, C -Description first -QmgrName QM1
+                $names = 'A', 'B', 'C'
+                New-WMQNamelist -Name NT.ONE, NT.TWO -Names $names -Description first -QmgrName QM1
                 New-WMQNamelist -Name NT.ONE -Names D -QmgrName QM1
+                New-WMQNamelist -Name NT.WHATIF -Names D -QmgrName QM1 -Force -WhatIf
                 Get-WMQNamelist -Name 'NT.*' -QmgrName QM1 | ForEach-Object { $_.GetType().Name + ' ' + $_.Name + ' ' + ($_.Names -join '|') + ' ' + ($_.AlterationDateTime.Date -eq [DateTime]::Today) }
-                Get-WMQNamelist -Name NT.ONE -QmgrName QM1 | Set-WMQNamelist -Names X -Force
-                (Get-WMQNamelist -Name NT.ONE -QmgrName QM1).Names -join '|'
-                Get-WMQNamelist -Name NT.ONE -QmgrName QM1 | Remove-WMQNamelist -Force
+                $two = 'X', 'Y'
+                Get-WMQNamelist -Name 'NT.*' -QmgrName QM1 | Set-WMQNamelist -Names $two -Force
+                ($names + $two) -join '|'
+                Get-WMQNamelist -Name 'NT.*' -QmgrName QM1 | Remove-WMQNamelist -Force
                 Get-WMQNamelist -Name 'NT.*' -QmgrName QM1");
-            Assert.Equal(new[] { "MQNamelist NT.ONE A|B|C True", "X" }, r.Lines);
+            // The typed lists stay as given: each request pads a copy.
+            Assert.Equal(new[] { "MQNamelist NT.ONE A|B|C True", "MQNamelist NT.TWO A|B|C True", "A|B|C|X|Y" }, r.Lines);
             Assert.Single(r.Errors);
             Assert.Contains("4001", r.Errors[0]);
         }
@@ -44,7 +48,9 @@ namespace WebSphereMQ.Tests
             var r = Shell.Run(@"
                 New-WMQService -Name ST.ONE -StartCommand /bin/true -Description first -QmgrName QM1
                 Get-WMQService -Name 'ST.*' -QmgrName QM1 | ForEach-Object { $_.GetType().Name + ' ' + $_.Name + ' ' + $_.StartCommand + ' ' + ($_.AlterationDateTime.Date -eq [DateTime]::Today) }
+                New-WMQService -Name ST.WHATIF -StartCommand /bin/true -QmgrName QM1 -Force -WhatIf
                 Get-WMQService -Name ST.ONE -QmgrName QM1 | Set-WMQService -Description changed -Force
+                Get-WMQService -Name ST.ONE -QmgrName QM1 | Set-WMQService -Description other -Force -WhatIf
                 $s = Get-WMQService -Name ST.ONE -QmgrName QM1
                 $s.Description
                 $s | Start-WMQService -PassThru | ForEach-Object Name
@@ -63,15 +69,20 @@ namespace WebSphereMQ.Tests
             var r = Shell.Run(@"
                 New-WMQTopic -TopicName TT.ONE -TopicString sport/news -TopicDesc first -QmgrName QM1
                 New-WMQTopic -TopicName TT.TWO -TopicString sport/scores -Like (Get-WMQTopic -TopicName TT.ONE -QmgrName QM1) -QmgrName QM1
+                New-WMQTopic -TopicName TT.WHATIF -TopicString sport/x -QmgrName QM1 -Force -WhatIf
                 Get-WMQTopic -TopicName 'TT.*' -QmgrName QM1 | ForEach-Object { $_.GetType().Name + ' ' + $_.TopicName + ' ' + $_.TopicString + ' ' + $_.TopicDesc + ' ' + ($_.AlterationDateTime.Date -eq [DateTime]::Today) }
                 Get-WMQTopic -TopicName TT.TWO -QmgrName QM1 | Set-WMQTopic -TopicDesc changed -Force
+                Get-WMQTopic -TopicName TT.TWO -QmgrName QM1 | Set-WMQTopic -TopicDesc other -Force -WhatIf
                 (Get-WMQTopic -TopicName TT.TWO -QmgrName QM1).TopicDesc
                 $t = Get-WMQTopic -TopicName TT.ONE -QmgrName QM1
                 $t | Remove-WMQTopic -Force
                 (Get-WMQTopic -TopicName 'TT.*' -QmgrName QM1).TopicName
-                $t | Remove-WMQTopic -Force");
-            Assert.Equal(new[] { "MQTopic TT.ONE sport/news first True", "MQTopic TT.TWO sport/scores first True", "changed", "TT.TWO" }, r.Lines);
-            Assert.Single(r.Errors);
+                $t | Remove-WMQTopic -Force
+                $t | Set-WMQTopic -TopicDesc gone -Force
+                $t.TopicDesc");
+            Assert.Equal(new[] { "MQTopic TT.ONE sport/news first True", "MQTopic TT.TWO sport/scores first True", "changed", "TT.TWO", "first" }, r.Lines);
+            // The second remove and the change of the removed topic fail; the object keeps its value.
+            Assert.Equal(2, r.Errors.Length);
         }
 
         [Fact]
@@ -82,6 +93,7 @@ namespace WebSphereMQ.Tests
                 New-WMQSub -SubName SUBT.TWO -TopicString price/veg -QmgrName QM1
                 Get-WMQSub -SubName 'SUBT.*' -QmgrName QM1 | ForEach-Object { $_.GetType().Name + ' ' + $_.SubName + ' ' + $_.TopicString + ' ' + ($_.Destination -ne '') + ' ' + ($_.AlterationDateTime.Date -eq [DateTime]::Today) }
                 Get-WMQSub -SubName SUBT.ONE -QmgrName QM1 | Set-WMQSub -Destination SUBT.OTHER -Force
+                Get-WMQSub -SubName SUBT.ONE -QmgrName QM1 | Set-WMQSub -Destination SUBT.ELSE -Force -WhatIf
                 (Get-WMQSub -SubName SUBT.ONE -QmgrName QM1).Destination
                 New-WMQTopic -TopicName SUBT.TOPIC -TopicString other -QmgrName QM1
                 Get-WMQSub -SubName SUBT.TWO -QmgrName QM1 | Set-WMQSub -TopicString price/nuts -Force

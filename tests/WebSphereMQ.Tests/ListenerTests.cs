@@ -12,6 +12,7 @@ namespace WebSphereMQ.Tests
                 New-WMQListener -Name LT.TWO -TransportType TCP -Port 1501 -QmgrName QM2
                 Get-WMQListener -Name 'LT.*' -QmgrName QM2 | ForEach-Object { $_.GetType().Name + ' ' + $_.Name + ' ' + $_.Port + ' ' + ($_.AlterationDateTime.Date -eq [DateTime]::Today) }
                 Get-WMQListener -Name LT.TWO -QmgrName QM2 | Set-WMQListener -Port 1502 -Force
+                Get-WMQListener -Name LT.TWO -QmgrName QM2 | Set-WMQListener -Port 1509 -Force -WhatIf
                 (Get-WMQListener -Name LT.TWO -QmgrName QM2).Port
                 Get-WMQListener -Name LT.ONE -QmgrName QM2 | Remove-WMQListener -Force
                 (Get-WMQListener -Name 'LT.*' -QmgrName QM2).Name").NoErrors();
@@ -63,8 +64,13 @@ namespace WebSphereMQ.Tests
                 Get-WMQListener -Name CLIENT.LSR -QmgrName QM1 | Start-WMQListener
                 $remote = Remote 1414 CLIENT.SVRCONN
                 $remote.GetType().Name
-                Get-WMQQueue -Name CLIENT.* -Qmgr $remote | ForEach-Object Name").NoErrors();
-            Assert.Equal(new[] { "True", "MQQueueManagerRemote", "CLIENT.Q" }, r.Lines);
+                Get-WMQQueue -Name CLIENT.* -Qmgr $remote | ForEach-Object Name
+                $d = New-WMQQmgrConnDef -Name QM1 -Hostname localhost -Port 1414 -Channel CLIENT.SVRCONN
+                ($d, $d | Get-WMQQueueManager | Where-Object { -not $_.IsClient }).Count");
+            Assert.Equal(new[] { "True", "MQQueueManagerRemote", "CLIENT.Q", "1" }, r.Lines);
+            // The client connect without a running listener says why it failed.
+            Assert.Single(r.Errors);
+            Assert.Contains("2059", r.Errors[0]);
         }
     }
 }

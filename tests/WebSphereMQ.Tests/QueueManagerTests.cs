@@ -35,9 +35,9 @@ namespace WebSphereMQ.Tests
         [Fact]
         public void ChangeShowsOnNextGet()
         {
-            var r = Shell.Run(@"Get-WMQQueueManager -Name QM2 | Set-WMQQueueManager -Description 'changed here' -MaximumHandles 512 -Force
-                (Get-WMQQueueManager -Name QM2) | ForEach-Object { $_.QueueManagerDescription; $_.MaximumHandles }").NoErrors();
-            Assert.Equal(new[] { "changed here", "512" }, r.Lines);
+            var r = Shell.Run(@"Get-WMQQueueManager -Name QM2 | Set-WMQQueueManager -Description 'changed here' -MaximumHandles 512 -ClusterSenderMonitoring High -Force
+                (Get-WMQQueueManager -Name QM2) | ForEach-Object { $_.QueueManagerDescription; $_.MaximumHandles; $_.ClusterSenderMonitoring }").NoErrors();
+            Assert.Equal(new[] { "changed here", "512", "High" }, r.Lines);
         }
 
         [Fact]
@@ -63,7 +63,7 @@ namespace WebSphereMQ.Tests
         public void ImportOfFileWithoutConnectionEntriesGivesNothing()
         {
             string file = Path.Combine(Path.GetTempPath(), "wmq-empty-" + System.Guid.NewGuid() + ".xml");
-            File.WriteAllText(file, "<QueueManagerHandles><QueueManagerHandle name='QM1' connnectionType='1' /></QueueManagerHandles>");
+            File.WriteAllText(file, "<QueueManagerHandles><QueueManagerHandle name='QM1' connnectionType='1' /><QueueManagerHandle name='QM2' /></QueueManagerHandles>");
             Assert.Empty(Shell.Run("Import-WMQQmgrConnDef -Path '" + file + "'").NoErrors().Output);
         }
 

@@ -17,12 +17,15 @@ namespace WebSphereMQ.Tests
                 (Get-WMQQueue -Name QT.LOCAL -QmgrName QM1) | ForEach-Object { $_.Description + '/' + $_.MaximumDepth }
                 (Get-WMQQueue -Name QT.REMOTE -QmgrName QM1).RemoteQueueName
                 Get-WMQQueue -Name QT.MODEL -QmgrName QM1 | Set-WMQQueue -Description changed -Force
+                Get-WMQQueue -Name QT.MODEL -QmgrName QM1 | Set-WMQQueue -Description other -Force -WhatIf
                 (Get-WMQQueue -Name QT.MODEL -QmgrName QM1).Description
+                Get-WMQQueue -Name QT.LOCAL -QmgrName QM1 | Set-WMQQueue -DefaultReadAhead Yes -PropertyControl None -DefaultPutResponseType Async -Force
+                (Get-WMQQueue -Name QT.LOCAL -QmgrName QM1) | ForEach-Object { '' + $_.DefaultReadAhead + $_.PropertyControl + $_.DefaultPutResponseType }
                 Get-WMQQueue -Name QT.MODEL -QmgrName QM1 | Remove-WMQQueue -Force
                 (Get-WMQQueue -Name 'QT.*' -QmgrName QM1).Count").NoErrors();
             Assert.Equal(new[] {
                 "MQAliasQueue QT.ALIAS True", "MQLocalQueue QT.LOCAL True", "MQModelQueue QT.MODEL True", "MQRemoteQueue QT.REMOTE True",
-                "local one/10", "RQ", "changed", "3" }, r.Lines);
+                "local one/10", "RQ", "changed", "YesNoneAsync", "3" }, r.Lines);
         }
 
         [Fact]
@@ -140,15 +143,16 @@ namespace WebSphereMQ.Tests
         {
             var r = Shell.Run(@"New-WMQQueue -Name QM.STATUS -QueueType Local -QmgrName QM1
                 $q = Get-WMQQueue -Name QM.STATUS -QmgrName QM1
+                ($q | Get-WMQQueueStatus).LastPutDateTime -eq [DateTime]::MinValue
                 Send-WMQMessage -Message (New-WMQMessage -StringData a), (New-WMQMessage -StringData b), (New-WMQMessage -StringData c) -Queue $q
                 $other = [IBM.WMQ.MQQueueManager]::new('QM1', @{ transport = 'MQSeries Bindings' })
                 $h = $other.AccessQueue('QM.STATUS', 2)
                 $q | Get-WMQQueueStatus | ForEach-Object { $_.GetType().Name + ' ' + $_.CurrentQDepth + ' ' + $_.OpenInputCount + ' ' + $_.OpenOutputCount + ' ' + ($_.LastPutDateTime.Date -eq [DateTime]::Today) }
                 $h.Close()
                 Get-WMQQueueStatus -Name QM.STATUS -QmgrName QM1 | ForEach-Object { $_.GetType().Name + ' ' + $_.OpenInputCount }").NoErrors();
-            Assert.Equal("MQQueueStatus 3 1 0 True", r.Lines[0]);
-            Assert.StartsWith("MQQueueHandleStatus", r.Lines[1]);
-            Assert.Equal(new[] { "MQQueueStatus 0" }, r.Lines.Skip(2));
+            Assert.Equal(new[] { "True", "MQQueueStatus 3 1 0 True" }, r.Lines.Take(2));
+            Assert.StartsWith("MQQueueHandleStatus", r.Lines[2]);
+            Assert.Equal(new[] { "MQQueueStatus 0" }, r.Lines.Skip(3));
         }
     }
 }
