@@ -95,9 +95,7 @@ namespace WebSphereMQ
                 List<MQSub> matchingSubsByName = this.GetmatchingSubsByName(manager);
                 foreach (MQSub sub in matchingSubsByName)
                 {
-                    // Given subscription ids narrow the matches to those ids.
-                    if (this.subIDs.Length == 0 || Array.IndexOf(this.subIDs, sub.SubID) >= 0)
-                        base.WriteObject(sub);
+                    base.WriteObject(sub);
                 }
             }
         }
