@@ -26,18 +26,20 @@ namespace WebSphereMQ.Tests
         public void NamelistsKeepTheirNames()
         {
             var r = Shell.Run(@"
-                $names = 'A', 'B', 'C'
-                New-WMQNamelist -Name NT.ONE, NT.TWO -Names $names -Description first -QmgrName QM1
+                New-WMQNamelist -Name NT.ONE -Names A, B, C -Description first -QmgrName QM1
                 New-WMQNamelist -Name NT.ONE -Names D -QmgrName QM1
                 New-WMQNamelist -Name NT.WHATIF -Names D -QmgrName QM1 -Force -WhatIf
+                [string[]] $one = 'A', 'B', 'C'
+                New-WMQNamelist -Name NT.TWO, NT.THREE -Names $one -QmgrName QM1
                 Get-WMQNamelist -Name 'NT.*' -QmgrName QM1 | ForEach-Object { $_.GetType().Name + ' ' + $_.Name + ' ' + ($_.Names -join '|') + ' ' + ($_.AlterationDateTime.Date -eq [DateTime]::Today) }
-                $two = 'X', 'Y'
-                Get-WMQNamelist -Name 'NT.*' -QmgrName QM1 | Set-WMQNamelist -Names $two -Force
-                ($names + $two) -join '|'
+                [string[]] $two = 'X', 'Y'
+                Get-WMQNamelist -Name 'NT.T*' -QmgrName QM1 | Set-WMQNamelist -Names $two -Force
+                ($one + $two) -join '|'
+                (Get-WMQNamelist -Name NT.TWO -QmgrName QM1).Names -join '|'
                 Get-WMQNamelist -Name 'NT.*' -QmgrName QM1 | Remove-WMQNamelist -Force
                 Get-WMQNamelist -Name 'NT.*' -QmgrName QM1");
-            // The typed lists stay as given: each request pads a copy.
-            Assert.Equal(new[] { "MQNamelist NT.ONE A|B|C True", "MQNamelist NT.TWO A|B|C True", "A|B|C|X|Y" }, r.Lines);
+            // The lists given stay as they were: each request pads a copy.
+            Assert.Equal(new[] { "MQNamelist NT.ONE A|B|C True", "MQNamelist NT.THREE A|B|C True", "MQNamelist NT.TWO A|B|C True", "A|B|C|X|Y", "X|Y" }, r.Lines);
             Assert.Single(r.Errors);
             Assert.Contains("4001", r.Errors[0]);
         }
