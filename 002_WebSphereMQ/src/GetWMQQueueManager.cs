@@ -76,7 +76,8 @@ namespace WebSphereMQ
             foreach(MQQmgrConnDef objConnDef in this.Connections)
             {
                 // A null result means either that no pattern matched the definition's name or that
-                // no connection could be made; both are skipped silently here.
+                // no connection could be made (the pool has written that error); both are skipped
+                // here.
                 MQQueueManager qmgrByConnMatch = GetMatchingQmgrsByConnDef(this, objConnDef, this.qmgrNames );
                 if (qmgrByConnMatch != null) {
                     this.WriteObject(qmgrByConnMatch);
@@ -210,8 +211,8 @@ namespace WebSphereMQ
                     {
                         parent.WriteDebug("wildcard match - trying to make a connection to " + qmgr);
                         MQQueueManager foundQmgr;
-                        // A null return means the pool could not connect. That case gets only a
-                        // debug message, with no error record.
+                        // A null return means the pool could not connect; the pool has written
+                        // the error.
                         IBM.WMQ.MQQueueManager conn = ConnectionPool.GetConnectionPool().GetConnectionFromPool(parent, qmgr);                        
                         parent.WriteDebug("return from connection pool");
                         if (conn != null)
