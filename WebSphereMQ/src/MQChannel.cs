@@ -103,63 +103,63 @@ namespace WebSphereMQ
         /// </summary>
         public static string GetPropertyDescription(int propertyid){
             switch(propertyid){
-                case (int)CMQCFC.MQIACH_BATCH_HB: return  LABEL_BATCHHEARTBEAT;
-                case (int)CMQCFC.MQIACH_BATCH_INTERVAL: return  LABEL_BATCHINTERVAL;
-                case (int)CMQCFC.MQIACH_BATCH_SIZE: return  LABEL_BATCHSIZE;
-                case (int)CMQC.MQIA_MONITORING_CHANNEL: return  LABEL_CHANNELMONITORING;
-                case (int)CMQC.MQIA_STATISTICS_CHANNEL: return  LABEL_CHANNELSTATISTICS;
-                case (int)CMQCFC.MQIACH_CHANNEL_TYPE: return  LABEL_CHANNELTYPE;
-                case (int)CMQCFC.MQCACH_CHANNEL_NAME: return  LABEL_NAME;
-                case (int)CMQCFC.MQCACH_DESC: return  LABEL_DESCRIPTION;
-                case (int)CMQC.MQCA_CLUSTER_NAME: return  LABEL_CLUSTERNAME;
-                case (int)CMQC.MQCA_CLUSTER_NAMELIST: return  LABEL_CLUSTERNAMELIST;
-                case (int)CMQCFC.MQIACH_CLWL_CHANNEL_PRIORITY: return  LABEL_CLUSTERWORKLOADPRIORITY;
-                case (int)CMQCFC.MQIACH_CLWL_CHANNEL_RANK: return  LABEL_CLUSTERWORKLOADRANK;
-                case (int)CMQCFC.MQIACH_CLWL_CHANNEL_WEIGHT: return  LABEL_CLUSTERWORKLOADWEIGHT;
-                case (int)CMQCFC.MQCACF_COMMAND_SCOPE: return  LABEL_SCOPE;
-                case (int)CMQCFC.MQCACH_CONNECTION_NAME: return  LABEL_CONNECTIONNAME;
-                case (int)CMQCFC.MQIACH_DATA_CONVERSION: return  LABEL_DATACONVERSION;
-                case (int)CMQCFC.MQIACH_DISC_INTERVAL: return  LABEL_DISCONNECTINTERVAL;
-				case (int)CMQCFC.MQIACH_HDR_COMPRESSION: return LABEL_HEADERCOMPRESSION;				
-                case (int)CMQCFC.MQIACH_HB_INTERVAL: return  LABEL_HEARTBEATINTERVAL;
-                case (int)CMQCFC.MQIACH_KEEP_ALIVE_INTERVAL: return  LABEL_KEEPALIVEINTERVAL;
-                case (int)CMQCFC.MQCACH_LOCAL_ADDRESS: return  LABEL_LOCALADDRESS;
-                case (int)CMQCFC.MQIACH_LONG_RETRY: return  LABEL_LONGRETRYCOUNT;
-                case (int)CMQCFC.MQIACH_LONG_TIMER: return  LABEL_LONGRETRYINTERVAL;
-                case (int)CMQCFC.MQIACH_MAX_MSG_LENGTH: return  LABEL_MAXMSGLENGTH;
-                case (int)CMQCFC.MQCACH_MCA_NAME: return  LABEL_MCANAME;
-                case (int)CMQCFC.MQCACH_MCA_USER_ID: return  LABEL_MCAUSERID;
-                case (int)CMQCFC.MQIACH_MCA_TYPE: return  LABEL_MCATYPE;
-				case (int)CMQCFC.MQIACH_MSG_COMPRESSION: return LABEL_MESSAGECOMPRESSION;				
-                case (int)CMQCFC.MQCACH_MODE_NAME: return  LABEL_MODENAME;
-                case (int)CMQCFC.MQCACH_MSG_EXIT_NAME: return  LABEL_MESSAGEEXITNAME;
-                case (int)CMQCFC.MQCACH_MR_EXIT_NAME: return  LABEL_MESSAGERETRYEXITNAME;
-                case (int)CMQCFC.MQCACH_MR_EXIT_USER_DATA: return  LABEL_MESSAGERETRYEXITUSERDATA;
-                case (int)CMQCFC.MQCACH_MSG_EXIT_USER_DATA: return  LABEL_MESSAGEEXITUSERDATA;
-                case (int)CMQCFC.MQIACH_MR_COUNT: return  LABEL_MESSAGERETRYCOUNT;
-                case (int)CMQCFC.MQIACH_MR_INTERVAL: return  LABEL_MESSAGERETRYINTERVAL;
-                case (int)CMQCFC.MQIACH_NETWORK_PRIORITY: return  LABEL_NETWORKPRIORITY;
-                case (int)CMQCFC.MQIACH_NPM_SPEED: return  LABEL_NPMSPEED;
-                case (int)CMQCFC.MQCACH_PASSWORD: return  LABEL_PASSWORD;
-                case (int)CMQCFC.MQIACH_PUT_AUTHORITY: return  LABEL_PUTAUTHORITY;
-                case (int)CMQC.MQCA_Q_MGR_NAME: return  LABEL_QMGRNAME;
-                case (int)CMQC.MQIA_QSG_DISP: return  LABEL_QUEUESHARINGGROUPDISPOSITION;
-                case (int)CMQCFC.MQCACH_RCV_EXIT_NAME: return  LABEL_RECEIVEEXITNAME;
-                case (int)CMQCFC.MQCACH_RCV_EXIT_USER_DATA: return  LABEL_RECEIVEEXITUSERDATA;
-                case (int)CMQCFC.MQCACH_SEC_EXIT_NAME: return  LABEL_SECURITYEXITNAME;
-                case (int)CMQCFC.MQCACH_SEC_EXIT_USER_DATA: return  LABEL_SECURITYEXITUSERDATA;
-                case (int)CMQCFC.MQCACH_SEND_EXIT_NAME: return  LABEL_SENDEXITNAME;
-                case (int)CMQCFC.MQCACH_SEND_EXIT_USER_DATA: return  LABEL_SENDEXITUSERDATA;
-                case (int)CMQCFC.MQIACH_SEQUENCE_NUMBER_WRAP: return  LABEL_SEQUENCENUMBERWRAP;
-                case (int)CMQCFC.MQIACH_SHORT_RETRY : return  LABEL_SHORTRETRYCOUNT;
-                case (int)CMQCFC.MQIACH_SHORT_TIMER: return  LABEL_SHORTRETRYINTERVAL;
-                case (int)CMQCFC.MQCACH_SSL_CIPHER_SPEC: return  LABEL_SSLCIPHERSPEC;
-                case (int)CMQCFC.MQIACH_SSL_CLIENT_AUTH: return  LABEL_SSLCLIENTAUTH;
-                case (int)CMQCFC.MQCACH_SSL_PEER_NAME: return  LABEL_SSLPEERNAME;
-                case (int)CMQCFC.MQCACH_TP_NAME: return  LABEL_TRANSACTIONPROGRAMNAME;
-                case (int)CMQCFC.MQIACH_XMIT_PROTOCOL_TYPE: return  LABEL_TRANSPORTTYPE;
-                case (int)CMQCFC.MQCACH_USER_ID: return  LABEL_USERIDENTIFIER;
-                case (int)CMQCFC.MQCACH_XMIT_Q_NAME:  return LABEL_TRANSMISSIONQUEUENAME;
+                case CMQCFC.MQIACH_BATCH_HB: return  LABEL_BATCHHEARTBEAT;
+                case CMQCFC.MQIACH_BATCH_INTERVAL: return  LABEL_BATCHINTERVAL;
+                case CMQCFC.MQIACH_BATCH_SIZE: return  LABEL_BATCHSIZE;
+                case CMQC.MQIA_MONITORING_CHANNEL: return  LABEL_CHANNELMONITORING;
+                case CMQC.MQIA_STATISTICS_CHANNEL: return  LABEL_CHANNELSTATISTICS;
+                case CMQCFC.MQIACH_CHANNEL_TYPE: return  LABEL_CHANNELTYPE;
+                case CMQCFC.MQCACH_CHANNEL_NAME: return  LABEL_NAME;
+                case CMQCFC.MQCACH_DESC: return  LABEL_DESCRIPTION;
+                case CMQC.MQCA_CLUSTER_NAME: return  LABEL_CLUSTERNAME;
+                case CMQC.MQCA_CLUSTER_NAMELIST: return  LABEL_CLUSTERNAMELIST;
+                case CMQCFC.MQIACH_CLWL_CHANNEL_PRIORITY: return  LABEL_CLUSTERWORKLOADPRIORITY;
+                case CMQCFC.MQIACH_CLWL_CHANNEL_RANK: return  LABEL_CLUSTERWORKLOADRANK;
+                case CMQCFC.MQIACH_CLWL_CHANNEL_WEIGHT: return  LABEL_CLUSTERWORKLOADWEIGHT;
+                case CMQCFC.MQCACF_COMMAND_SCOPE: return  LABEL_SCOPE;
+                case CMQCFC.MQCACH_CONNECTION_NAME: return  LABEL_CONNECTIONNAME;
+                case CMQCFC.MQIACH_DATA_CONVERSION: return  LABEL_DATACONVERSION;
+                case CMQCFC.MQIACH_DISC_INTERVAL: return  LABEL_DISCONNECTINTERVAL;
+				case CMQCFC.MQIACH_HDR_COMPRESSION: return LABEL_HEADERCOMPRESSION;				
+                case CMQCFC.MQIACH_HB_INTERVAL: return  LABEL_HEARTBEATINTERVAL;
+                case CMQCFC.MQIACH_KEEP_ALIVE_INTERVAL: return  LABEL_KEEPALIVEINTERVAL;
+                case CMQCFC.MQCACH_LOCAL_ADDRESS: return  LABEL_LOCALADDRESS;
+                case CMQCFC.MQIACH_LONG_RETRY: return  LABEL_LONGRETRYCOUNT;
+                case CMQCFC.MQIACH_LONG_TIMER: return  LABEL_LONGRETRYINTERVAL;
+                case CMQCFC.MQIACH_MAX_MSG_LENGTH: return  LABEL_MAXMSGLENGTH;
+                case CMQCFC.MQCACH_MCA_NAME: return  LABEL_MCANAME;
+                case CMQCFC.MQCACH_MCA_USER_ID: return  LABEL_MCAUSERID;
+                case CMQCFC.MQIACH_MCA_TYPE: return  LABEL_MCATYPE;
+				case CMQCFC.MQIACH_MSG_COMPRESSION: return LABEL_MESSAGECOMPRESSION;				
+                case CMQCFC.MQCACH_MODE_NAME: return  LABEL_MODENAME;
+                case CMQCFC.MQCACH_MSG_EXIT_NAME: return  LABEL_MESSAGEEXITNAME;
+                case CMQCFC.MQCACH_MR_EXIT_NAME: return  LABEL_MESSAGERETRYEXITNAME;
+                case CMQCFC.MQCACH_MR_EXIT_USER_DATA: return  LABEL_MESSAGERETRYEXITUSERDATA;
+                case CMQCFC.MQCACH_MSG_EXIT_USER_DATA: return  LABEL_MESSAGEEXITUSERDATA;
+                case CMQCFC.MQIACH_MR_COUNT: return  LABEL_MESSAGERETRYCOUNT;
+                case CMQCFC.MQIACH_MR_INTERVAL: return  LABEL_MESSAGERETRYINTERVAL;
+                case CMQCFC.MQIACH_NETWORK_PRIORITY: return  LABEL_NETWORKPRIORITY;
+                case CMQCFC.MQIACH_NPM_SPEED: return  LABEL_NPMSPEED;
+                case CMQCFC.MQCACH_PASSWORD: return  LABEL_PASSWORD;
+                case CMQCFC.MQIACH_PUT_AUTHORITY: return  LABEL_PUTAUTHORITY;
+                case CMQC.MQCA_Q_MGR_NAME: return  LABEL_QMGRNAME;
+                case CMQC.MQIA_QSG_DISP: return  LABEL_QUEUESHARINGGROUPDISPOSITION;
+                case CMQCFC.MQCACH_RCV_EXIT_NAME: return  LABEL_RECEIVEEXITNAME;
+                case CMQCFC.MQCACH_RCV_EXIT_USER_DATA: return  LABEL_RECEIVEEXITUSERDATA;
+                case CMQCFC.MQCACH_SEC_EXIT_NAME: return  LABEL_SECURITYEXITNAME;
+                case CMQCFC.MQCACH_SEC_EXIT_USER_DATA: return  LABEL_SECURITYEXITUSERDATA;
+                case CMQCFC.MQCACH_SEND_EXIT_NAME: return  LABEL_SENDEXITNAME;
+                case CMQCFC.MQCACH_SEND_EXIT_USER_DATA: return  LABEL_SENDEXITUSERDATA;
+                case CMQCFC.MQIACH_SEQUENCE_NUMBER_WRAP: return  LABEL_SEQUENCENUMBERWRAP;
+                case CMQCFC.MQIACH_SHORT_RETRY : return  LABEL_SHORTRETRYCOUNT;
+                case CMQCFC.MQIACH_SHORT_TIMER: return  LABEL_SHORTRETRYINTERVAL;
+                case CMQCFC.MQCACH_SSL_CIPHER_SPEC: return  LABEL_SSLCIPHERSPEC;
+                case CMQCFC.MQIACH_SSL_CLIENT_AUTH: return  LABEL_SSLCLIENTAUTH;
+                case CMQCFC.MQCACH_SSL_PEER_NAME: return  LABEL_SSLPEERNAME;
+                case CMQCFC.MQCACH_TP_NAME: return  LABEL_TRANSACTIONPROGRAMNAME;
+                case CMQCFC.MQIACH_XMIT_PROTOCOL_TYPE: return  LABEL_TRANSPORTTYPE;
+                case CMQCFC.MQCACH_USER_ID: return  LABEL_USERIDENTIFIER;
+                case CMQCFC.MQCACH_XMIT_Q_NAME:  return LABEL_TRANSMISSIONQUEUENAME;
                 default: return propertyid.ToString();
             }                
         }
@@ -170,18 +170,18 @@ namespace WebSphereMQ
         /// </summary>
         public virtual string[] GetStrProperties(int propertyid){
             switch(propertyid){
-                case (int)CMQCFC.MQCACH_CHANNEL_NAME: return new string[] { Name };
-                case (int)CMQCFC.MQCACH_DESC: return new string[] { Description };
-                case (int)CMQCFC.MQCACH_MSG_EXIT_NAME: return new string[] { MessageExitName };
-                case (int)CMQCFC.MQCACH_MSG_EXIT_USER_DATA: return new string[] { MessageExitUserData };
-                case (int)CMQCFC.MQCACH_RCV_EXIT_NAME: return new string[] { ReceiveExitName };
-                case (int)CMQCFC.MQCACH_RCV_EXIT_USER_DATA: return new string[] { ReceiveExitUserData };
-                case (int)CMQCFC.MQCACH_SEC_EXIT_NAME: return new string[] { SecurityExitName };
-                case (int)CMQCFC.MQCACH_SEC_EXIT_USER_DATA: return new string[] { SecurityExitUserData };
-                case (int)CMQCFC.MQCACH_SEND_EXIT_NAME: return new string[] { SendExitName };
-                case (int)CMQCFC.MQCACH_SEND_EXIT_USER_DATA: return new string[] { SendExitUserData };
-                case (int)CMQCFC.MQCACH_SSL_CIPHER_SPEC: return new string[] { SSLCipherSpec };
-                case (int)CMQCFC.MQCACH_SSL_PEER_NAME: return new string[] { SSLPeerName };
+                case CMQCFC.MQCACH_CHANNEL_NAME: return new string[] { Name };
+                case CMQCFC.MQCACH_DESC: return new string[] { Description };
+                case CMQCFC.MQCACH_MSG_EXIT_NAME: return new string[] { MessageExitName };
+                case CMQCFC.MQCACH_MSG_EXIT_USER_DATA: return new string[] { MessageExitUserData };
+                case CMQCFC.MQCACH_RCV_EXIT_NAME: return new string[] { ReceiveExitName };
+                case CMQCFC.MQCACH_RCV_EXIT_USER_DATA: return new string[] { ReceiveExitUserData };
+                case CMQCFC.MQCACH_SEC_EXIT_NAME: return new string[] { SecurityExitName };
+                case CMQCFC.MQCACH_SEC_EXIT_USER_DATA: return new string[] { SecurityExitUserData };
+                case CMQCFC.MQCACH_SEND_EXIT_NAME: return new string[] { SendExitName };
+                case CMQCFC.MQCACH_SEND_EXIT_USER_DATA: return new string[] { SendExitUserData };
+                case CMQCFC.MQCACH_SSL_CIPHER_SPEC: return new string[] { SSLCipherSpec };
+                case CMQCFC.MQCACH_SSL_PEER_NAME: return new string[] { SSLPeerName };
                 default: return new string[]{};
             }
         }
@@ -191,15 +191,15 @@ namespace WebSphereMQ
         /// </summary>
         public virtual int[] GetIntProperties(int propertyid){
             switch(propertyid){
-                case (int)CMQCFC.MQIACH_CHANNEL_TYPE : return new int[] { (int)ChannelType }; 
-                case (int)CMQCFC.MQIACH_MAX_MSG_LENGTH: return new int[] { MaximumMessageLength };
-                case (int)CMQCFC.MQIACH_XMIT_PROTOCOL_TYPE: return new int[] { (int)TransmissionProtocolType };
+                case CMQCFC.MQIACH_CHANNEL_TYPE : return new int[] { (int)ChannelType }; 
+                case CMQCFC.MQIACH_MAX_MSG_LENGTH: return new int[] { MaximumMessageLength };
+                case CMQCFC.MQIACH_XMIT_PROTOCOL_TYPE: return new int[] { (int)TransmissionProtocolType };
                 // The double cast reinterprets an enum array as int[], which the runtime allows
                 // for int-based enums. The result is the stored array itself, not a copy, and it
                 // is null if the field was never set.
-                case (int)CMQCFC.MQIACH_MSG_COMPRESSION: return (int[])(object)SupportedDataCompression;
-                case (int)CMQCFC.MQIACH_HDR_COMPRESSION: return (int[])(object)SupportedHeaderDataCompression;
-                case (int)CMQCFC.MQIACH_KEEP_ALIVE_INTERVAL: return new int[] { KeepAliveInterval };
+                case CMQCFC.MQIACH_MSG_COMPRESSION: return (int[])(object)SupportedDataCompression;
+                case CMQCFC.MQIACH_HDR_COMPRESSION: return (int[])(object)SupportedHeaderDataCompression;
+                case CMQCFC.MQIACH_KEEP_ALIVE_INTERVAL: return new int[] { KeepAliveInterval };
                 default: return new int[]{};
             }
         }
@@ -247,41 +247,41 @@ namespace WebSphereMQ
         /// </summary>
         public override string[] GetStrProperties(int propertyid){
             switch(propertyid){
-                case (int)CMQC.MQCA_CLUSTER_NAME: return new string[] { ClusterName };
-                case (int)CMQC.MQCA_CLUSTER_NAMELIST: return new string[] { ClusterNamelist };
-                case (int)CMQCFC.MQCACH_CONNECTION_NAME: return new string[] { ConnectionName };
-                case (int)CMQCFC.MQCACH_LOCAL_ADDRESS: return new string[] { LocalAddress };
-                case (int)CMQCFC.MQCACH_MCA_USER_ID: return new string[] { MCAUserId };
-                case (int)CMQCFC.MQCACH_MODE_NAME: return new string[] { ModeName };
-                case (int)CMQCFC.MQCACH_MCA_NAME: return new string[] { MessageChannelAgent };
-                case (int)CMQCFC.MQCACH_PASSWORD: return new string[] { Password };
-                case (int)CMQCFC.MQCACH_TP_NAME: return new string[] { TransactionProgramName };
-                case (int)CMQCFC.MQCACH_USER_ID: return new string[] { UserId };
+                case CMQC.MQCA_CLUSTER_NAME: return new string[] { ClusterName };
+                case CMQC.MQCA_CLUSTER_NAMELIST: return new string[] { ClusterNamelist };
+                case CMQCFC.MQCACH_CONNECTION_NAME: return new string[] { ConnectionName };
+                case CMQCFC.MQCACH_LOCAL_ADDRESS: return new string[] { LocalAddress };
+                case CMQCFC.MQCACH_MCA_USER_ID: return new string[] { MCAUserId };
+                case CMQCFC.MQCACH_MODE_NAME: return new string[] { ModeName };
+                case CMQCFC.MQCACH_MCA_NAME: return new string[] { MessageChannelAgent };
+                case CMQCFC.MQCACH_PASSWORD: return new string[] { Password };
+                case CMQCFC.MQCACH_TP_NAME: return new string[] { TransactionProgramName };
+                case CMQCFC.MQCACH_USER_ID: return new string[] { UserId };
                 default: return base.GetStrProperties(propertyid);
             }
         }
         public override int[] GetIntProperties(int propertyid){
             switch(propertyid){
-                case (int)CMQCFC.MQIACH_BATCH_HB: return new int[] { BatchHeartbeat };
+                case CMQCFC.MQIACH_BATCH_HB: return new int[] { BatchHeartbeat };
                 // The batch interval code maps to BatchWaitInterval, which is named differently
                 // from its label.
-                case (int)CMQCFC.MQIACH_BATCH_INTERVAL: return new int[] { BatchWaitInterval };
-                case (int)CMQCFC.MQIACH_BATCH_SIZE: return new int[] { BatchSize } ;
-                case (int)CMQC.MQIA_MONITORING_CHANNEL: return new int[] { (int)OnlineMonitoringDataCollection } ;
-                case (int)CMQC.MQIA_STATISTICS_CHANNEL: return new int[] { (int)OnlineStatisticsChannel }; 
-                case (int)CMQCFC.MQIACH_CLWL_CHANNEL_PRIORITY: return new int[] { ClusterWorkloadPriority };
-                case (int)CMQCFC.MQIACH_CLWL_CHANNEL_RANK: return new int[] { ClusterWorkloadRank };
-                case (int)CMQCFC.MQIACH_CLWL_CHANNEL_WEIGHT: return new int[] { ClusterWorkloadWeight };
-                case (int)CMQCFC.MQIACH_DATA_CONVERSION: return new int[] { (int)DataConversion };
-                case (int)CMQCFC.MQIACH_DISC_INTERVAL: return new int[] { DisconnectInterval };
-                case (int)CMQCFC.MQIACH_HB_INTERVAL: return new int[] { HeartbeatInterval } ;
-                case (int)CMQCFC.MQIACH_LONG_RETRY: return new int[] { LongRetryCount } ;
-                case (int)CMQCFC.MQIACH_LONG_TIMER: return new int[] { LongRetryInterval };
-                case (int)CMQCFC.MQIACH_MCA_TYPE: return new int[] { (int)MCAType } ;
-                case (int)CMQCFC.MQIACH_NPM_SPEED: return new int[] { (int)NonPersistentMessageSpeed } ;
-                case (int)CMQCFC.MQIACH_SEQUENCE_NUMBER_WRAP: return new int[] { SequenceNumberWrap } ;
-                case (int)CMQCFC.MQIACH_SHORT_RETRY : return new int[] { ShortRetryCount } ;
-                case (int)CMQCFC.MQIACH_SHORT_TIMER: return new int[] { ShortRetryInterval } ;
+                case CMQCFC.MQIACH_BATCH_INTERVAL: return new int[] { BatchWaitInterval };
+                case CMQCFC.MQIACH_BATCH_SIZE: return new int[] { BatchSize } ;
+                case CMQC.MQIA_MONITORING_CHANNEL: return new int[] { (int)OnlineMonitoringDataCollection } ;
+                case CMQC.MQIA_STATISTICS_CHANNEL: return new int[] { (int)OnlineStatisticsChannel }; 
+                case CMQCFC.MQIACH_CLWL_CHANNEL_PRIORITY: return new int[] { ClusterWorkloadPriority };
+                case CMQCFC.MQIACH_CLWL_CHANNEL_RANK: return new int[] { ClusterWorkloadRank };
+                case CMQCFC.MQIACH_CLWL_CHANNEL_WEIGHT: return new int[] { ClusterWorkloadWeight };
+                case CMQCFC.MQIACH_DATA_CONVERSION: return new int[] { (int)DataConversion };
+                case CMQCFC.MQIACH_DISC_INTERVAL: return new int[] { DisconnectInterval };
+                case CMQCFC.MQIACH_HB_INTERVAL: return new int[] { HeartbeatInterval } ;
+                case CMQCFC.MQIACH_LONG_RETRY: return new int[] { LongRetryCount } ;
+                case CMQCFC.MQIACH_LONG_TIMER: return new int[] { LongRetryInterval };
+                case CMQCFC.MQIACH_MCA_TYPE: return new int[] { (int)MCAType } ;
+                case CMQCFC.MQIACH_NPM_SPEED: return new int[] { (int)NonPersistentMessageSpeed } ;
+                case CMQCFC.MQIACH_SEQUENCE_NUMBER_WRAP: return new int[] { SequenceNumberWrap } ;
+                case CMQCFC.MQIACH_SHORT_RETRY : return new int[] { ShortRetryCount } ;
+                case CMQCFC.MQIACH_SHORT_TIMER: return new int[] { ShortRetryInterval } ;
                 default: return base.GetIntProperties(propertyid);
             }
         }

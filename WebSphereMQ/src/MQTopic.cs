@@ -155,7 +155,7 @@ namespace WebSphereMQ
                 case 185:
                     return new int[] { (int)DefPersistence };
                 case MQC.MQIA_DEF_PRIORITY:
-                    return new int[] { (int)DefPriority };
+                    return new int[] { DefPriority };
                 case MQC.MQIA_DEF_PUT_RESPONSE_TYPE:
                     return new int[] { (int)DefPutResponse };
                 case MQC.MQIA_DURABLE_SUB:

@@ -191,7 +191,7 @@ namespace WebSphereMQ
                         // manager so the remaining ones are still tried.
                         PCFMessage[] pcfResponse = pcfAgent.Send(pcfRequest, true);
 
-                        ((PCFMessage)pcfResponse[0]).GetParameters();
+                        pcfResponse[0].GetParameters();
                     }
                     catch (PCFException e)
                     {

@@ -882,7 +882,7 @@ namespace WebSphereMQ
                 // array to int[] does not compile. This works only while the enum's underlying
                 // type is Int32.
                 if (ModifyQueueField((int[])(Array)quepropDefaultMessagePersistence, queue, MQC.MQIA_DEF_PERSISTENCE))
-                {queue.DefaultMessagePersistence=(MQC.DefaultMessagePersistenceTypes) quepropDefaultMessagePersistence[0];}
+                {queue.DefaultMessagePersistence=quepropDefaultMessagePersistence[0];}
             
                 if (ModifyQueueField(quepropDefaultMessagePriority, queue, MQC.MQIA_DEF_PRIORITY)) { queue.DefaultMessagePriority= quepropDefaultMessagePriority[0]; }
                 
@@ -890,7 +890,7 @@ namespace WebSphereMQ
                 
                 if (ModifyQueueField(quepropDescription, queue, MQC.MQCA_Q_DESC)) { queue.Description = quepropDescription[0];}
                 
-                if (ModifyQueueField((int[])(Array)quepropInhibitPut, queue, MQC.MQIA_INHIBIT_PUT)) {queue.InhibitPut=(MQC.InhibitPutTypes) quepropInhibitPut[0];}
+                if (ModifyQueueField((int[])(Array)quepropInhibitPut, queue, MQC.MQIA_INHIBIT_PUT)) {queue.InhibitPut=quepropInhibitPut[0];}
                 // The allowed-type list for each setting must match the cases of the switch below
                 // it. The casts are safe only because ModifyQueueField has already rejected every
                 // other queue type. If a type is added to the list without a matching case, the
