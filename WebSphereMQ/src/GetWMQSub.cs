@@ -92,7 +92,7 @@ namespace WebSphereMQ
             }
             foreach (MQQueueManager manager in list)
             {
-                List<MQSub> matchingSubsByName = this.GetmatchingSubsByName(manager);
+                List<MQSub> matchingSubsByName = this.GetMatchingSubsByName(manager);
                 foreach (MQSub sub in matchingSubsByName)
                 {
                     base.WriteObject(sub);
@@ -104,37 +104,34 @@ namespace WebSphereMQ
         /// The result holds one entry per pattern and name match, so two patterns that both match a
         /// name add that subscription twice.
         /// </summary>
-        private List<MQSub> GetmatchingSubsByName(MQQueueManager qmgr)
+        private List<MQSub> GetMatchingSubsByName(MQQueueManager qmgr)
         {
             List<MQSub> list = new List<MQSub>();
             string[] subNames = this.GetSubNames(qmgr);
-            string[] strArray2 = this.subNames;
-            for (int i = 0; i < strArray2.Length; i++)
+            foreach (string name in this.subNames)
             {
-                string name = strArray2[i];
-                WildcardOptions cultureInvariant = WildcardOptions.CultureInvariant;
                 // Patterns and names are both trimmed before matching, because the queue manager
                 // returns names padded with blanks.
-                WildcardPattern pattern = new WildcardPattern(name.Trim(), cultureInvariant);
-                foreach (string str2 in subNames)
+                WildcardPattern pattern = new WildcardPattern(name.Trim(), WildcardOptions.CultureInvariant);
+                foreach (string subName in subNames)
                 {
-                    if (pattern.IsMatch(str2.Trim()))
+                    if (pattern.IsMatch(subName.Trim()))
                     {
                         try
                         {
                             // If one subscription fails to build, the error is written and
                             // matching carries on with the remaining names.
-                            MQSub matchingMQObject = MQSubBuilder.CreateSub(this, str2.Trim(), qmgr);
+                            MQSub matchingMQObject = MQSubBuilder.CreateSub(this, subName.Trim(), qmgr);
                             list.Add(matchingMQObject);
                         }
                         catch (MQException exception)
                         {
-                            ErrorRecord errorRecord = new ErrorRecord(new RuntimeException(string.Concat(new object[] { "WMQ Error ", exception.ReasonCode, " accessing ", str2.Trim(), " on ", qmgr.Name.Trim() }), exception), "Error accessing subs", ErrorCategory.ResourceExists, null);
+                            ErrorRecord errorRecord = new ErrorRecord(new RuntimeException("WMQ Error " + exception.ReasonCode + " accessing " + subName.Trim() + " on " + qmgr.Name.Trim(), exception), "Error accessing subs", ErrorCategory.ResourceExists, null);
                             base.WriteError(errorRecord);
                         }
                         continue;
                     }
-                    this.WriteDebug("WILDCARD (for " + name.Trim() + ") DOES NOT MATCH SUB (" + str2.Trim() + ")");
+                    this.WriteDebug("WILDCARD (for " + name.Trim() + ") DOES NOT MATCH SUB (" + subName.Trim() + ")");
                 }
             }
             return list;
@@ -146,17 +143,17 @@ namespace WebSphereMQ
         /// </summary>
         private string[] GetSubNames(MQQueueManager qmgr)
         {
-            string[] strArray;
+            string[] names;
             try
             {
                 // Asks for just one attribute, so the name should arrive as the first parameter of
                 // each reply.
-                int[] parameterValues = new int[] { 0x3f1 };
+                int[] parameterValues = new int[] { MQC.MQIACF_ALL };
                 PCFMessageAgent agent = new PCFMessageAgent();
                 IBM.WMQ.MQQueueManager connection = qmgr.GetConnection(this);
                 agent.Connect(connection);
-                PCFMessage message = new PCFMessage(0xb0);
-                message.AddParameter(0x507, parameterValues);
+                PCFMessage message = new PCFMessage(MQC.MQCMD_INQUIRE_SUBSCRIPTION);
+                message.AddParameter(MQC.MQIACF_SUB_ATTRS, parameterValues);
                 PCFMessage[] messageArray;
                 try { messageArray = agent.Send(message, true); }
                 finally { agent.Disconnect(); }
@@ -168,48 +165,48 @@ namespace WebSphereMQ
                     // either.
                     if (parameters.Length > 0)
                     {
-                        object obj2 = parameters[0].GetValue();
-                        if (obj2 is string[])
+                        object value = parameters[0].GetValue();
+                        if (value is string[])
                         {
-                            return (string[]) obj2;
+                            return (string[]) value;
                         }
-                        if (obj2 is string)
+                        if (value is string)
                         {
-                            return new string[] { (string) obj2 };
+                            return new string[] { (string) value };
                         }
                         this.WriteDebug("Unexpected PCF response type: " + parameters[0].GetValue().GetType().FullName);
-                        this.WriteDebug("PCF response : " + obj2.ToString());
+                        this.WriteDebug("PCF response : " + value.ToString());
                     }
                     // An unexpected value type or zero parameters give no names.
                     return new string[0];
                 }
                 List<string> list = new List<string>(messageArray.Length);
                 this.WriteDebug("INQUIRE_SUBSCRIPTION returned " + messageArray.Length + " items");
-                foreach (PCFMessage message2 in messageArray)
+                foreach (PCFMessage response in messageArray)
                 {
-                    PCFParameter[] parameterArray2 = message2.GetParameters();
-                    this.WriteDebug("INQUIRE_SUBSCRIPTION    params " + parameterArray2.Length + " items");
+                    PCFParameter[] parameters = response.GetParameters();
+                    this.WriteDebug("INQUIRE_SUBSCRIPTION    params " + parameters.Length + " items");
                     // Replies that carry no parameters are skipped, so zero subscriptions produce
                     // an empty array.
-                    if (parameterArray2.Length <= 0)
+                    if (parameters.Length <= 0)
                     {
                         continue;
                     }
-                    object obj3 = parameterArray2[0].GetValue();
-                    if (obj3 is string[])
+                    object value = parameters[0].GetValue();
+                    if (value is string[])
                     {
-                        list.AddRange((string[]) obj3);
+                        list.AddRange((string[]) value);
                         continue;
                     }
-                    if (obj3 is string)
+                    if (value is string)
                     {
-                        list.Add((string) obj3);
+                        list.Add((string) value);
                         continue;
                     }
-                    this.WriteDebug("Unexpected PCF response type: " + parameterArray2[0].GetValue().GetType().FullName);
-                    this.WriteDebug("PCF response : " + obj3.ToString());
+                    this.WriteDebug("Unexpected PCF response type: " + parameters[0].GetValue().GetType().FullName);
+                    this.WriteDebug("PCF response : " + value.ToString());
                 }
-                strArray = list.ToArray();
+                names = list.ToArray();
             }
             catch (PCFException exception)
             {
@@ -217,9 +214,9 @@ namespace WebSphereMQ
                 // queue manager simply contributes no matches.
                 ErrorRecord errorRecord = new ErrorRecord(new RuntimeException("Failed (" + exception.CompCode + ") due to reason code: " + exception.ReasonCode, exception), "Error accessing subs on " + qmgr.Name.Trim(), ErrorCategory.WriteError, null);
                 base.WriteError(errorRecord);
-                strArray = new string[0];
+                names = new string[0];
             }
-            return strArray;
+            return names;
         }
     }
 }
