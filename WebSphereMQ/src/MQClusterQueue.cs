@@ -27,9 +27,9 @@ namespace WebSphereMQ
         {
             switch (propertyid)
             {
-                case 95: return new int[] { ClusterWorkLoadRank };
-                case 96: return new int[] { ClusterWorkLoadPriority };
-                case 59: return new int[] { (int)ClusterQueueType };
+                case MQC.MQIA_CLWL_Q_RANK: return new int[] { ClusterWorkLoadRank };
+                case MQC.MQIA_CLWL_Q_PRIORITY: return new int[] { ClusterWorkLoadPriority };
+                case MQC.MQIA_CLUSTER_Q_TYPE: return new int[] { (int)ClusterQueueType };
                 default: return base.GetIntProperties(propertyid);
             }
         }
@@ -38,9 +38,9 @@ namespace WebSphereMQ
         {
             switch (propertyid)
             {
-                case 2032: return new string[] { QueueManagerIdentifier };
-                case 2029: return new string[] { ClusterName };
-                case 2031: return new string[] { ClusterQueueManagerName };
+                case MQC.MQCA_Q_MGR_IDENTIFIER: return new string[] { QueueManagerIdentifier };
+                case MQC.MQCA_CLUSTER_NAME: return new string[] { ClusterName };
+                case MQC.MQCA_CLUSTER_Q_MGR_NAME: return new string[] { ClusterQueueManagerName };
                 default: return base.GetStrProperties(propertyid);
             }
         }

@@ -29,11 +29,11 @@ namespace WebSphereMQ
       {
         // Returns a one-element array, matching the array shape the base method uses for every
         // property.
-        case 57:
+        case MQC.MQIA_INDEX_TYPE:
           returnvalue = new int[1];
           returnvalue[0] = this.IndexType;
           return returnvalue;
-        case 63:
+        case MQC.MQIA_QSG_DISP:
           returnvalue = new int[1];
           returnvalue[0] = (int)this.QueueSharingGroupDisposition;
           return returnvalue;
@@ -47,13 +47,13 @@ namespace WebSphereMQ
       string[] returnvalue;
       switch (propertyid)
       {
-        // String ids 2022 and 2039 map to the two z/OS string fields; all others go to the base
-        // class.
-        case 2022:
+        // The storage class and structure ids map to the two z/OS string fields; all others go to
+        // the base class.
+        case MQC.MQCA_STORAGE_CLASS:
           returnvalue = new string[1];
           returnvalue[0] = this.StorageClass;
           return returnvalue;
-        case 2039:
+        case MQC.MQCA_CF_STRUC_NAME:
           returnvalue = new string[1];
           returnvalue[0] = this.CouplingFacilityStructure;
           return returnvalue;

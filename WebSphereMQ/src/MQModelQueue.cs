@@ -59,36 +59,36 @@ namespace WebSphereMQ
         {
             switch (propertyid)
             {
-                case 9: return new int[] { (int)InhibitGet };
-                case 29: return new int[] { TriggerDepth };
-                case 26: return new int[] { TriggerMessagePriority };
-                case 28: return new int[] { (int)TriggerType };
-                case 43: return new int[] { DepthHighEvent };
-                case 40: return new int[] { DepthHighLimit };
-                case 44: return new int[] { DepthLowEvent };
-                case 41: return new int[] { DepthLowLimit };
-                case 42: return new int[] { DepthMaximumEvent };
-                case 54: return new int[] { ServiceInterval };
-                case 46: return new int[] { (int)ServiceIntervalEvent };
-                case 134: return new int[] { (int)QueueAccounting };
-                case 123: return new int[] { (int)QueueMonitoring };
-                case 128: return new int[] { (int)QueueStatistics };
-                case 78: return new int[] { (int)NonPersistentMessageClass };
-                case 15: return new int[] { MaximumDepth };
-                case 13: return new int[] { MaximumMessageLength };
-                case 22: return new int[] { BackoutThreshold };
-                case 23: return new int[] { (int)Shareability };
-                case 4: return new int[] { (int)DefaultInputOpenOption };
-                case 8: return new int[] { (int)HardenGetBackout };
-                case 16: return new int[] { (int)MessageDeliverySequence };
-                case 21: return new int[] { RetentionInterval };
-                case 7: return new int[] { (int)DefinitionType };
-                case 12: return new int[] { (int)Usage };
-                case 24: return new int[] { (int)TriggerControl };
-                case 34: return new int[] { (int)DistributionLists };
-                case 188: return new int[] { (int)DefaultReadAhead };
-                case 184: return new int[] { (int)DefaultPutResponseType };
-                case 190: return new int[] { (int)PropertyControl };
+                case MQC.MQIA_INHIBIT_GET: return new int[] { (int)InhibitGet };
+                case MQC.MQIA_TRIGGER_DEPTH: return new int[] { TriggerDepth };
+                case MQC.MQIA_TRIGGER_MSG_PRIORITY: return new int[] { TriggerMessagePriority };
+                case MQC.MQIA_TRIGGER_TYPE: return new int[] { (int)TriggerType };
+                case MQC.MQIA_Q_DEPTH_HIGH_EVENT: return new int[] { DepthHighEvent };
+                case MQC.MQIA_Q_DEPTH_HIGH_LIMIT: return new int[] { DepthHighLimit };
+                case MQC.MQIA_Q_DEPTH_LOW_EVENT: return new int[] { DepthLowEvent };
+                case MQC.MQIA_Q_DEPTH_LOW_LIMIT: return new int[] { DepthLowLimit };
+                case MQC.MQIA_Q_DEPTH_MAX_EVENT: return new int[] { DepthMaximumEvent };
+                case MQC.MQIA_Q_SERVICE_INTERVAL: return new int[] { ServiceInterval };
+                case MQC.MQIA_Q_SERVICE_INTERVAL_EVENT: return new int[] { (int)ServiceIntervalEvent };
+                case MQC.MQIA_ACCOUNTING_Q: return new int[] { (int)QueueAccounting };
+                case MQC.MQIA_MONITORING_Q: return new int[] { (int)QueueMonitoring };
+                case MQC.MQIA_STATISTICS_Q: return new int[] { (int)QueueStatistics };
+                case MQC.MQIA_NPM_CLASS: return new int[] { (int)NonPersistentMessageClass };
+                case MQC.MQIA_MAX_Q_DEPTH: return new int[] { MaximumDepth };
+                case MQC.MQIA_MAX_MSG_LENGTH: return new int[] { MaximumMessageLength };
+                case MQC.MQIA_BACKOUT_THRESHOLD: return new int[] { BackoutThreshold };
+                case MQC.MQIA_SHAREABILITY: return new int[] { (int)Shareability };
+                case MQC.MQIA_DEF_INPUT_OPEN_OPTION: return new int[] { (int)DefaultInputOpenOption };
+                case MQC.MQIA_HARDEN_GET_BACKOUT: return new int[] { (int)HardenGetBackout };
+                case MQC.MQIA_MSG_DELIVERY_SEQUENCE: return new int[] { (int)MessageDeliverySequence };
+                case MQC.MQIA_RETENTION_INTERVAL: return new int[] { RetentionInterval };
+                case MQC.MQIA_DEFINITION_TYPE: return new int[] { (int)DefinitionType };
+                case MQC.MQIA_USAGE: return new int[] { (int)Usage };
+                case MQC.MQIA_TRIGGER_CONTROL: return new int[] { (int)TriggerControl };
+                case MQC.MQIA_DIST_LISTS: return new int[] { (int)DistributionLists };
+                case MQC.MQIA_DEF_READ_AHEAD: return new int[] { (int)DefaultReadAhead };
+                case MQC.MQIA_DEF_PUT_RESPONSE_TYPE: return new int[] { (int)DefaultPutResponseType };
+                case MQC.MQIA_PROPERTY_CONTROL: return new int[] { (int)PropertyControl };
                 default: return base.GetIntProperties(propertyid);
             }
         }
@@ -101,10 +101,10 @@ namespace WebSphereMQ
         {
             switch (propertyid)
             {
-                case 2012: return new string[] { ProcessName };
-                case 2019: return new string[] { BackoutRequeueName };
-                case 2008: return new string[] { InitiationQueueName };
-                case 2023: return new string[] { TriggerData };
+                case MQC.MQCA_PROCESS_NAME: return new string[] { ProcessName };
+                case MQC.MQCA_BACKOUT_REQ_Q_NAME: return new string[] { BackoutRequeueName };
+                case MQC.MQCA_INITIATION_Q_NAME: return new string[] { InitiationQueueName };
+                case MQC.MQCA_TRIGGER_DATA: return new string[] { TriggerData };
                 default: return base.GetStrProperties(propertyid);
             }
         }

@@ -12,11 +12,11 @@ namespace WebSphereMQ
         public int IndexType;
 
         /// <summary>
-        /// Only code 0x39 is intercepted here; every other integer code goes to the base class.
+        /// Only the index type is intercepted here; every other integer code goes to the base class.
         /// </summary>
         public override int[] GetIntProperties(int propertyid)
         {
-            if (propertyid == 0x39)
+            if (propertyid == MQC.MQIA_INDEX_TYPE)
             {
                 return new int[] { this.IndexType };
             }
@@ -31,10 +31,10 @@ namespace WebSphereMQ
         {
             switch (propertyid)
             {
-                case 0x7e6:
+                case MQC.MQCA_STORAGE_CLASS:
                     return new string[] { this.StorageClass };
 
-                case 0x7f7:
+                case MQC.MQCA_CF_STRUC_NAME:
                     return new string[] { this.CouplingFacilityStructure };
             }
             return base.GetStrProperties(propertyid);

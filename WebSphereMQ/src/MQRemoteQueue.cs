@@ -57,19 +57,19 @@ public class MQRemoteQueue : MQQueue
         // attributes belong in this switch.
         switch(propertyid)
         {
-        case 61 :
+        case MQC.MQIA_DEF_BIND :
 			return new int[1] {(int)this.DefaultBind};
-        case 45 :
+        case MQC.MQIA_SCOPE :
 			return new int[1] {(int)this.Scope};
-        case 95 :
+        case MQC.MQIA_CLWL_Q_RANK :
 			return new int[1] {this.ClusterWorkLoadRank};
-        case 96 :
+        case MQC.MQIA_CLWL_Q_PRIORITY :
 			return new int[1] {this.ClusterWorkLoadPriority};
-        case 188 :
+        case MQC.MQIA_DEF_READ_AHEAD :
 			return new int[1] {(int)this.DefaultReadAhead};
-        case 184 :
+        case MQC.MQIA_DEF_PUT_RESPONSE_TYPE :
             return new int[1] { (int)this.DefaultPutResponseType };
-        case 190 :
+        case MQC.MQIA_PROPERTY_CONTROL :
             return new int[1] { (int)this.PropertyControl };
         default: return base.GetIntProperties(propertyid);
         }
@@ -81,15 +81,15 @@ public class MQRemoteQueue : MQQueue
         // String attributes for remote queues; unknown IDs go to the base queue class.
         switch (propertyid)
         {
-        case 2018 :
+        case MQC.MQCA_REMOTE_Q_NAME :
             return new string[1] { this.RemoteQueueName };
-        case 2017 :
+        case MQC.MQCA_REMOTE_Q_MGR_NAME :
             return new string[1] { this.RemoteQueueManagerName };
-        case 2024 :
+        case MQC.MQCA_XMIT_Q_NAME :
             return new string[1] { this.TransmissionQueueName };
-        case 2029 :
+        case MQC.MQCA_CLUSTER_NAME :
             return new string[1] { this.ClusterName };
-        case 2030 :
+        case MQC.MQCA_CLUSTER_NAMELIST :
             return new string[1] { this.ClusterNamelist };
         default :
             return base.GetStrProperties(propertyid);
