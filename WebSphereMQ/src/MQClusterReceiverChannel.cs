@@ -50,31 +50,31 @@ namespace WebSphereMQ
             {
                 // ClusterName and ClusterNamelist have their own codes, so both values are
                 // returned independently.
-                case 0x7ed:
+                case MQC.MQCA_CLUSTER_NAME:
                     return new string[] { this.ClusterName };
 
-                case 0x7ee:
+                case MQC.MQCA_CLUSTER_NAMELIST:
                     return new string[] { this.ClusterNamelist };
 
-                case 0xdb2:
+                case MQC.MQCACH_CONNECTION_NAME:
                     return new string[] { this.ConnectionName };
 
-                case 0xdaf:
+                case MQC.MQCACH_MODE_NAME:
                     return new string[] { this.ModeName };
 
-                case 0xdb0:
+                case MQC.MQCACH_TP_NAME:
                     return new string[] { this.TransactionProgramName };
 
-                case 0xdc0:
+                case MQC.MQCACH_LOCAL_ADDRESS:
                     return new string[] { this.LocalAddress };
 
-                case 0xdc7:
+                case MQC.MQCACH_MCA_USER_ID:
                     return new string[] { this.MCAUserId };
 
-                case 0xdce:
+                case MQC.MQCACH_MR_EXIT_NAME:
                     return new string[] { this.MessageRetryExitName };
 
-                case 0xdcf:
+                case MQC.MQCACH_MR_EXIT_USER_DATA:
                     return new string[] { this.MessageRetryExitUserData };
             }
             return base.GetStrProperties(propertyid);
@@ -90,72 +90,70 @@ namespace WebSphereMQ
             {
                 // BatchHeartbeat, BatchWaitInterval and the retry values are returned as stored,
                 // with no unit conversion.
-                case 0x61f:
+                case MQC.MQIACH_BATCH_HB:
                     return new int[] { this.BatchHeartbeat };
 
-                case 0x5de:
+                case MQC.MQIACH_BATCH_SIZE:
                     return new int[] { this.BatchSize };
 
-                case 0x5eb:
+                case MQC.MQIACH_DATA_CONVERSION:
                     return new int[] { (int) this.DataConversion };
 
-                case 0x5df:
+                case MQC.MQIACH_DISC_INTERVAL:
                     return new int[] { this.DisconnectInterval };
 
-                case 0x5e3:
+                case MQC.MQIACH_LONG_RETRY:
                     return new int[] { this.LongRetryCount };
 
-                case 0x5e2:
+                case MQC.MQIACH_LONG_TIMER:
                     return new int[] { this.LongRetryInterval };
 
-                case 0x7a:
+                case MQC.MQIA_MONITORING_CHANNEL:
                     return new int[] { (int) this.OnlineMonitoringDataCollection };
 
-                case 0x81:
+                case MQC.MQIA_STATISTICS_CHANNEL:
                     return new int[] { (int) this.OnlineStatisticsChannel };
 
-                case 0x5e4:
+                case MQC.MQIACH_PUT_AUTHORITY:
                     return new int[] { (int) this.PutAuthority };
 
-                case 0x5e5:
+                case MQC.MQIACH_SEQUENCE_NUMBER_WRAP:
                     return new int[] { this.SequenceNumberWrap };
 
-                case 0x608:
+                case MQC.MQIACH_MR_COUNT:
                     return new int[] { this.MessageRetryCount };
 
-                case 0x609:
+                case MQC.MQIACH_MR_INTERVAL:
                     return new int[] { this.MessageRetryInterval };
 
-                case 0x61d:
+                case MQC.MQIACH_NETWORK_PRIORITY:
                     return new int[] { this.NetworkPriority };
 
-                case 0x61a:
+                case MQC.MQIACH_NPM_SPEED:
                     return new int[] { (int) this.NonPersistentMessageSpeed };
 
-                case 0x61b:
+                case MQC.MQIACH_HB_INTERVAL:
                     return new int[] { this.HeartbeatInterval };
 
-                case 0x620:
+                case MQC.MQIACH_SSL_CLIENT_AUTH:
                     return new int[] { (int) this.SSLClientAuthentication };
 
-                case 0x5e1:
+                case MQC.MQIACH_SHORT_RETRY:
                     return new int[] { this.ShortRetryCount };
 
-                case 0x5e0:
+                case MQC.MQIACH_SHORT_TIMER:
                     return new int[] { this.ShortRetryInterval };
 
-                case 0x61c:
+                case MQC.MQIACH_BATCH_INTERVAL:
                     return new int[] { this.BatchWaitInterval };
 
-                // The three cluster workload codes are adjacent numbers but are not in order: rank
-                // 0x629, priority 0x62a, weight 0x62b.
-                case 0x62a:
+                case MQC.MQIACH_CLWL_CHANNEL_PRIORITY:
                     return new int[] { this.ClusterWorkloadPriority };
 
-                case 0x629:
+                case MQC.MQIACH_CLWL_CHANNEL_RANK:
                     return new int[] { this.ClusterWorkloadRank };
 
-                case 0x62b:
+                case MQC.MQIACH_CLWL_CHANNEL_WEIGHT:
                     return new int[] { this.ClusterWorkloadWeight };
             }
             return base.GetIntProperties(propertyid);

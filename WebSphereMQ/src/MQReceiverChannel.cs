@@ -62,11 +62,11 @@ public class MQReceiverChannel : MQChannel
         {
         // Each value is wrapped in a one-element array because callers expect the array shape used
         // for list-valued attributes.
-        case 3527 :
+        case MQC.MQCACH_MCA_USER_ID :
             return new string[1] {this.MCAUserId};
-        case 3534 :
+        case MQC.MQCACH_MR_EXIT_NAME :
             return new string[1] {this.MessageRetryExitName};
-        case 3535 :
+        case MQC.MQCACH_MR_EXIT_USER_DATA :
             return new string[1] {this.MessageRetryExitUserData};
         default :
             return base.GetStrProperties(propertyid);
@@ -80,25 +80,25 @@ public class MQReceiverChannel : MQChannel
         // attributes; unknown IDs fall through to the base class.
         switch(propertyid)
         {
-        case 1502 :
+        case MQC.MQIACH_BATCH_SIZE :
             return new int[1] {this.BatchSize};
-        case 1509 :
+        case MQC.MQIACH_SEQUENCE_NUMBER_WRAP :
             return new int[1] {this.SequenceNumberWrap};
-        case 122 :
+        case MQC.MQIA_MONITORING_CHANNEL :
             return new int[1] {(int)this.OnlineMonitoringDataCollection};
-        case 129 :
+        case MQC.MQIA_STATISTICS_CHANNEL :
             return new int[1] {(int)this.OnlineStatisticsChannel};
-        case 1508 :
+        case MQC.MQIACH_PUT_AUTHORITY :
             return new int[1] {(int)this.PutAuthority};
-        case 1545 :
+        case MQC.MQIACH_MR_INTERVAL :
             return new int[1] {this.MessageRetryInterval};
-        case 1544 :
+        case MQC.MQIACH_MR_COUNT :
             return new int[1] {this.MessageRetryCount};
-        case 1562 :
+        case MQC.MQIACH_NPM_SPEED :
             return new int[1] {(int)this.NonPersistentMessageSpeed};
-        case 1563 :
+        case MQC.MQIACH_HB_INTERVAL :
             return new int[1] {this.HeartbeatInterval};
-        case 1568 :
+        case MQC.MQIACH_SSL_CLIENT_AUTH :
             return new int[1] {(int)this.SSLClientAuthentication};
         default: return base.GetIntProperties(propertyid);
         }

@@ -38,35 +38,35 @@ namespace WebSphereMQ
         {
             switch (propertyid)
             {
-                case 0xdb3:
+                case MQC.MQCACH_MCA_NAME:
                     return new string[] { this.MessageChannelAgent };
 
-                case 0xdaf:
+                case MQC.MQCACH_MODE_NAME:
                     return new string[] { this.ModeName };
 
-                case 0xdb0:
+                case MQC.MQCACH_TP_NAME:
                     return new string[] { this.TransactionProgramName };
 
                 // Password is handed back as plain text to any caller that asks for this code.
-                case 0xdbe:
+                case MQC.MQCACH_PASSWORD:
                     return new string[] { this.Password };
 
-                case 0xdb2:
+                case MQC.MQCACH_CONNECTION_NAME:
                     return new string[] { this.ConnectionName };
 
-                case 0xdbd:
+                case MQC.MQCACH_USER_ID:
                     return new string[] { this.UserId };
 
-                case 0xdc0:
+                case MQC.MQCACH_LOCAL_ADDRESS:
                     return new string[] { this.LocalAddress };
 
-                case 0xdc7:
+                case MQC.MQCACH_MCA_USER_ID:
                     return new string[] { this.MCAUserId };
 
-                case 0xdce:
+                case MQC.MQCACH_MR_EXIT_NAME:
                     return new string[] { this.MessageRetryExitName };
 
-                case 0xdcf:
+                case MQC.MQCACH_MR_EXIT_USER_DATA:
                     return new string[] { this.MessageRetryExitUserData };
             }
             return base.GetStrProperties(propertyid);
@@ -79,39 +79,37 @@ namespace WebSphereMQ
         {
             switch (propertyid)
             {
-                case 0x5de:
+                case MQC.MQIACH_BATCH_SIZE:
                     return new int[] { this.BatchSize };
 
-                // The monitoring and statistics codes here are numerically small next to the 0x5xx
-                // and 0x6xx channel codes, yet they are still handled in this switch.
-                case 0x7a:
+                case MQC.MQIA_MONITORING_CHANNEL:
                     return new int[] { (int) this.OnlineMonitoringDataCollection };
 
-                case 0x81:
+                case MQC.MQIA_STATISTICS_CHANNEL:
                     return new int[] { (int) this.OnlineStatisticsChannel };
 
-                case 0x620:
+                case MQC.MQIACH_SSL_CLIENT_AUTH:
                     return new int[] { (int) this.SSLClientAuthentication };
 
-                case 0x5ed:
+                case MQC.MQIACH_MCA_TYPE:
                     return new int[] { (int) this.MCAType };
 
-                case 0x608:
+                case MQC.MQIACH_MR_COUNT:
                     return new int[] { this.MessageRetryCount };
 
-                case 0x609:
+                case MQC.MQIACH_MR_INTERVAL:
                     return new int[] { this.MessageRetryInterval };
 
-                case 0x5e4:
+                case MQC.MQIACH_PUT_AUTHORITY:
                     return new int[] { (int) this.PutAuthority };
 
-                case 0x5e5:
+                case MQC.MQIACH_SEQUENCE_NUMBER_WRAP:
                     return new int[] { this.SequenceNumberWrap };
 
-                case 0x61b:
+                case MQC.MQIACH_HB_INTERVAL:
                     return new int[] { this.HeartbeatInterval };
 
-                case 0x61a:
+                case MQC.MQIACH_NPM_SPEED:
                     return new int[] { (int) this.NonPersistentMessageSpeed };
             }
             // A code that appears in neither switch is resolved entirely by MQChannel.

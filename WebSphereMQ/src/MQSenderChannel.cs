@@ -77,9 +77,9 @@ namespace WebSphereMQ
                     return new int[] { BatchWaitInterval };
                 case MQC.MQIACH_BATCH_SIZE:
                     return new int[] { BatchSize };
-                case 122:
+                case MQC.MQIA_MONITORING_CHANNEL:
                     return new int[] { (int)OnlineMonitoringDataCollection };
-                case 129:
+                case MQC.MQIA_STATISTICS_CHANNEL:
                     return new int[] { (int)OnlineStatisticsChannel };
                 case MQC.MQIACH_DATA_CONVERSION:
                     return new int[] { (int)DataConversion };
@@ -95,7 +95,7 @@ namespace WebSphereMQ
                     return new int[] { (int)MCAType };
                 case MQC.MQIACH_NPM_SPEED:
                     return new int[] { (int)NonPersistentMessageSpeed };
-                case 1509:
+                case MQC.MQIACH_SEQUENCE_NUMBER_WRAP:
                     return new int[] { SequenceNumberWrap };
                 case MQC.MQIACH_SHORT_RETRY:
                     return new int[] { ShortRetryCount };

@@ -27,7 +27,7 @@ public class MQServerConnectionChannel : MQChannel
     {
         switch (propertyid)
         {
-        case 3527 :
+        case MQC.MQCACH_MCA_USER_ID :
             return new string[1] {this.MCAUserId};
         default :
             return base.GetStrProperties(propertyid);
@@ -39,9 +39,9 @@ public class MQServerConnectionChannel : MQChannel
     {
         switch(propertyid)
         {
-        case 122 :
+        case MQC.MQIA_MONITORING_CHANNEL :
             return new int[1] {(int)this.OnlineMonitoringDataCollection};
-        case 1568 :
+        case MQC.MQIACH_SSL_CLIENT_AUTH :
             return new int[1] {(int)this.SSLClientAuthentication};
         default: return base.GetIntProperties(propertyid);
         }
