@@ -22,7 +22,7 @@ namespace WebSphereMQ
         /// Reason code 3065 is ignored by default, so those failures are written only as debug
         /// output unless IgnoreErrors replaces the list.
         /// </summary>
-        Int32[] errorsToIgnore = { 3065 };
+        Int32[] errorsToIgnore = { MQC.MQRCCF_CHL_STATUS_NOT_FOUND };
 
         [Alias("ChannelStatusName")]
         [Parameter(ParameterSetName = "GetQmgr")]

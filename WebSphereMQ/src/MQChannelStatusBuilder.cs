@@ -14,7 +14,7 @@ namespace WebSphereMQ {
         /// <summary>
         /// Single attribute selector passed as the instance-attribute list of both inquiries.
         /// </summary>
-        private static int[] ALL_ATTRS = new int[] { 1009 };
+        private static int[] ALL_ATTRS = new int[] { MQC.MQIACF_ALL };
 
         /// <summary>
         /// Returns zero, one or two objects: current first, then saved. An inquiry that throws
@@ -151,7 +151,7 @@ namespace WebSphereMQ {
             foreach (PCFParameter pcfParm in pcfParms) {
                 if (pcfParm.Parameter == 1537) {
                     batches = (int)pcfParm.GetValue();
-                } else if (pcfParm.Parameter == 1502) {
+                } else if (pcfParm.Parameter == MQC.MQIACH_BATCH_SIZE) {
                     batchSize = (int)pcfParm.GetValue();
                 } else if (pcfParm.Parameter == 1607) {
                     // Paired indicators arrive as a two-element array: index 0 is the recent value
@@ -168,11 +168,11 @@ namespace WebSphereMQ {
                     bytesReceived = (int)pcfParm.GetValue();
                 } else if (pcfParm.Parameter == 1535) {
                     bytesSent = (int)pcfParm.GetValue();
-                } else if (pcfParm.Parameter == 1523) {
+                } else if (pcfParm.Parameter == MQC.MQIACH_CHANNEL_INSTANCE_TYPE) {
                     channelInstanceType = (MQC.ChannelInstanceTypes)pcfParm.GetValue();
-                } else if (pcfParm.Parameter == 122) {
+                } else if (pcfParm.Parameter == MQC.MQIA_MONITORING_CHANNEL) {
                     channelMonitoring = (MQC.ChannelMonitoringTypes)pcfParm.GetValue();
-                } else if (pcfParm.Parameter == 3529) {
+                } else if (pcfParm.Parameter == MQC.MQCACH_CHANNEL_START_DATE) {
                     // Date part of the channel start. If the time part arrived first, the parsed
                     // date is combined with that already-stored time.
                     DateTime date = DateTime.Parse(((String)pcfParm.GetValue()).Trim());
@@ -182,7 +182,7 @@ namespace WebSphereMQ {
                         channelStartDateTime = new DateTime(date.Year, date.Month, date.Day, channelStartDateTime.Hour, channelStartDateTime.Minute, channelStartDateTime.Second, channelStartDateTime.Millisecond);
                     }
 
-                } else if (pcfParm.Parameter == 3528) {
+                } else if (pcfParm.Parameter == MQC.MQCACH_CHANNEL_START_TIME) {
                     // The time is sent as HH.mm.ss, for example 14.05.09. ParseExact on a
                     // time-only string fills in today's date, and the stored date replaces it if
                     // the date parameter came first.
@@ -192,9 +192,9 @@ namespace WebSphereMQ {
                     } else {
                         channelStartDateTime = new DateTime(channelStartDateTime.Year, channelStartDateTime.Month, channelStartDateTime.Day, time.Hour, time.Minute, time.Second, time.Millisecond);
                     }
-                } else if (pcfParm.Parameter == 1527) {
+                } else if (pcfParm.Parameter == MQC.MQIACH_CHANNEL_STATUS) {
                     channelStatus = (MQC.ChannelStatusTypes)pcfParm.GetValue();
-                } else if (pcfParm.Parameter == 1511) {
+                } else if (pcfParm.Parameter == MQC.MQIACH_CHANNEL_TYPE) {
                     channelType = (MQC.ChannelTypes)pcfParm.GetValue();
                 } else if (pcfParm.Parameter == 1612) {
                     int[] compressionValues = (int[])pcfParm.GetValue();
@@ -204,7 +204,7 @@ namespace WebSphereMQ {
                     int[] compressionValues = (int[])pcfParm.GetValue();
                     compressionRateRecent = compressionValues[0];
                     compressionRate = compressionValues[1];
-                } else if (pcfParm.Parameter == 3506) {
+                } else if (pcfParm.Parameter == MQC.MQCACH_CONNECTION_NAME) {
                     connectionName = ((String)pcfParm.GetValue()).Trim();
                 } else if (pcfParm.Parameter == 3532) {
                     currentLogicalUnitOfWorkId = (String)pcfParm.GetValue();
@@ -216,15 +216,15 @@ namespace WebSphereMQ {
                     int[] exitTimes = (int[])pcfParm.GetValue();
                     exitTimeRecent = exitTimes[0];
                     exitTime = exitTimes[1];
-                } else if (pcfParm.Parameter == 1575) {
+                } else if (pcfParm.Parameter == MQC.MQIACH_HDR_COMPRESSION) {
                     MQC.HeaderCompressionTypes[] headerCompressions = (MQC.HeaderCompressionTypes[])pcfParm.GetValue();
                     defaultHeaderDataCompression = headerCompressions[0];
                     lastMessageHeaderDataCompression = headerCompressions[1];
-                } else if (pcfParm.Parameter == 1563) {
+                } else if (pcfParm.Parameter == MQC.MQIACH_HB_INTERVAL) {
                     heartbeatInterval = (int)pcfParm.GetValue();
                 } else if (pcfParm.Parameter == 1528) {
                     inDoubtStatus = (MQC.InDoubtStatusTypes)pcfParm.GetValue();
-                } else if (pcfParm.Parameter == 1566) {
+                } else if (pcfParm.Parameter == MQC.MQIACH_KEEP_ALIVE_INTERVAL) {
                     keepAliveInterval = (int)pcfParm.GetValue();
                 } else if (pcfParm.Parameter == 3531) {
                     lastLogicalUnitOfWorkId = (String)pcfParm.GetValue();
@@ -252,19 +252,19 @@ namespace WebSphereMQ {
                     }
                 } else if (pcfParm.Parameter == 1529) {
                     lastSequenceNumber = (int)pcfParm.GetValue();
-                } else if (pcfParm.Parameter == 3520) {
+                } else if (pcfParm.Parameter == MQC.MQCACH_LOCAL_ADDRESS) {
                     localAddress = (String)pcfParm.GetValue();
                 } else if (pcfParm.Parameter == 1540) {
                     longRetriesLeft = (int)pcfParm.GetValue();
-                } else if (pcfParm.Parameter == 1510) {
+                } else if (pcfParm.Parameter == MQC.MQIACH_MAX_MSG_LENGTH) {
                     maximumMessageLength = (int)pcfParm.GetValue();
                 } else if (pcfParm.Parameter == 3530) {
                     mcaJobName = (String)pcfParm.GetValue();
                 } else if (pcfParm.Parameter == 1542) {
                     mcaStatus = (MQC.MCAStatusTypes)pcfParm.GetValue();
-                } else if (pcfParm.Parameter == 3527) {
+                } else if (pcfParm.Parameter == MQC.MQCACH_MCA_USER_ID) {
                     mcaUserIdentifier = (String)pcfParm.GetValue();
-                } else if (pcfParm.Parameter == 1576) {
+                } else if (pcfParm.Parameter == MQC.MQIACH_MSG_COMPRESSION) {
                     MQC.MessageCompressionTypes[] messageCompressions = (MQC.MessageCompressionTypes[])pcfParm.GetValue();
                     defaultDataCompression = messageCompressions[0];
                     lastMessageDataCompression = messageCompressions[1];
@@ -276,13 +276,13 @@ namespace WebSphereMQ {
                     int[] networkTimes = (int[])pcfParm.GetValue();
                     networkTimeRecent = networkTimes[0];
                     networkTime = networkTimes[1];
-                } else if (pcfParm.Parameter == 1562) {
+                } else if (pcfParm.Parameter == MQC.MQIACH_NPM_SPEED) {
                     nonPersistentMsgSpeed = (MQC.NonPersistentMessageSpeedTypes)pcfParm.GetValue();
-                } else if (pcfParm.Parameter == 2015) {
+                } else if (pcfParm.Parameter == MQC.MQCA_Q_MGR_NAME) {
                     queueManagerName = (String)pcfParm.GetValue();
                 } else if (pcfParm.Parameter == 3548) {
                     remoteApplTag = (String)pcfParm.GetValue();
-                } else if (pcfParm.Parameter == 2017) {
+                } else if (pcfParm.Parameter == MQC.MQCA_REMOTE_Q_MGR_NAME) {
                     remoteQueueManagerName = (String)pcfParm.GetValue();
                 } else if (pcfParm.Parameter == 1541) {
                     shortRetriesLeft = (int)pcfParm.GetValue();
@@ -323,7 +323,7 @@ namespace WebSphereMQ {
                     stopRequested = (MQC.StopRequestedTypes)pcfParm.GetValue();
                 } else if (pcfParm.Parameter == 1609) {
                     subState = (MQC.SubStateTypes)pcfParm.GetValue();
-                } else if (pcfParm.Parameter == 3505) {
+                } else if (pcfParm.Parameter == MQC.MQCACH_XMIT_Q_NAME) {
                     transmissionQueueName = (String)pcfParm.GetValue();
                 } else if (pcfParm.Parameter == 1604) {
                     int[] transmissionQueueTimes = (int[])pcfParm.GetValue();
