@@ -81,7 +81,7 @@ namespace WebSphereMQ
 
         // IF an exception is returned from WMQ, then indicate that the listener may not exist
         // by default, permit reason code: 2085 "Unknown object name"
-        private int[] errorsToIgnore = new int[] { 2085 };
+        private int[] errorsToIgnore = new int[] { MQC.MQRC_UNKNOWN_OBJECT_NAME };
         /// <summary>
         /// Reason codes listed here are reported only as debug output instead of as errors; the
         /// default covers a listener that has gone between listing and lookup.

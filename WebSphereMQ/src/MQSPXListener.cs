@@ -15,9 +15,9 @@ namespace WebSphereMQ
         {
             switch (propertyid)
             {
-                case 1602:
+                case MQC.MQIACH_BACKLOG:
                     return new int[] { Backlog };
-                case 1521:
+                case MQC.MQIACH_SOCKET:
                     return new int[] { Socket };
                 default:
                     return base.GetIntProperties(propertyid);

@@ -17,7 +17,7 @@ namespace WebSphereMQ
         {
             switch (propertyid)
             {
-                case 3552:
+                case MQC.MQCACH_IP_ADDRESS:
                     return new string[] { IPAddress };
                 default:
                     return base.GetStrProperties(propertyid);
@@ -32,9 +32,9 @@ namespace WebSphereMQ
         {
             switch (propertyid)
             {
-                case 1602:
+                case MQC.MQIACH_BACKLOG:
                     return new int[] { Backlog };
-                case 1522:
+                case MQC.MQIACH_PORT:
                     return new int[] { Port };
                 default:
                     return base.GetIntProperties(propertyid);

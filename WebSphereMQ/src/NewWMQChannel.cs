@@ -94,7 +94,7 @@ namespace WebSphereMQ
         /// This array holds exactly one element, so AddChannelField sends it as a single integer 1
         /// for the replace flag rather than as a list.
         /// </summary>
-        static private Int32[] setreplace = new Int32[] { 1 };
+        static private Int32[] setreplace = new Int32[] { MQC.MQRP_YES };
         /// <summary>
         /// Without Replace the replace flag is never added to the request. Creating a channel that
         /// already exists then depends on the queue manager's default behavior and comes back per

@@ -27,10 +27,10 @@ namespace WebSphereMQ
         string[] queueManagerNames = new string[] {"*"};
         private MQListener listenerTemplate = null;
         /// <summary>
-        /// Single-element value sent with field 1006 when -Replace is set; it is static and never
+        /// Single-element value sent with MQIACF_REPLACE when -Replace is set; it is static and never
         /// changed, so it is shared by every instance.
         /// </summary>
-        static private int[] setreplace = new int[] { 1 };
+        static private int[] setreplace = new int[] { MQC.MQRP_YES };
 
         #region Mandatory_Parameters
         /// <summary>
@@ -252,7 +252,7 @@ namespace WebSphereMQ
             }
 
             // Zero means no transport type was given. Without a model listener this is a
-            // terminating error, because field 1501 is always sent.
+            // terminating error, because the transport type is always sent.
             if(TransportType == 0)
             {
                 if (listenerTemplate != null)
@@ -270,33 +270,33 @@ namespace WebSphereMQ
             foreach (string lstrLName in listenerNames)
             {
                 // Create the PCF message for the Create command
-                PCFMessage pcfRequest = new PCFMessage(95);
+                PCFMessage pcfRequest = new PCFMessage(MQC.MQCMD_CREATE_LISTENER);
 
-                // 3554 carries the listener name and 1501 the transport type; these two are in
-                // every request, whatever the parameters or model hold.
-                pcfRequest.AddParameter(3554, lstrLName);
-                pcfRequest.AddParameter(1501, (int)lstrpropTransportType);
+                // The listener name and the transport type are in every request, whatever the
+                // parameters or model hold.
+                pcfRequest.AddParameter(MQC.MQCACH_LISTENER_NAME, lstrLName);
+                pcfRequest.AddParameter(MQC.MQIACH_XMIT_PROTOCOL_TYPE, (int)lstrpropTransportType);
 
                 // NUMBER SETTINGS
-                AddListenerField(lstrpropAdapter, 1519, pcfRequest);
-                AddListenerField(lstrpropBacklog, 1602, pcfRequest);
-                AddListenerField(lstrpropCommands, 1520, pcfRequest);
-                AddListenerField(lstrpropIPAddress, 3552, pcfRequest);
-                AddListenerField(lstrpropDescription, 3555, pcfRequest);
-                AddListenerField(lstrpropLocalName, 3521, pcfRequest);
-                AddListenerField(lstrpropNetbiosNames, 1513, pcfRequest);
-                AddListenerField(lstrpropPort, 1522, pcfRequest);
-                AddListenerField(lstrpropSessions, 1518, pcfRequest);
-                AddListenerField(lstrpropSocket, 1521, pcfRequest);
+                AddListenerField(lstrpropAdapter, MQC.MQIACH_ADAPTER, pcfRequest);
+                AddListenerField(lstrpropBacklog, MQC.MQIACH_BACKLOG, pcfRequest);
+                AddListenerField(lstrpropCommands, MQC.MQIACH_COMMAND_COUNT, pcfRequest);
+                AddListenerField(lstrpropIPAddress, MQC.MQCACH_IP_ADDRESS, pcfRequest);
+                AddListenerField(lstrpropDescription, MQC.MQCACH_LISTENER_DESC, pcfRequest);
+                AddListenerField(lstrpropLocalName, MQC.MQCACH_LOCAL_NAME, pcfRequest);
+                AddListenerField(lstrpropNetbiosNames, MQC.MQIACH_NAME_COUNT, pcfRequest);
+                AddListenerField(lstrpropPort, MQC.MQIACH_PORT, pcfRequest);
+                AddListenerField(lstrpropSessions, MQC.MQIACH_SESSION_COUNT, pcfRequest);
+                AddListenerField(lstrpropSocket, MQC.MQIACH_SOCKET, pcfRequest);
                 // The enum array is cast through object to int[]; the runtime allows this because
                 // the enum is int-backed, so no copy is made.
-                AddListenerField((int[])(object)lstrpropStartMode, 1601, pcfRequest);
-                AddListenerField(lstrpropTPName, 3504, pcfRequest);
-                // Field 1006 is added only when -Replace is given; without it nothing is sent for
+                AddListenerField((int[])(object)lstrpropStartMode, MQC.MQIACH_LISTENER_CONTROL, pcfRequest);
+                AddListenerField(lstrpropTPName, MQC.MQCACH_TP_NAME, pcfRequest);
+                // MQIACF_REPLACE is added only when -Replace is given; without it nothing is sent for
                 // that field.
                 if (replace.ToBool())
                 {
-                    AddListenerField(setreplace, 1006, pcfRequest);
+                    AddListenerField(setreplace, MQC.MQIACF_REPLACE, pcfRequest);
                 }
                 foreach (MQQueueManager qm in selectedqManagers)
                 {

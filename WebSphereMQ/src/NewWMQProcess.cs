@@ -34,7 +34,7 @@ namespace WebSphereMQ
         /// Value sent with the replace flag, so an existing process of the same name is
         /// overwritten.
         /// </summary>
-        private static int[] setreplace = new int[] { 1 };
+        private static int[] setreplace = new int[] { MQC.MQRP_YES };
 
         private MQProcess processTemplate;
 

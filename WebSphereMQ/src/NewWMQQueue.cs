@@ -565,7 +565,7 @@ namespace WebSphereMQ
         /// Integer value sent for the replace flag when Replace is set. It is static and shared,
         /// and it is never written to.
         /// </summary>
-        private static int[] setreplace = new int[] { 1 };
+        private static int[] setreplace = new int[] { MQC.MQRP_YES };
 
         protected override void ProcessRecord()
         {

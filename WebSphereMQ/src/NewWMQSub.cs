@@ -150,7 +150,7 @@ namespace WebSphereMQ
         /// One-element array so the replace flag goes through the int overload of AddSubField as a
         /// single integer parameter. It is static and read-only in use, so sharing it is fine.
         /// </summary>
-        static private int[] setreplace = new int[] { 1 };
+        static private int[] setreplace = new int[] { MQC.MQRP_YES };
         [Parameter()]
         public SwitchParameter Replace
         {

@@ -48,8 +48,8 @@ namespace WebSphereMQ
                         // The connection comes from the listener's own queue manager, so listeners
                         // from different queue managers can be mixed in one call.
                         pcfAgent.Connect(listener.QueueManager.GetConnection(this));
-                        PCFMessage pcfRequest = new PCFMessage(96);
-                        pcfRequest.AddParameter(3554, listener.Name);
+                        PCFMessage pcfRequest = new PCFMessage(MQC.MQCMD_DELETE_LISTENER);
+                        pcfRequest.AddParameter(MQC.MQCACH_LISTENER_NAME, listener.Name);
                         PCFMessage[] pcfResponse = pcfAgent.Send(pcfRequest, true);
                         // Reading the first reply gets the server's answer to the delete; a
                         // rejected delete surfaces as the PCFException below.

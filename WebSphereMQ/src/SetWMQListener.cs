@@ -243,7 +243,7 @@ namespace WebSphereMQ
 				// only when the queue manager took it; the local object is updated afterwards so
 				// PassThru output reflects the change. A false return (empty array, wrong
 				// transport, declined confirmation, refused change) leaves the object untouched.
-				if(ModifyListenerField(lstrpropAdapter,currentListener,1519,new int[]{MQC.MQXPT_NETBIOS}))
+				if(ModifyListenerField(lstrpropAdapter,currentListener,MQC.MQIACH_ADAPTER,new int[]{MQC.MQXPT_NETBIOS}))
 				{
 					// The switch narrows the cast to the concrete listener class; transports not
 					// listed fall through without changing the local copy, matching the supported
@@ -255,7 +255,7 @@ namespace WebSphereMQ
 					}
 				}
 					
-				if(ModifyListenerField(lstrpropBacklog,currentListener,1602,new int[]{MQC.MQXPT_TCP,MQC.MQXPT_SPX}))
+				if(ModifyListenerField(lstrpropBacklog,currentListener,MQC.MQIACH_BACKLOG,new int[]{MQC.MQXPT_TCP,MQC.MQXPT_SPX}))
 				{
 					switch(currentListener.TransportType)
 					{
@@ -266,7 +266,7 @@ namespace WebSphereMQ
 					}
 				}
 					
-				if(ModifyListenerField(lstrpropCommands,currentListener,1520,new int[]{MQC.MQXPT_NETBIOS}))
+				if(ModifyListenerField(lstrpropCommands,currentListener,MQC.MQIACH_COMMAND_COUNT,new int[]{MQC.MQXPT_NETBIOS}))
 				{
 					switch(currentListener.TransportType)
 					{
@@ -275,7 +275,7 @@ namespace WebSphereMQ
 					}
 				}
 					
-				if(ModifyListenerField(lstrpropIPAddress,currentListener,3552,new int[]{MQC.MQXPT_TCP}))
+				if(ModifyListenerField(lstrpropIPAddress,currentListener,MQC.MQCACH_IP_ADDRESS,new int[]{MQC.MQXPT_TCP}))
 				{
 					switch(currentListener.TransportType)
 					{
@@ -286,12 +286,12 @@ namespace WebSphereMQ
 
 				// Description and start mode apply to every transport, so the three-argument
 				// overload checks against ALL_LSTR_TYPES.
-				if(ModifyListenerField(lstrpropDescription,currentListener,3555))
+				if(ModifyListenerField(lstrpropDescription,currentListener,MQC.MQCACH_LISTENER_DESC))
 				{
 					currentListener.Description = lstrpropDescription[0];
 				}
 
-				if(ModifyListenerField(lstrpropLocalName,currentListener,3521,new int[]{MQC.MQXPT_NETBIOS}))
+				if(ModifyListenerField(lstrpropLocalName,currentListener,MQC.MQCACH_LOCAL_NAME,new int[]{MQC.MQXPT_NETBIOS}))
 				{
 					switch(currentListener.TransportType)
 					{
@@ -300,7 +300,7 @@ namespace WebSphereMQ
 					}
 				}
 
-				if(ModifyListenerField(lstrpropNetbiosNames,currentListener,1513,new int[]{MQC.MQXPT_NETBIOS}))
+				if(ModifyListenerField(lstrpropNetbiosNames,currentListener,MQC.MQIACH_NAME_COUNT,new int[]{MQC.MQXPT_NETBIOS}))
 				{
 					switch(currentListener.TransportType)
 					{
@@ -309,7 +309,7 @@ namespace WebSphereMQ
 					}
 				}
 					
-				if(ModifyListenerField(lstrpropPort,currentListener,1522,new int[]{MQC.MQXPT_TCP}))
+				if(ModifyListenerField(lstrpropPort,currentListener,MQC.MQIACH_PORT,new int[]{MQC.MQXPT_TCP}))
 				{
 					switch(currentListener.TransportType)
 					{
@@ -318,7 +318,7 @@ namespace WebSphereMQ
 					}
 				}
 					
-				if(ModifyListenerField(lstrpropSessions,currentListener,1518,new int[]{MQC.MQXPT_NETBIOS}))
+				if(ModifyListenerField(lstrpropSessions,currentListener,MQC.MQIACH_SESSION_COUNT,new int[]{MQC.MQXPT_NETBIOS}))
 				{
 					switch(currentListener.TransportType)
 					{
@@ -327,7 +327,7 @@ namespace WebSphereMQ
 					}
 				}
 					
-				if(ModifyListenerField(lstrpropSocket,currentListener,1521,new int[]{MQC.MQXPT_SPX}))
+				if(ModifyListenerField(lstrpropSocket,currentListener,MQC.MQIACH_SOCKET,new int[]{MQC.MQXPT_SPX}))
 				{
 					switch(currentListener.TransportType)
 					{
@@ -339,12 +339,12 @@ namespace WebSphereMQ
 				// The enum array is reinterpreted as int[] through an object cast so it can reuse
 				// the int overload; the sent value is the enum's underlying integer, while the
 				// local object still receives the enum value.
-				if(ModifyListenerField((int[])(object)lstrpropStartMode,currentListener,1601))
+				if(ModifyListenerField((int[])(object)lstrpropStartMode,currentListener,MQC.MQIACH_LISTENER_CONTROL))
 				{
 					currentListener.StartMode = lstrpropStartMode[0];
 				}
 
-				if(ModifyListenerField(lstrpropTPName,currentListener,3504,new int[]{MQC.MQXPT_LU62}))
+				if(ModifyListenerField(lstrpropTPName,currentListener,MQC.MQCACH_TP_NAME,new int[]{MQC.MQXPT_LU62}))
 				{
 					switch(currentListener.TransportType)
 					{
@@ -406,8 +406,8 @@ namespace WebSphereMQ
             // Both builders create the same three-parameter request: listener name, its transport
             // type, then the single field being changed. The int and string overloads differ only
             // in the value type handed to AddParameter.
-            PCFMessage request = new PCFMessage(93);
-            request.AddParameter(3554,objname);
+            PCFMessage request = new PCFMessage(MQC.MQCMD_CHANGE_LISTENER);
+            request.AddParameter(MQC.MQCACH_LISTENER_NAME,objname);
             request.AddParameter(MQC.MQIACH_XMIT_PROTOCOL_TYPE,objtype);
             request.AddParameter(id,newval);
             return request;
@@ -416,8 +416,8 @@ namespace WebSphereMQ
 		private PCFMessage BuildPCFRequest(int id,System.String newval,string objname,int objtype)
 		{
 			WriteDebug("building PCF request message");
-			PCFMessage request = new PCFMessage(93);
-			request.AddParameter(3554,objname);
+			PCFMessage request = new PCFMessage(MQC.MQCMD_CHANGE_LISTENER);
+			request.AddParameter(MQC.MQCACH_LISTENER_NAME,objname);
 			request.AddParameter(MQC.MQIACH_XMIT_PROTOCOL_TYPE,objtype);
 			request.AddParameter(id,newval);
 			return request;

@@ -65,7 +65,7 @@ namespace WebSphereMQ
                         stopAgent.Connect(thisListener.QueueManager.GetConnection(this));
 
                         // build the StopListener PCFMessage
-                        PCFMessage stopListenerCommand = new PCFMessage(142);
+                        PCFMessage stopListenerCommand = new PCFMessage(MQC.MQCMD_STOP_CHANNEL_LISTENER);
                         stopListenerCommand.AddParameter(MQC.MQCACH_LISTENER_NAME, thisListener.Name);
 
                         // Send the StopListener message
