@@ -87,7 +87,7 @@ namespace WebSphereMQ
           case MQC.MQIA_QSG_DISP:
             nlQSGD = (MQC.QueueSharingGroupDispositionTypes)pm.GetValue();
             break;
-          case 3080:
+          case MQC.MQCACF_COMMAND_SCOPE:
             nlScope = (MQC.ScopeTypes)pm.GetValue();
             break;
         }

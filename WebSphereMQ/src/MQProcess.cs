@@ -34,13 +34,13 @@ namespace WebSphereMQ {
 		public static string GetPropertyDescription (int propertyid) {
 			// An ID with no label falls back to its number as text.
 			switch (propertyid) {
-				case 2001: return LABEL_APPLICATIONID;
-				case 1:    return LABEL_APPLICATIONTYPE;
-				case 3080: return LABEL_SCOPE;
-				case 2007: return LABEL_ENVIRONMENTDATA;
-				case 2011: return LABEL_DESCRIPTION;
-				case 63:   return LABEL_QUEUESHARINGGROUPDISPOSITION;
-				case 2021: return LABEL_USERDATA;
+				case MQC.MQCA_APPL_ID: return LABEL_APPLICATIONID;
+				case MQC.MQIA_APPL_TYPE:    return LABEL_APPLICATIONTYPE;
+				case MQC.MQCACF_COMMAND_SCOPE: return LABEL_SCOPE;
+				case MQC.MQCA_ENV_DATA: return LABEL_ENVIRONMENTDATA;
+				case MQC.MQCA_PROCESS_DESC: return LABEL_DESCRIPTION;
+				case MQC.MQIA_QSG_DISP:   return LABEL_QUEUESHARINGGROUPDISPOSITION;
+				case MQC.MQCA_USER_DATA: return LABEL_USERDATA;
 				default:   return propertyid.ToString();
 			}
 		}
@@ -53,10 +53,10 @@ namespace WebSphereMQ {
 			// Virtual so a subclass can add properties; unknown IDs give an empty array rather
 			// than null.
 			switch (propertyid) {
-				case 2001: return new string[] { ApplId };
-				case 2007: return new string[] { EnvironmentData };
-				case 2011: return new string[] { Description };
-				case 2021: return new string[] { UserData };
+				case MQC.MQCA_APPL_ID: return new string[] { ApplId };
+				case MQC.MQCA_ENV_DATA: return new string[] { EnvironmentData };
+				case MQC.MQCA_PROCESS_DESC: return new string[] { Description };
+				case MQC.MQCA_USER_DATA: return new string[] { UserData };
 				default:   return new string[0];
 			}
 		}
@@ -68,7 +68,7 @@ namespace WebSphereMQ {
 		public virtual int[] GetIntProperties (int propertyid) {
 			// The application type is the only integer property with a value here; every other ID
 			// gives an empty array.
-			if (propertyid == 1)
+			if (propertyid == MQC.MQIA_APPL_TYPE)
 				return new int[] { (int)ApplicationType };
 			return new int[0];
 		}

@@ -40,15 +40,15 @@ namespace WebSphereMQ {
 			// An ID with no label falls back to its number as text, so a message still names the
 			// property.
 			switch (propertyid) {
-				case 2078: return LABEL_DESCRIPTION;
-				case 121:  return LABEL_SERVICETYPE;
-				case 2080: return LABEL_STARTARGS;
-				case 2079: return LABEL_STARTCOMMAND;
-				case 139:  return LABEL_CONTROL;
-				case 2084: return LABEL_STDERR;
-				case 2083: return LABEL_STDOUT;
-				case 2082: return LABEL_STOPARGS;
-				case 2081: return LABEL_STOPCOMMAND;
+				case MQC.MQCA_SERVICE_DESC: return LABEL_DESCRIPTION;
+				case MQC.MQIA_SERVICE_TYPE:  return LABEL_SERVICETYPE;
+				case MQC.MQCA_SERVICE_START_ARGS: return LABEL_STARTARGS;
+				case MQC.MQCA_SERVICE_START_COMMAND: return LABEL_STARTCOMMAND;
+				case MQC.MQIA_SERVICE_CONTROL:  return LABEL_CONTROL;
+				case MQC.MQCA_STDERR_DESTINATION: return LABEL_STDERR;
+				case MQC.MQCA_STDOUT_DESTINATION: return LABEL_STDOUT;
+				case MQC.MQCA_SERVICE_STOP_ARGS: return LABEL_STOPARGS;
+				case MQC.MQCA_SERVICE_STOP_COMMAND: return LABEL_STOPCOMMAND;
 				default:   return propertyid.ToString();
 			}
 		}
@@ -63,14 +63,14 @@ namespace WebSphereMQ {
 			switch (propertyid) {
 				// The name has a value here but no label in GetPropertyDescription, so it is shown
 				// as its number.
-				case 2077: return new string[] { Name };
-				case 2078: return new string[] { Description };
-				case 2080: return new string[] { StartArguments };
-				case 2079: return new string[] { StartCommand };
-				case 2084: return new string[] { StderrDestination };
-				case 2083: return new string[] { StdoutDestination };
-				case 2082: return new string[] { StopArguments };
-				case 2081: return new string[] { StopCommand };
+				case MQC.MQCA_SERVICE_NAME: return new string[] { Name };
+				case MQC.MQCA_SERVICE_DESC: return new string[] { Description };
+				case MQC.MQCA_SERVICE_START_ARGS: return new string[] { StartArguments };
+				case MQC.MQCA_SERVICE_START_COMMAND: return new string[] { StartCommand };
+				case MQC.MQCA_STDERR_DESTINATION: return new string[] { StderrDestination };
+				case MQC.MQCA_STDOUT_DESTINATION: return new string[] { StdoutDestination };
+				case MQC.MQCA_SERVICE_STOP_ARGS: return new string[] { StopArguments };
+				case MQC.MQCA_SERVICE_STOP_COMMAND: return new string[] { StopCommand };
 				default:   return new string[0];
 			}
 		}
@@ -83,8 +83,8 @@ namespace WebSphereMQ {
 			// Enum values are returned as their underlying integers; unknown IDs give an empty
 			// array.
 			switch (propertyid) {
-				case 121: return new int[] { (int)ServiceType };
-				case 139: return new int[] { (int)StartMode };
+				case MQC.MQIA_SERVICE_TYPE: return new int[] { (int)ServiceType };
+				case MQC.MQIA_SERVICE_CONTROL: return new int[] { (int)StartMode };
 				default:  return new int[0];
 			}
 		}

@@ -39,11 +39,11 @@ public class MQServiceBuilder
         agent.Connect(host.GetConnection(parent));
 
         // Construct an MQSeries inquiry to retrieve the service information for a given queue manager
-        PCFMessage request = new PCFMessage(153);
-        request.AddParameter(2077, name);
+        PCFMessage request = new PCFMessage(MQC.MQCMD_INQUIRE_SERVICE);
+        request.AddParameter(MQC.MQCA_SERVICE_NAME, name);
         // Asking for the all-attributes selector returns every service attribute in a single
         // inquiry.
-        request.AddParameter(1224, ALL_ATTRS); // Send up the ALL_ATTRS attribute list to get all property types
+        request.AddParameter(MQC.MQIACF_SERVICE_ATTRS, ALL_ATTRS); // Send up the ALL_ATTRS attribute list to get all property types
 
         // Send the command to the queue manager to execute the PCF command
         PCFMessage[] response;
@@ -62,7 +62,7 @@ public class MQServiceBuilder
                 // Date and time arrive as separate parameters in either order; MinValue marks that
                 // neither has been seen yet, and the second one to arrive is merged with the
                 // first.
-                case 2027 : // Alteration date
+                case MQC.MQCA_ALTERATION_DATE : // Alteration date
                 {
                     // Read the date into a datetype and then copy the value back into this object date if it does not contain the value yet
                     DateTime alterDate = DateTime.Parse(((string)param.GetValue()).Trim());
@@ -80,7 +80,7 @@ public class MQServiceBuilder
                 }
                 break;
 
-                case 2028 : // Alteration time
+                case MQC.MQCA_ALTERATION_TIME : // Alteration time
                 {
                     // Read the time into a datetype and then copy the value back into this object datetype if it does not contain the value yet
                     DateTime alterTime = DateTime.ParseExact(((string)param.GetValue()).Trim(), "HH.mm.ss", System.Threading.Thread.CurrentThread.CurrentCulture);
@@ -98,39 +98,39 @@ public class MQServiceBuilder
                 }
                 break;
 
-                case 2078 :
+                case MQC.MQCA_SERVICE_DESC :
                     description = ((string)param.GetValue()).Trim();
                     break;
 
-                case 2080 :
+                case MQC.MQCA_SERVICE_START_ARGS :
                     startArguments = ((string)param.GetValue()).Trim();
                     break;
 
-                case 2079 :
+                case MQC.MQCA_SERVICE_START_COMMAND :
                     startCommand = ((string)param.GetValue()).Trim();
                     break;
 
-                case 2084 :
+                case MQC.MQCA_STDERR_DESTINATION :
                     stderrDestination = ((string)param.GetValue()).Trim();
                     break;
 
-                case 2083 :
+                case MQC.MQCA_STDOUT_DESTINATION :
                     stdoutDestination = ((string)param.GetValue()).Trim();
                     break;
 
-                case 2082 :
+                case MQC.MQCA_SERVICE_STOP_ARGS :
                     stopArguments = ((string)param.GetValue()).Trim();
                     break;
 
-                case 2081 :
+                case MQC.MQCA_SERVICE_STOP_COMMAND :
                     stopCommand = ((string)param.GetValue()).Trim();
                     break;
 
-                case 121 :
+                case MQC.MQIA_SERVICE_TYPE :
                     serviceType = (MQC.ServiceTypeTypes) param.GetValue();
                     break;
 
-                case 139 :
+                case MQC.MQIA_SERVICE_CONTROL :
                     startMode = (MQC.StartModeTypes) param.GetValue();
                     break;
             }

@@ -18,7 +18,7 @@ namespace WebSphereMQ
 		private SwitchParameter browse = new SwitchParameter(false);
 		private SwitchParameter browseall = new SwitchParameter(false);
 
-		private Int32[] errorsToIgnore = {2033}; // MQRC_NO_MSG_AVAILABLE
+		private Int32[] errorsToIgnore = {MQC.MQRC_NO_MSG_AVAILABLE};
 
 	    [ValidateNotNullOrEmpty]
         [Parameter(Position = 0, Mandatory = true, ValueFromPipelineByPropertyName = true, ValueFromPipeline = true)]

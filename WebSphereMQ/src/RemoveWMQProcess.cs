@@ -57,8 +57,8 @@ namespace WebSphereMQ
                         // The agent is disconnected in finally, so if Connect throws, Disconnect
                         // still runs on an agent that never connected.
                         agent.Connect(process.QueueManager.GetConnection(this));
-                        PCFMessage message = new PCFMessage(6);
-                        message.AddParameter(0x7dc, process.Name);
+                        PCFMessage message = new PCFMessage(MQC.MQCMD_DELETE_PROCESS);
+                        message.AddParameter(MQC.MQCA_PROCESS_NAME, process.Name);
                         PCFMessage[] messageArray = agent.Send(message, true);
                         // The reply parameters are read but not used; only a PCFException counts
                         // as failure here.

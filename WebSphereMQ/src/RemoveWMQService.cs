@@ -57,8 +57,8 @@ namespace WebSphereMQ
                         agent.Connect(service.QueueManager.GetConnection(this));
                         // The command code and the name parameter code both differ from the
                         // process cmdlet; they must stay matched to MQService.
-                        PCFMessage message = new PCFMessage(0x98);
-                        message.AddParameter(0x81d, service.Name);
+                        PCFMessage message = new PCFMessage(MQC.MQCMD_DELETE_SERVICE);
+                        message.AddParameter(MQC.MQCA_SERVICE_NAME, service.Name);
                         PCFMessage[] messageArray = agent.Send(message, true);
                         PCFParameter[] parameters = messageArray[0].GetParameters();
                     }
