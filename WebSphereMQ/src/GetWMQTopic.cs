@@ -137,7 +137,7 @@ namespace WebSphereMQ
 
         
         /// <summary>
-        /// Asks the server for every topic name ("*" in field 2092) and filters by wildcard
+        /// Asks the server for every topic name ("*" as the topic name) and filters by wildcard
         /// locally. Only the first parameter of each response message is read.
         /// </summary>
         private String[] GetTopicNames(MQQueueManager qmgr)
@@ -149,11 +149,9 @@ namespace WebSphereMQ
                 // PCFMessageAgent.Connect must be called to allow it for use
                 pcfMessageAgent.Connect(qmgr.GetConnection(this));
 
-                // 175 is the PCF command code passed to PCFMessage; 2092 carries the "*" name
-                // filter.
-                PCFMessage pcfRequest = new PCFMessage(175);
+                PCFMessage pcfRequest = new PCFMessage(MQC.MQCMD_INQUIRE_TOPIC_NAMES);
 
-                pcfRequest.AddParameter(2092, "*");
+                pcfRequest.AddParameter(MQC.MQCA_TOPIC_NAME, "*");
 
                 PCFMessage[] response;
                 try { response = pcfMessageAgent.Send(pcfRequest, true); }

@@ -107,7 +107,7 @@ namespace WebSphereMQ
                     return LABEL_INHIBIT_PUBLICATIONS;
                 case MQC.MQIA_INHIBIT_SUB:
                     return LABEL_INHIBIT_SUBSCRIPTIONS;
-                case 185:
+                case MQC.MQIA_TOPIC_DEF_PERSISTENCE:
                     return LABEL_DEF_PERSISTENCE;
                 case MQC.MQIA_DEF_PRIORITY:
                     return LABEL_DEF_PRIORITY;
@@ -129,9 +129,9 @@ namespace WebSphereMQ
                     return LABEL_WILDCARD_OPERATION;
                 // Both ids share one label, so the two parts of the alteration time display under
                 // the same name.
-                case 2027:
+                case MQC.MQCA_ALTERATION_DATE:
                     return LABEL_ALTERATIONDATETIME;
-                case 2028:
+                case MQC.MQCA_ALTERATION_TIME:
                     return LABEL_ALTERATIONDATETIME;
                 default:
                     return propertyid.ToString();
@@ -152,7 +152,7 @@ namespace WebSphereMQ
                     return new int[] { (int)InhibitPublications };
                 case MQC.MQIA_INHIBIT_SUB:
                     return new int[] { (int)InhibitSubscriptions };
-                case 185:
+                case MQC.MQIA_TOPIC_DEF_PERSISTENCE:
                     return new int[] { (int)DefPersistence };
                 case MQC.MQIA_DEF_PRIORITY:
                     return new int[] { DefPriority };

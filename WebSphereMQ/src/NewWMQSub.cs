@@ -416,7 +416,7 @@ namespace WebSphereMQ
             {
                 // The request is built once per subscription name and then sent unchanged to every
                 // queue manager in qmgrs.
-                PCFMessage pcfRequest = new PCFMessage(177);
+                PCFMessage pcfRequest = new PCFMessage(MQC.MQCMD_CREATE_SUBSCRIPTION);
                 // add parameters
                 pcfRequest.AddParameter(MQC.MQCACF_SUB_NAME, name);
                 // Exactly one of these adds runs, because the unset case was rejected above.
@@ -429,22 +429,22 @@ namespace WebSphereMQ
 
                 AddSubField(Destination, MQC.MQCACF_DESTINATION, pcfRequest);
                 AddSubField(DestQmgr, MQC.MQCACF_DESTINATION_Q_MGR, pcfRequest);
-                AddSubField(DestCorrelId, 7015, pcfRequest);
+                AddSubField(DestCorrelId, MQC.MQBACF_DESTINATION_CORREL_ID, pcfRequest);
                 AddSubField(PubAccountingToken, MQC.MQBACF_ACCOUNTING_TOKEN, pcfRequest);
-                AddSubField(PubApplicationId, 3135, pcfRequest);
+                AddSubField(PubApplicationId, MQC.MQCACF_APPL_IDENTITY_DATA, pcfRequest);
                 AddSubField(Selector, MQC.MQCACF_SUB_SELECTOR, pcfRequest);
                 AddSubField(UserData, MQC.MQCACF_SUB_USER_DATA, pcfRequest);
                 AddSubField(SubUser, MQC.MQCACF_SUB_USER_ID, pcfRequest);
-                AddSubField(Expiry, 1244, pcfRequest);
-                AddSubField(PubPriority, 1283, pcfRequest);
+                AddSubField(Expiry, MQC.MQIACF_EXPIRY, pcfRequest);
+                AddSubField(PubPriority, MQC.MQIACF_PUB_PRIORITY, pcfRequest);
                 // Enum arrays are cast to int so the int overload can send them. DestClass is
                 // never empty, so Managed is always sent unless overridden.
-                AddSubField(Array.ConvertAll(DestClass, v => (int)v), 1273, pcfRequest);
-                AddSubField(Array.ConvertAll(PubSubProp, v => (int)v), 1271, pcfRequest);
-                AddSubField(SubLevel, 1307, pcfRequest);
-                AddSubField(Array.ConvertAll(SubScope, v => (int)v), 1275, pcfRequest);
-                AddSubField(Array.ConvertAll(VarUser, v => (int)v), 1277, pcfRequest);
-                AddSubField(Array.ConvertAll(WildcardSchema, v => (int)v), 1288, pcfRequest);
+                AddSubField(Array.ConvertAll(DestClass, v => (int)v), MQC.MQIACF_DESTINATION_CLASS, pcfRequest);
+                AddSubField(Array.ConvertAll(PubSubProp, v => (int)v), MQC.MQIACF_PUBSUB_PROPERTIES, pcfRequest);
+                AddSubField(SubLevel, MQC.MQIACF_SUB_LEVEL, pcfRequest);
+                AddSubField(Array.ConvertAll(SubScope, v => (int)v), MQC.MQIACF_SUB_SCOPE, pcfRequest);
+                AddSubField(Array.ConvertAll(VarUser, v => (int)v), MQC.MQIACF_VARIABLE_USER_ID, pcfRequest);
+                AddSubField(Array.ConvertAll(WildcardSchema, v => (int)v), MQC.MQIACF_WILDCARD_SCHEMA, pcfRequest);
                 // The replace flag is sent only when the switch is set. Without it the field may
                 // still come from the template, through the int overload.
                 if (replace.ToBool())

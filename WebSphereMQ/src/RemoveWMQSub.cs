@@ -51,8 +51,8 @@ namespace WebSphereMQ {
 					PCFMessageAgent AdminAgent = new PCFMessageAgent();
 					try {
 						AdminAgent.Connect(subobject.QueueManager.GetConnection(this));
-						PCFMessage requestPCF = new PCFMessage(179);
-						requestPCF.AddParameter(3152, subobject.SubName);
+						PCFMessage requestPCF = new PCFMessage(MQC.MQCMD_DELETE_SUBSCRIPTION);
+						requestPCF.AddParameter(MQC.MQCACF_SUB_NAME, subobject.SubName);
 						PCFMessage[] responsePCF = AdminAgent.Send(requestPCF, true);
 						// Reading the first response's parameters makes a failure reported by the
 						// queue manager surface as a PCFException.

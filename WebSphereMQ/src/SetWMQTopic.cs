@@ -385,7 +385,7 @@ namespace WebSphereMQ {
 		private PCFMessage BuildPCFRequest (int id, int newval, string objname) {
 			// Both builders use the same command code and put the topic name first, then the
 			// single property being changed.
-			PCFMessage requestPCF = new PCFMessage(170);
+			PCFMessage requestPCF = new PCFMessage(MQC.MQCMD_CHANGE_TOPIC);
 			requestPCF.AddParameter(MQC.MQCA_TOPIC_NAME, objname);
 			requestPCF.AddParameter(id, newval);
 			return requestPCF;
@@ -398,7 +398,7 @@ namespace WebSphereMQ {
 		/// <param name="newval">The new value of the property</param>
 		/// <param name="objname">The name of the object to modify</param>		
 		private PCFMessage BuildPCFRequest (int id, string newval, string objname) {
-			PCFMessage requestPCF = new PCFMessage(170);
+			PCFMessage requestPCF = new PCFMessage(MQC.MQCMD_CHANGE_TOPIC);
 			requestPCF.AddParameter(MQC.MQCA_TOPIC_NAME, objname);
 			requestPCF.AddParameter(id, newval);
 			return requestPCF;
