@@ -410,21 +410,16 @@ namespace WebSphereMQ
             // property reads above.
             agent.Connect(qmgrconn);
 
-            // The request code and the parameter code passed with it are kept as bare numbers. The
-            // parser below and GetPropertyDescription use the same numeric style.
-            PCFMessage request = new PCFMessage(2);
+            PCFMessage request = new PCFMessage(MQC.MQCMD_INQUIRE_Q_MGR);
             // ALL_ATTRS is a static field, so its initializer has already run before any instance
             // is built.
             request.AddParameter(1001, ALL_ATTRS);
 
-            // This empty array is replaced on the next line. It only gives parms a value before
-            // the send.
-            PCFParameter[] parms = {};
             // Only the first response is read. Any further responses in the array are ignored.
             PCFMessage[] responses;
             try { responses = agent.Send(request, true); }
             finally { agent.Disconnect(); }
-            parms = responses[0].GetParameters();
+            PCFParameter[] parms = responses[0].GetParameters();
 
             // The agent is disconnected before the parameters are parsed. Parsing works only on
             // the array already copied out by GetParameters.
@@ -448,7 +443,7 @@ namespace WebSphereMQ
                     case 2051:
                         SSLCryptoHardware = p.GetValue().ToString().Trim();
                         break;
-                    case 3080:
+                    case MQC.MQCACF_COMMAND_SCOPE:
                         Scope = p.GetValue().ToString().Trim();
                         break;
                     case 2041:
@@ -465,7 +460,7 @@ namespace WebSphereMQ
                     case 64:
                         IntraGroupQueueing = (MQC.IntraGroupQueueingTypes)(int)p.GetValue();
                         break;
-                    case 100:
+                    case MQC.MQIA_ACTIVE_CHANNELS:
                         // This overwrites the value read from the MaximumActiveChannels property
                         // earlier in the constructor.
                         MaximumActiveChannels = (int)p.GetValue();
@@ -487,7 +482,7 @@ namespace WebSphereMQ
         /// Holds the single code sent as the request's parameter. It is static and shared by all
         /// instances, so changing it changes every later request.
         /// </summary>
-        private static int[] ALL_ATTRS = { 1009 };
+        private static int[] ALL_ATTRS = { MQC.MQIACF_ALL };
 
         /// <summary>
         /// Maps a numeric attribute code to a readable label. It is static, so it needs no
@@ -498,10 +493,10 @@ namespace WebSphereMQ
         {
             switch (propertyid)
             {
-                case 2: return LABEL_CODEDCHARSETID;
+                case MQC.MQIA_CODED_CHAR_SET_ID: return LABEL_CODEDCHARSETID;
                 case 99: return LABEL_COMMANDEVENT;
-                case 11: return LABEL_MAXHANDLES;
-                case 13: return LABEL_MAXMSGLENGTH;
+                case MQC.MQIA_MAX_HANDLES: return LABEL_MAXHANDLES;
+                case MQC.MQIA_MAX_MSG_LENGTH: return LABEL_MAXMSGLENGTH;
                 case 2014: return LABEL_DESCR;
 
                 case 136: return LABEL_ACCOUNTINGCONNOVERRIDE;
@@ -520,15 +515,15 @@ namespace WebSphereMQ
                 case 105: return LABEL_CHINITDISPATCHERS;
                 case 117: return LABEL_CHINITTRACEAUTOSTART;
                 case 118: return LABEL_CHINITTRACETABLESIZE;
-                case 122: return LABEL_CHANNELMONITORING;
-                case 129: return LABEL_CHANNELSTATISTICS;
+                case MQC.MQIA_MONITORING_CHANNEL: return LABEL_CHANNELMONITORING;
+                case MQC.MQIA_STATISTICS_CHANNEL: return LABEL_CHANNELSTATISTICS;
                 case 124: return LABEL_MONITORINGAUTOCLUSSDR;
                 case 130: return LABEL_STATISTICSAUTOCLUSSDR;
                 case 2034: return LABEL_CLUSTERWORKLOADDATA;
                 case 2033: return LABEL_CLUSTERWORKLOADEXIT;
                 case 58: return LABEL_CLUSTERWORKLOADLENGTH;
                 case 97: return LABEL_CLUSTERWORKLOADCHANNELS;
-                case 98: return LABEL_CLUSTERWORKLOADUSEQ;
+                case MQC.MQIA_CLWL_USEQ: return LABEL_CLUSTERWORKLOADUSEQ;
                 // Code 51 is parsed into ConfigurationEvent in the constructor, and this label is
                 // its display name.
                 case 51: return LABEL_CONFIGEVENT;
@@ -550,17 +545,17 @@ namespace WebSphereMQ
                 case 2073: return LABEL_LUNAME;
                 case 2074: return LABEL_LU62ARMSUFFIX;
                 case 108: return LABEL_LU62CHANNELS;
-                case 100: return LABEL_ACTIVECHANNELS;
+                case MQC.MQIA_ACTIVE_CHANNELS: return LABEL_ACTIVECHANNELS;
                 case 109: return LABEL_MAXCHANNELS;
-                case 33: return LABEL_MAXUNCOMMITTEDMSGS;
+                case MQC.MQIA_MAX_UNCOMMITTED_MSGS: return LABEL_MAXUNCOMMITTEDMSGS;
                 case 133: return LABEL_MQIACCOUNTING;
                 case 127: return LABEL_MQISTATISTICS;
                 case 140: return LABEL_OUTBOUNDPORTMAX;
                 case 110: return LABEL_OUTBOUNDPORTMIN;
                 case 53: return LABEL_PERFORMANCEEVENT;
-                case 134: return LABEL_ACCOUNTINGQ;
-                case 123: return LABEL_MONITORINGQ;
-                case 128: return LABEL_STATISTICSQ;
+                case MQC.MQIA_ACCOUNTING_Q: return LABEL_ACCOUNTINGQ;
+                case MQC.MQIA_MONITORING_Q: return LABEL_MONITORINGQ;
+                case MQC.MQIA_STATISTICS_Q: return LABEL_STATISTICSQ;
                 case 111: return LABEL_RECEIVETIMEOUT;
                 case 113: return LABEL_RECEIVETIMEOUTMIN;
                 case 112: return LABEL_RECEIVETIMEOUTTYPE;
@@ -582,10 +577,10 @@ namespace WebSphereMQ
                 case 2075: return LABEL_TCPNAME;
                 case 116: return LABEL_TCPSTACKTYPE;
                 case 137: return LABEL_TRACEROUTERECORDING;
-                case 25: return LABEL_TRIGGERINTERVAL;
+                case MQC.MQIA_TRIGGER_INTERVAL: return LABEL_TRIGGERINTERVAL;
                 // Code 3080 is stored in the Scope field, but its label here is
                 // LABEL_COMMANDSCOPE, not LABEL_SCOPE.
-                case 3080: return LABEL_COMMANDSCOPE;
+                case MQC.MQCACF_COMMAND_SCOPE: return LABEL_COMMANDSCOPE;
 
                 // An unknown code never yields null or an exception. It returns the number as
                 // text, for example 9999 gives "9999".

@@ -809,11 +809,11 @@ namespace WebSphereMQ
                 {
                     obj.ChannelInitiatorControl = qmpropChannelInitiatorControl[0];
                 }
-                if (ModifyQueueManagerField((int[])(object)qmpropChannelMonitoring, obj, 122))
+                if (ModifyQueueManagerField((int[])(object)qmpropChannelMonitoring, obj, MQC.MQIA_MONITORING_CHANNEL))
                 {
                     obj.ChannelMonitoring = qmpropChannelMonitoring[0];
                 }
-                if (ModifyQueueManagerField((int[])(object)qmpropChannelStatistics, obj, 129))
+                if (ModifyQueueManagerField((int[])(object)qmpropChannelStatistics, obj, MQC.MQIA_STATISTICS_CHANNEL))
                 {
                     obj.ChannelStatistics = qmpropChannelStatistics[0];
                 }
@@ -859,11 +859,11 @@ namespace WebSphereMQ
                 }
                 // The parameter's field name differs in case from the object's property. The value
                 // still comes from element 0 of the parameter array.
-                if (ModifyQueueManagerField((int[])(object)qmpropClusterWorkloadUseQ, obj, 98))
+                if (ModifyQueueManagerField((int[])(object)qmpropClusterWorkloadUseQ, obj, MQC.MQIA_CLWL_USEQ))
                 {
                     obj.ClusterWorkLoadUseQ = qmpropClusterWorkloadUseQ[0];
                 }
-                if (ModifyQueueManagerField(qmpropCodedCharSetId, obj, 2))
+                if (ModifyQueueManagerField(qmpropCodedCharSetId, obj, MQC.MQIA_CODED_CHAR_SET_ID))
                 {
                     obj.CodedCharSetId = qmpropCodedCharSetId[0];
                 }
@@ -871,7 +871,7 @@ namespace WebSphereMQ
                 {
                     obj.CommandEvent = qmpropCommandEvent[0];
                 }
-                if (ModifyQueueManagerField(qmpropCommandScope, obj, 3080))
+                if (ModifyQueueManagerField(qmpropCommandScope, obj, MQC.MQCACF_COMMAND_SCOPE))
                 {
                     obj.Scope = qmpropCommandScope[0];
                 }
@@ -953,7 +953,7 @@ namespace WebSphereMQ
                 {
                     obj.MaximumLU62Channels = qmpropLU62Channels[0];
                 }
-                if (ModifyQueueManagerField(qmpropMaxActiveChannels, obj, 100))
+                if (ModifyQueueManagerField(qmpropMaxActiveChannels, obj, MQC.MQIA_ACTIVE_CHANNELS))
                 {
                     obj.MaximumActiveChannels = qmpropMaxActiveChannels[0];
                 }
@@ -961,15 +961,15 @@ namespace WebSphereMQ
                 {
                     obj.MaximumCurrentChannels = qmpropMaximumCurrentChannels[0];
                 }
-                if (ModifyQueueManagerField(qmpropMaximumHandles, obj, 11))
+                if (ModifyQueueManagerField(qmpropMaximumHandles, obj, MQC.MQIA_MAX_HANDLES))
                 {
                     obj.MaximumHandles = qmpropMaximumHandles[0];
                 }
-                if (ModifyQueueManagerField(qmpropMaximumMessageLength, obj, 13))
+                if (ModifyQueueManagerField(qmpropMaximumMessageLength, obj, MQC.MQIA_MAX_MSG_LENGTH))
                 {
                     obj.MaximumMessageLength = qmpropMaximumMessageLength[0];
                 }
-                if (ModifyQueueManagerField(qmpropMaximumUncommittedMessages, obj, 33))
+                if (ModifyQueueManagerField(qmpropMaximumUncommittedMessages, obj, MQC.MQIA_MAX_UNCOMMITTED_MSGS))
                 {
                     obj.MaximumUncommittedMessages = qmpropMaximumUncommittedMessages[0];
                 }
@@ -997,15 +997,15 @@ namespace WebSphereMQ
                 {
                     obj.QueueManagerDescription = qmpropDescription[0];
                 }
-                if (ModifyQueueManagerField((int[])(object)qmpropQueueAccounting, obj, 134))
+                if (ModifyQueueManagerField((int[])(object)qmpropQueueAccounting, obj, MQC.MQIA_ACCOUNTING_Q))
                 {
                     obj.QueueAccounting = qmpropQueueAccounting[0];
                 }
-                if (ModifyQueueManagerField((int[])(object)qmpropQueueMonitoring, obj, 123))
+                if (ModifyQueueManagerField((int[])(object)qmpropQueueMonitoring, obj, MQC.MQIA_MONITORING_Q))
                 {
                     obj.QueueMonitoring = qmpropQueueMonitoring[0];
                 }
-                if (ModifyQueueManagerField((int[])(object)qmpropQueueStatistics, obj, 128))
+                if (ModifyQueueManagerField((int[])(object)qmpropQueueStatistics, obj, MQC.MQIA_STATISTICS_Q))
                 {
                     obj.QueueStatistics = qmpropQueueStatistics[0];
                 }
@@ -1095,7 +1095,7 @@ namespace WebSphereMQ
                 }
                 // The last setting is applied here, and only after this point is the object
                 // optionally written to the output.
-                if (ModifyQueueManagerField(qmpropTriggerInterval, obj, 25))
+                if (ModifyQueueManagerField(qmpropTriggerInterval, obj, MQC.MQIA_TRIGGER_INTERVAL))
                 {
                     obj.TriggerInterval = qmpropTriggerInterval[0];
                 }
