@@ -51,29 +51,29 @@ namespace WebSphereMQ
           case MQC.MQCA_ALTERATION_DATE:
             // Date and time come as separate parameters in either order: whichever arrives second
             // is merged into the value set by the first.
-            DateTime nl1 = DateTime.Parse(((String)pm.GetValue()).Trim());
+            DateTime nlAlterDate = DateTime.Parse(((String)pm.GetValue()).Trim());
             if (nlAlterationDateTime == DateTime.MinValue)
             {
-              nlAlterationDateTime = nl1;
+              nlAlterationDateTime = nlAlterDate;
             }
             else
             {
               // The date part comes from this parameter and the time part is kept from the earlier
               // one.
-              nlAlterationDateTime = new DateTime(nl1.Year, nl1.Month, nl1.Day, nlAlterationDateTime.Hour, nlAlterationDateTime.Minute, nlAlterationDateTime.Second, nlAlterationDateTime.Millisecond);
+              nlAlterationDateTime = new DateTime(nlAlterDate.Year, nlAlterDate.Month, nlAlterDate.Day, nlAlterationDateTime.Hour, nlAlterationDateTime.Minute, nlAlterationDateTime.Second, nlAlterationDateTime.Millisecond);
             }
             break;
           case MQC.MQCA_ALTERATION_TIME:
             // Time is parsed with a dot-separated pattern, for example "14.05.30" gives 14:05:30
             // on today's date until a date parameter replaces the day.
-            DateTime nl2 = DateTime.ParseExact(((String)pm.GetValue()).Trim(), "HH.mm.ss", Thread.CurrentThread.CurrentCulture);
+            DateTime nlAlterTime = DateTime.ParseExact(((String)pm.GetValue()).Trim(), "HH.mm.ss", Thread.CurrentThread.CurrentCulture);
             if (nlAlterationDateTime == DateTime.MinValue)
             {
-              nlAlterationDateTime = nl2;
+              nlAlterationDateTime = nlAlterTime;
             }
             else
             {
-              nlAlterationDateTime = new DateTime(nlAlterationDateTime.Year, nlAlterationDateTime.Month, nlAlterationDateTime.Day, nl2.Hour, nl2.Minute, nl2.Second, nl2.Millisecond);
+              nlAlterationDateTime = new DateTime(nlAlterationDateTime.Year, nlAlterationDateTime.Month, nlAlterationDateTime.Day, nlAlterTime.Hour, nlAlterTime.Minute, nlAlterTime.Second, nlAlterTime.Millisecond);
             }
             break;
           case MQC.MQCA_NAMES:

@@ -103,46 +103,31 @@ namespace WebSphereMQ
       switch (propertyid)
       {
         case MQC.MQCACF_SUB_NAME:  // SUBNAME
-          string[] strarr0 = { SubName };
-          return strarr0;
+          return new string[] { SubName };
         case MQC.MQBACF_SUB_ID:  // SUBID
-          string[] strarr1 = { SubID };
-          return strarr1;
-        // The case comments follow attribute names, so the gaps in the local array numbering have
-        // no meaning.
+          return new string[] { SubID };
         case MQC.MQCACF_DESTINATION:  // DESTINATION
-          string[] strarr3 = { Destination };
-          return strarr3;
+          return new string[] { Destination };
         case MQC.MQCACF_DESTINATION_Q_MGR:  // DESTINATION_Q_MGR
-          string[] strarr4 = { DestQmgr };
-          return strarr4;
+          return new string[] { DestQmgr };
         case MQC.MQBACF_DESTINATION_CORREL_ID:  // DESTINATION_CORREL_ID
-          string[] strarr5 = { DestCorrelId };
-          return strarr5;
+          return new string[] { DestCorrelId };
         case MQC.MQBACF_ACCOUNTING_TOKEN:  // PUB_ACCOUNTING_TOKEN
-          string[] strarr6 = { PubAccountingToken };
-          return strarr6;
+          return new string[] { PubAccountingToken };
         case MQC.MQCACF_SUB_SELECTOR:  // SELECTOR
-          string[] strarr7 = { Selector };
-          return strarr7;
+          return new string[] { Selector };
         case MQC.MQCACF_SUB_USER_DATA:  // USER_DATA
-          string[] strarr8 = { UserData };
-          return strarr8;
+          return new string[] { UserData };
         case MQC.MQCACF_SUB_USER_ID:  // SUB_USER_ID
-          string[] strarr10 = { SubUser };
-          return strarr10;
+          return new string[] { SubUser };
         case MQC.MQCA_TOPIC_STRING: // topic string
-          string[] strarr12 = { TopicString };
-          return strarr12;
+          return new string[] { TopicString };
         case MQC.MQCA_TOPIC_NAME: // topic object
-          string[] strarr13 = { TopicObject };
-          return strarr13;
+          return new string[] { TopicObject };
         case MQC.MQCACF_APPL_IDENTITY_DATA:  // PUB_APPL_IDENTITY_DATA
-          string[] strarr16 = { PubApplicationId };
-          return strarr16;
+          return new string[] { PubApplicationId };
       }
-      string[] emptyarr = {};
-      return emptyarr;
+      return new string[] {};
     }
     /// <summary>
     /// Enum fields are returned as their underlying int values. The SubScope field has no case
@@ -153,33 +138,24 @@ namespace WebSphereMQ
       switch (propertyid)
       {
         case MQC.MQIACF_EXPIRY:  // EXPIRY
-          int[] intarr0 = { Expiry };
-          return intarr0;
+          return new int[] { Expiry };
         case MQC.MQIACF_DESTINATION_CLASS:  // DEST_CLASS
-          int[] intarr1 = { (int)DestClass };
-          return intarr1;
+          return new int[] { (int)DestClass };
         case MQC.MQIACF_PUBSUB_PROPERTIES:  // PUBSUB_PROPERTIES
-          int[] intarr2 = { (int)PubSubProp };
-          return intarr2;
+          return new int[] { (int)PubSubProp };
         case MQC.MQIACF_PUB_PRIORITY:  // PUB_PRIORITY
-          int[] intarr3 = { PubPriority };
-          return intarr3;
+          return new int[] { PubPriority };
         case MQC.MQIACF_REQUEST_ONLY:  // PUBLICATION_TYPE
-          int[] intarr5 = { (int)PublicationOnRequest };
-          return intarr5;
+          return new int[] { (int)PublicationOnRequest };
         case MQC.MQIACF_SUB_LEVEL:  // SUB_LEVEL
-          int[] intarr6 = { SubLevel };
-          return intarr6;
+          return new int[] { SubLevel };
         case MQC.MQIACF_VARIABLE_USER_ID:  // USER_SUBSCRIPTION
-          int[] intarr8 = { (int)VarUser };
-          return intarr8;
+          return new int[] { (int)VarUser };
         case MQC.MQIACF_WILDCARD_SCHEMA: // wildcard schema
-          int[] intarr9 = { (int)WildcardSchema };
-          return intarr9;
+          return new int[] { (int)WildcardSchema };
       }
       // An empty result means this id is not an integer attribute of the subscription.
-      int[] emptyarr = {};
-      return emptyarr;
+      return new int[] {};
     }
 
     /// Provides a meaningful display string for an MQSub. Note that these strings
