@@ -32,37 +32,22 @@ namespace WebSphereMQ
     {
       // Each channel attribute id is answered with a one-element array holding the field, which
       // may be null if it was never set.
-      string[] returnvalue;
       switch (propertyid)
       {
         case CommandConstants.MQCACH_CONNECTION_NAME:
-          returnvalue = new string[1];
-          returnvalue[0] = this.ConnectionName;
-          return returnvalue;
+          return new string[] { this.ConnectionName };
         case CommandConstants.MQCACH_LOCAL_ADDRESS:
-          returnvalue = new string[1];
-          returnvalue[0] = this.LocalAddress;
-          return returnvalue;
+          return new string[] { this.LocalAddress };
         case CommandConstants.MQCACH_MODE_NAME:
-          returnvalue = new string[1];
-          returnvalue[0] = this.ModeName;
-          return returnvalue;
+          return new string[] { this.ModeName };
         case CommandConstants.MQCACH_PASSWORD:
-          returnvalue = new string[1];
-          returnvalue[0] = this.Password;
-          return returnvalue;
+          return new string[] { this.Password };
         case CommandConstants.MQCA_Q_MGR_NAME:
-          returnvalue = new string[1];
-          returnvalue[0] = this.QueueManagerName;
-          return returnvalue;
+          return new string[] { this.QueueManagerName };
         case CommandConstants.MQCACH_USER_ID:
-          returnvalue = new string[1];
-          returnvalue[0] = this.UserId;
-          return returnvalue;
+          return new string[] { this.UserId };
         case CommandConstants.MQCACH_TP_NAME:
-          returnvalue = new string[1];
-          returnvalue[0] = this.TransactionProgramName;
-          return returnvalue;
+          return new string[] { this.TransactionProgramName };
         default:
           return base.GetStrProperties(propertyid);
       }

@@ -22,7 +22,6 @@ namespace WebSphereMQ
     /// <exclude/>
     public override int[] GetIntProperties(int propertyid)
     {
-      int[] returnvalue;
       // Only the two z/OS-specific integer ids are answered here; every other id falls through to
       // the base queue.
       switch (propertyid)
@@ -30,13 +29,9 @@ namespace WebSphereMQ
         // Returns a one-element array, matching the array shape the base method uses for every
         // property.
         case MQC.MQIA_INDEX_TYPE:
-          returnvalue = new int[1];
-          returnvalue[0] = this.IndexType;
-          return returnvalue;
+          return new int[] { this.IndexType };
         case MQC.MQIA_QSG_DISP:
-          returnvalue = new int[1];
-          returnvalue[0] = (int)this.QueueSharingGroupDisposition;
-          return returnvalue;
+          return new int[] { (int)this.QueueSharingGroupDisposition };
         default:
           return base.GetIntProperties(propertyid);
       }
@@ -44,19 +39,14 @@ namespace WebSphereMQ
     /// <exclude/>
     public override string[] GetStrProperties(int propertyid)
     {
-      string[] returnvalue;
       switch (propertyid)
       {
         // The storage class and structure ids map to the two z/OS string fields; all others go to
         // the base class.
         case MQC.MQCA_STORAGE_CLASS:
-          returnvalue = new string[1];
-          returnvalue[0] = this.StorageClass;
-          return returnvalue;
+          return new string[] { this.StorageClass };
         case MQC.MQCA_CF_STRUC_NAME:
-          returnvalue = new string[1];
-          returnvalue[0] = this.CouplingFacilityStructure;
-          return returnvalue;
+          return new string[] { this.CouplingFacilityStructure };
         default:
           return base.GetStrProperties(propertyid);
       }
