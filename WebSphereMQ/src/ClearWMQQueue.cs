@@ -53,7 +53,7 @@ namespace WebSphereMQ
 
             PCFMessage[] response = pcfAgent.Send(request, true);
             // The response is read but not used; only a thrown PCFException counts as a failure.
-            PCFParameter[] parms = response[0].GetParameters(); //response[0] is the 1st (and presumably only) PCFMessage
+            response[0].GetParameters(); //response[0] is the 1st (and presumably only) PCFMessage
           }
           catch (MQException pcfex)
           {

@@ -1100,7 +1100,7 @@ namespace WebSphereMQ
                             PCFMessage[] pcfResponse = pcfAgent.Send(pcfRequest, true);
 
                             // Check the response for any parameters.
-                            Object[] objpcfParm = pcfResponse[0].GetParameters();
+                            pcfResponse[0].GetParameters();
                         }
                         catch (PCFException pcfe)
                         {

@@ -318,7 +318,7 @@ namespace WebSphereMQ
                             // so a failure on one queue manager does not stop the others. Any
                             // other exception type ends the cmdlet.
                             PCFMessage[] pcfResponse = pcfagent.Send(pcfRequest, true);
-                            PCFParameter[] responseParms = pcfResponse[0].GetParameters();
+                            pcfResponse[0].GetParameters();
 
                         }
                         catch (PCFException pe)

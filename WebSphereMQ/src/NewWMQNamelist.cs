@@ -203,7 +203,7 @@ namespace WebSphereMQ
                             // continues with the next queue manager.
                             agent.Connect(queueManager.GetConnection(this));
                             responses = agent.Send(pcfRequest, true);
-                            PCFParameter[] inquireParams = responses[0].GetParameters();
+                            responses[0].GetParameters();
                         }
                         catch (IBM.WMQ.PCF.PCFException ex) {
                             // A PCF failure becomes a non-terminating error, so the remaining

@@ -702,7 +702,7 @@ namespace WebSphereMQ
                             // Only the first response is read, and the parameters taken from it
                             // are not used afterwards. Failure is reported through PCFException
                             // rather than by inspecting this response.
-                            PCFParameter[] parms = pcfResponse[0].GetParameters();
+                            pcfResponse[0].GetParameters();
                         }
                         catch (PCFException pcfExcep)
                         {

@@ -493,7 +493,7 @@ namespace WebSphereMQ
                             // below.
                             agent.Connect(queueManager.GetConnection(this));
                             responses = agent.Send(pcfRequest, true);
-                            PCFParameter[] inquireParams = responses[0].GetParameters();
+                            responses[0].GetParameters();
                         }
                         catch (IBM.WMQ.PCF.PCFException ex) {
                             // A PCF failure is reported as a non-terminating error, and the loop

@@ -68,7 +68,7 @@ namespace WebSphereMQ
                         PCFMessage[] response = deleteAgent.Send(deleteChannelCommand);
                         // Reading the first reply's parameters makes an empty reply fail here,
                         // after the delete request has already been sent.
-                        PCFParameter[] actualResult = response[0].GetParameters();
+                        response[0].GetParameters();
                     }
                     catch (PCFException pcfe)
                     {

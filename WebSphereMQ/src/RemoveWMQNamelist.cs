@@ -50,7 +50,7 @@ namespace WebSphereMQ
             // The response must hold at least one message; the parameters read from it are not
             // used further.
             PCFMessage[] pcfResponse = pcfAgent.Send(pcfCmd, true);
-            PCFParameter[] pcfParams = pcfResponse[0].GetParameters();
+            pcfResponse[0].GetParameters();
           }
           catch (PCFException pcfE)
           {

@@ -62,7 +62,7 @@ namespace WebSphereMQ
                         PCFMessage[] messageArray = agent.Send(message, true);
                         // The reply parameters are read but not used; only a PCFException counts
                         // as failure here.
-                        PCFParameter[] parameters = messageArray[0].GetParameters();
+                        messageArray[0].GetParameters();
                     }
                     catch (PCFException exception)
                     {

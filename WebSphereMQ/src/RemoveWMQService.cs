@@ -60,7 +60,7 @@ namespace WebSphereMQ
                         PCFMessage message = new PCFMessage(MQC.MQCMD_DELETE_SERVICE);
                         message.AddParameter(MQC.MQCA_SERVICE_NAME, service.Name);
                         PCFMessage[] messageArray = agent.Send(message, true);
-                        PCFParameter[] parameters = messageArray[0].GetParameters();
+                        messageArray[0].GetParameters();
                     }
                     catch (PCFException exception)
                     {

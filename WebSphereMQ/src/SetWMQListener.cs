@@ -386,7 +386,7 @@ namespace WebSphereMQ
 				PCFMessage[] response = adminAgent.Send(pcfRequest,true);
 				// Only the first response is read and its parameters are not used; success is
 				// taken as the absence of a PCFException.
-				PCFParameter[] resultparms = response[0].GetParameters();
+				response[0].GetParameters();
 				return true;
 			}
 			catch(PCFException pcfe)

@@ -148,7 +148,7 @@ namespace WebSphereMQ
 
                 //
                 // verify we actually got a response?
-                PCFParameter[] pcfparms = pcfresponse[0].GetParameters();
+                pcfresponse[0].GetParameters();
                 return true;
 
             }

@@ -210,7 +210,7 @@ namespace WebSphereMQ
                 // The response parameters are read but not used; success is taken to mean that
                 // Send returned without a PCFException.
                 PCFMessage[] responses = agent.Send(pcfRequest, true);
-                PCFParameter[] parameters = responses[0].GetParameters();
+                responses[0].GetParameters();
                 return true;
             }
             catch (PCFException pcfex)

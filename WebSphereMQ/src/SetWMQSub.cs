@@ -359,7 +359,7 @@ namespace WebSphereMQ
             {
                 agent.Connect(hostqmgr.GetConnection(this));
                 PCFMessage[] responses = agent.Send(pcfRequest, true);
-                PCFParameter[] parameters = responses[0].GetParameters();
+                responses[0].GetParameters();
                 return true;
             }
             catch (PCFException pcfex)

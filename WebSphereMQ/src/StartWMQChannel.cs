@@ -60,7 +60,7 @@ namespace WebSphereMQ
             request.AddParameter(CommandConstants.MQCACH_CHANNEL_NAME, channel.Name);
 
             PCFMessage[] response = pcfAgent.Send(request, true);
-            PCFParameter[] parms = response[0].GetParameters(); //response[0] is the 1st (and presumably only) PCFMessage
+            response[0].GetParameters(); //response[0] is the 1st (and presumably only) PCFMessage
 
             // The channel is written to the pipeline only after Send returned without throwing, so
             // failed starts are never passed on.

@@ -67,7 +67,7 @@ namespace WebSphereMQ
             PCFMessage request = new PCFMessage(CMQCFC.MQCMD_START_SERVICE);
             request.AddParameter(CMQC.MQCA_SERVICE_NAME, s.Name);
             PCFMessage[] responses = agent.Send(request, true);
-            PCFParameter[] parms = responses[0].GetParameters();
+            responses[0].GetParameters();
             // With PassThru the service object is written out only after the start command returns
             // without a PCFException.
             if (passThru.ToBool())

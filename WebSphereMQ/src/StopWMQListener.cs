@@ -72,7 +72,7 @@ namespace WebSphereMQ
                         PCFMessage[] response = stopAgent.Send(stopListenerCommand);
                         // Reading the first reply's parameters makes an empty reply throw before
                         // PassThru output is written.
-                        PCFParameter[] actualResult = response[0].GetParameters();
+                        response[0].GetParameters();
 
                         // produce output object depending on passThru
                         if (passThru.ToBool())

@@ -299,7 +299,7 @@ namespace WebSphereMQ
             PCFMessage[] response = qmgrAgent.Send(pcfRequest);
             // Reading response[0] makes an empty response throw. That is not a PCFException, so it
             // escapes this catch and stops the cmdlet.
-            PCFParameter[] p = response[0].GetParameters();
+            response[0].GetParameters();
           }
           catch (PCFException myex)
           {
